@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnitySystemConf;
+
+ public class BaseAttack : BaseAttackBase
+{
+
+}
