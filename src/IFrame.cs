@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IFrame
+{
+    GameObject FrameObj { get; }
+}

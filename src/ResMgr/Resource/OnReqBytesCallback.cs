@@ -1,0 +1,4 @@
+namespace ResMgr.Resource
+{
+    public delegate void OnReqBytesCallback(string szText);
+}

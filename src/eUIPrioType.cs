@@ -1,0 +1,5 @@
+public enum eUIPrioType
+{
+    Prio_Default,
+    Prio_Prompt,
+}
