@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DataCenter;
 using Utility;
-using UIUtility;
-using SPacket;
-using UnitySystemConf.SystemData;
+using UnitySystemConf;
 class CPlayerInfo : UIBasePanel
 {
 	public static CPlayerInfo playerInfo;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using Games.GlobeDefine;
-using Games.LogicObj;
-using Games.Mission;
 
 /// <summary>
 /// Panel shown while the server link is down; it resends reconnect requests on a timer, and after

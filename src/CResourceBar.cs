@@ -1,6 +1,5 @@
 using UnityEngine;
 using Games.GlobeDefine;
-using Games.Mission;
 
 /// <summary>
 /// Top bar showing gold, diamonds, stamina and one optional special currency, with buttons that

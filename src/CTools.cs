@@ -239,7 +239,7 @@ public class CTools
     /// <param name="tNewTime">第二个时间(判断的时间-开服时间)</param>
     /// <param name="iOffSetTime">偏移时间(为了所有玩家都是相同的结果,这里要按照一个时区对其调整)</param>
     /// <returns> tNew <= tOld返回0, 否则 (tNewTime-tOldTime)/24计算</returns>
-    public int GetDayInterval(uint tOldTime, uint tNewTime, int iOffSetTime)
+    public int GetDayInterval(uint tOldTime, uint tNewTime, int iOffSetTime = 0)
     {
         // 时区矫正
         CData_ParameterConfig_Element vPara = CData_ParameterConfig.GetInstance().GetValue_ByIndex("TimeZone");

@@ -358,7 +358,7 @@ public class CTutorial
         }
         return false;
     }
-    public static int GetIdByCondition(OnTutorCondition condition, int conValue)
+    public static int GetIdByCondition(OnTutorCondition condition, int conValue = 0)
     {
         CData_Tutorial Instance = CData_Tutorial.GetInstance() as CData_Tutorial;
         foreach (KeyValuePair<int, Dictionary<int, CData_Tutorial_Element>> item in Instance.GetAll())

@@ -64,4 +64,5 @@ public enum FrameID
     FRAME_OPENGIFT,
     FRAME_SELGUN,
     FRAME_RECONNECTION,
+    FRAME_SHOWSELL,
 }

@@ -2,7 +2,6 @@ using NetWork;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UserCmd;
 
 /// <summary>
 /// Login screen. Servers are grouped into areas of m_nOneAreaServerNum, and the last-used servers

@@ -47,6 +47,11 @@ public class Packet
         return BinaryPrimitives.ReadUInt16LittleEndian(m_Buffer.AsSpan(Take(2)));
     }
 
+    public ulong GetULong()
+    {
+        return BinaryPrimitives.ReadUInt64LittleEndian(m_Buffer.AsSpan(Take(8)));
+    }
+
     public int GetInt()
     {
         return BinaryPrimitives.ReadInt32LittleEndian(m_Buffer.AsSpan(Take(4)));
@@ -101,7 +106,7 @@ public class Packet
 
     public void PutByte(byte value)
     {
-        m_Buffer[Grow(1)] = value;
+        Room(1)[0] = value;
     }
 
     public void PutBool(bool value)
@@ -111,24 +116,34 @@ public class Packet
 
     public void PutShort(short value)
     {
-        BinaryPrimitives.WriteInt16LittleEndian(m_Buffer.AsSpan(Grow(2)), value);
+        BinaryPrimitives.WriteInt16LittleEndian(Room(2), value);
+    }
+
+    public void PutUShort(ushort value)
+    {
+        BinaryPrimitives.WriteUInt16LittleEndian(Room(2), value);
+    }
+
+    public void PutULong(ulong value)
+    {
+        BinaryPrimitives.WriteUInt64LittleEndian(Room(8), value);
     }
 
     public void PutInt(int value)
     {
-        BinaryPrimitives.WriteInt32LittleEndian(m_Buffer.AsSpan(Grow(4)), value);
+        BinaryPrimitives.WriteInt32LittleEndian(Room(4), value);
     }
 
     public void PutUInt(uint value)
     {
-        BinaryPrimitives.WriteUInt32LittleEndian(m_Buffer.AsSpan(Grow(4)), value);
+        BinaryPrimitives.WriteUInt32LittleEndian(Room(4), value);
     }
 
     public void PutBytes(byte[] bytes)
     {
         if (bytes != null)
         {
-            Array.Copy(bytes, 0, m_Buffer, Grow(bytes.Length), bytes.Length);
+            bytes.CopyTo(Room(bytes.Length));
         }
     }
 
@@ -145,7 +160,7 @@ public class Packet
         PutCount(count);
         for (int i = 0; i < count; i++)
         {
-            BinaryPrimitives.WriteSingleLittleEndian(m_Buffer.AsSpan(Grow(4)), values[i]);
+            BinaryPrimitives.WriteSingleLittleEndian(Room(4), values[i]);
         }
     }
 
@@ -165,7 +180,7 @@ public class Packet
         {
             throw new ArgumentException("more than " + ushort.MaxValue + " elements for a u16 count");
         }
-        BinaryPrimitives.WriteUInt16LittleEndian(m_Buffer.AsSpan(Grow(2)), (ushort)count);
+        BinaryPrimitives.WriteUInt16LittleEndian(Room(2), (ushort)count);
     }
 
     private int Take(int count)
@@ -177,6 +192,12 @@ public class Packet
         int start = m_Position;
         m_Position += count;
         return start;
+    }
+
+    private Span<byte> Room(int count)
+    {
+        int at = Grow(count);
+        return m_Buffer.AsSpan(at, count);
     }
 
     private int Grow(int count)

@@ -91,7 +91,7 @@ public class UINumber : MonoBehaviour
         UI_ShowSkillNameUI script = go.GetComponent<UI_ShowSkillNameUI>();
         // On low quality, tweens are switched off, the two animated titles are hidden and only the
         // low-quality title stays visible.
-        var bLowQuality = (PreformanceStrategy.Instance.customPreformanceLv == ePreformanceLv.Low);
+        var bLowQuality = (PreformanceStrategy.Instance.customPreformanceLv == PreformanceStrategy.PreformanceLv.Low);
         if(script)
         {
             script.m_Label_ShowSkillName.text = showString;

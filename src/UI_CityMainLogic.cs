@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using LitJson;
 using UnityEngine;
-using GameProtocol.Object;
 
 ///<summary>
 ///城堡界面逻辑

@@ -43,6 +43,15 @@ public class PacketTests
     }
 
     [Fact]
+    public void UShortAndULongAreLittleEndian()
+    {
+        Packet pack = Written(p => { p.PutUShort(0xFFFE); p.PutULong(0x0102030405060708); });
+        Assert.Equal(new byte[] { 0xFE, 0xFF, 8, 7, 6, 5, 4, 3, 2, 1 }, pack.ToArray());
+        Assert.Equal(0xFFFE, pack.GetUShort());
+        Assert.Equal(0x0102030405060708UL, pack.GetULong());
+    }
+
+    [Fact]
     public void BytesAreRawAndSizedByTheArray()
     {
         Packet pack = Written(p => { p.PutBytes(new byte[] { 1, 2, 3 }); p.PutByte(9); });
@@ -119,5 +128,15 @@ public class PacketTests
         Packet pack = new Packet();
         new C2SReqSaveRookieStep { m_ucRookieStep = 7 }.Serialize(pack);
         Assert.Equal(new byte[] { 7 }, pack.ToArray());
+    }
+
+    [Fact]
+    public void WritesPastTheFirstBufferKeepEveryByte()
+    {
+        Packet pack = Written(p => { for (int i = 0; i < 40; i++) { p.PutInt(i); } });
+        for (int i = 0; i < 40; i++)
+        {
+            Assert.Equal(i, pack.GetInt());
+        }
     }
 }

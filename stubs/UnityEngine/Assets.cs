@@ -36,6 +36,13 @@ namespace UnityEngine
     {
     }
 
+    // Holds what the game sets; nothing plays.
+    public class AudioSource : Behaviour
+    {
+        public bool loop;
+        public float volume = 1f;
+    }
+
     // The stand-in bundle file holds one asset: its bytes, either any data (loaded as a TextAsset)
     // or prefab text (loaded as a GameObject).
     public class AssetBundle : Object

@@ -156,11 +156,11 @@ namespace UnityEngine
     // logging what it throws, as Unity does.
     internal static class Messages
     {
-        private static readonly Dictionary<string, MethodInfo> s_Cache = new Dictionary<string, MethodInfo>();
+        private static readonly Dictionary<(Type, string), MethodInfo> s_Cache = new Dictionary<(Type, string), MethodInfo>();
 
         private static MethodInfo Find(Type type, string name)
         {
-            string key = type.AssemblyQualifiedName + ":" + name;
+            (Type, string) key = (type, name);
             MethodInfo found;
             if (s_Cache.TryGetValue(key, out found)) return found;
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;

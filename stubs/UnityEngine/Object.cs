@@ -140,7 +140,8 @@ namespace UnityEngine
             return go;
         }
 
-        // Delegates are not copied (Unity does not serialize them); collections get their own copy.
+        // References into the original tree point at the copies; collections get their own copy;
+        // delegates are not copied (Unity does not serialize them).
         private static void Remap(Object copy, Dictionary<Object, Object> map)
         {
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
@@ -150,9 +151,8 @@ namespace UnityEngine
                 {
                     object v = f.GetValue(copy);
                     Object o = v as Object;
-                    if (v == null) continue;
                     if (v is Delegate) f.SetValue(copy, null);
-                    else if (o != null && map.ContainsKey(o)) f.SetValue(copy, map[o]);
+                    else if ((object)o != null) { if (map.ContainsKey(o)) f.SetValue(copy, map[o]); }
                     else if (v is IEnumerable && !(v is string)) f.SetValue(copy, CopyCollection(v, map));
                 }
             }

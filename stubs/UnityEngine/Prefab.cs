@@ -62,7 +62,14 @@ namespace UnityEngine
             Type found;
             if (s_Types.TryGetValue(key, out found)) return found;
             List<Assembly> assemblies = new List<Assembly>(AppDomain.CurrentDomain.GetAssemblies());
-            if (caller != null) assemblies.Insert(0, caller);
+            if (caller != null)
+            {
+                assemblies.Insert(0, caller);
+                foreach (AssemblyName reference in caller.GetReferencedAssemblies())
+                {
+                    assemblies.Add(Assembly.Load(reference));
+                }
+            }
             foreach (Assembly assembly in assemblies)
             {
                 Type[] types;

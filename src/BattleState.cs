@@ -1,0 +1,5 @@
+public enum BattleState
+{
+    BaType_Start,
+    BaType_End,
+}

@@ -1,0 +1,6 @@
+public enum BtnMusicType
+{
+    BtnMusic_back,
+    BtnMusic_Press,
+    Music_GetItem,
+}

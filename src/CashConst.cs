@@ -1,0 +1,7 @@
+/// <summary>
+/// Bit positions in SystemData.m_usCashFlag.
+/// </summary>
+public enum CashConst
+{
+    FIRSTVIPBuy = 13,
+}

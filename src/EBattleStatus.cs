@@ -1,0 +1,4 @@
+public enum EBattleStatus
+{
+    BS_WIN = 1,
+}

@@ -1,0 +1,6 @@
+public enum Enum_RechargeRemind
+{
+    NotEnougMoney,
+    GoldHand_NotEnougVIP,
+    BuyConfirmFull,
+}

@@ -1,0 +1,20 @@
+public class BattleOverWrap : Wrapper
+{
+    public byte m_ucRet;
+    public byte m_ucIsWin;
+    public byte ucRewardDiamondMultiple;
+
+    public override void Serialize(Packet pack)
+    {
+        pack.PutByte(m_ucRet);
+        pack.PutByte(m_ucIsWin);
+        pack.PutByte(ucRewardDiamondMultiple);
+    }
+
+    public override void UnSerialize(Packet pack)
+    {
+        m_ucRet = pack.GetByte();
+        m_ucIsWin = pack.GetByte();
+        ucRewardDiamondMultiple = pack.GetByte();
+    }
+}

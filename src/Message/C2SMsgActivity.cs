@@ -1,0 +1,17 @@
+public class C2SMsgActivity : Wrapper
+{
+    public ushort m_usType;
+    public ushort m_usPos;
+
+    public override void Serialize(Packet pack)
+    {
+        pack.PutUShort(m_usType);
+        pack.PutUShort(m_usPos);
+    }
+
+    public override void UnSerialize(Packet pack)
+    {
+        m_usType = pack.GetUShort();
+        m_usPos = pack.GetUShort();
+    }
+}

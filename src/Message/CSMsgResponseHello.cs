@@ -1,0 +1,65 @@
+/// <summary>
+/// Reply to CSMsgRequestHello: the role of the logged-in account and the server time.
+/// </summary>
+public class CSMsgResponseHello : Wrapper
+{
+    public uint m_uiServerTime;
+    public uint m_uiAccountID;
+    public string m_strName;
+    public byte m_ucLevel;
+    public byte m_ucCommandLv;
+    public uint m_uiCommandExp;
+    public byte m_ucVipLv;
+    public byte m_ucVipExp;
+    public uint m_uiGold;
+    public uint m_uiDamond;
+    public byte m_ucFatigue;
+    public byte m_ucHeadID;
+    public byte m_ucFrameID;
+    public byte m_ucRookieStep;
+    public uint m_uiCreateTime;
+    public uint m_uiOpenServerTime;
+    public int m_iCreateDayNum;
+
+    public override void Serialize(Packet pack)
+    {
+        pack.PutUInt(m_uiServerTime);
+        pack.PutUInt(m_uiAccountID);
+        pack.PutStringNoZeroEnd(m_strName);
+        pack.PutByte(m_ucLevel);
+        pack.PutByte(m_ucCommandLv);
+        pack.PutUInt(m_uiCommandExp);
+        pack.PutByte(m_ucVipLv);
+        pack.PutByte(m_ucVipExp);
+        pack.PutUInt(m_uiGold);
+        pack.PutUInt(m_uiDamond);
+        pack.PutByte(m_ucFatigue);
+        pack.PutByte(m_ucHeadID);
+        pack.PutByte(m_ucFrameID);
+        pack.PutByte(m_ucRookieStep);
+        pack.PutUInt(m_uiCreateTime);
+        pack.PutUInt(m_uiOpenServerTime);
+        pack.PutInt(m_iCreateDayNum);
+    }
+
+    public override void UnSerialize(Packet pack)
+    {
+        m_uiServerTime = pack.GetUInt();
+        m_uiAccountID = pack.GetUInt();
+        m_strName = pack.GetString();
+        m_ucLevel = pack.GetByte();
+        m_ucCommandLv = pack.GetByte();
+        m_uiCommandExp = pack.GetUInt();
+        m_ucVipLv = pack.GetByte();
+        m_ucVipExp = pack.GetByte();
+        m_uiGold = pack.GetUInt();
+        m_uiDamond = pack.GetUInt();
+        m_ucFatigue = pack.GetByte();
+        m_ucHeadID = pack.GetByte();
+        m_ucFrameID = pack.GetByte();
+        m_ucRookieStep = pack.GetByte();
+        m_uiCreateTime = pack.GetUInt();
+        m_uiOpenServerTime = pack.GetUInt();
+        m_iCreateDayNum = pack.GetInt();
+    }
+}

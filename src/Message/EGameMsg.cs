@@ -1,0 +1,4 @@
+public enum EGameMsg
+{
+    eMsgUseItem = 4001,
+}

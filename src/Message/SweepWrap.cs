@@ -1,0 +1,10 @@
+public class SweepWrap : Wrapper
+{
+    public override void Serialize(Packet pack)
+    {
+    }
+
+    public override void UnSerialize(Packet pack)
+    {
+    }
+}

@@ -1,0 +1,10 @@
+public class UnlockBossTowerWrap : Wrapper
+{
+    public override void Serialize(Packet pack)
+    {
+    }
+
+    public override void UnSerialize(Packet pack)
+    {
+    }
+}

@@ -1,0 +1,4 @@
+namespace NetWork
+{
+    public delegate void OnMsgDelegate(object obj);
+}

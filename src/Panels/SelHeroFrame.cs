@@ -1,0 +1,36 @@
+/// <summary>
+/// The team screen before a battle: told when the battle begins, shows the chosen gun.
+/// </summary>
+public class SelHeroFrame : UIBasePanel
+{
+    private bool m_bShowGun;
+
+    public SelHeroFrame(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
+        : base(id, resName, impower)
+    {
+    }
+
+    /// <summary>
+    /// The battle has begun: the team screen closes.
+    /// </summary>
+    public void OnBattleBegin(bool bSuccess)
+    {
+        if (bSuccess && actived)
+        {
+            DeActive();
+        }
+    }
+
+    public void SetGun(bool bShow)
+    {
+        m_bShowGun = bShow;
+    }
+
+    /// <summary>
+    /// The hero-head guide can run while the screen is open and the player has a hero.
+    /// </summary>
+    public bool CanGuideHero()
+    {
+        return actived && UnitySystemConf.SystemData.m_heroInfos.Count > 0;
+    }
+}

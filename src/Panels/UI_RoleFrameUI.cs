@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class UI_RoleFrameUI : UIScriptInfo
+{
+    public GameObject m_SuitButton;
+}

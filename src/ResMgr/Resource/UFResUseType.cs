@@ -1,0 +1,9 @@
+namespace ResMgr.Resource
+{
+    public enum UFResUseType
+    {
+        UFRS_CacheResourceAB,
+        UFRS_CacheTextureAsset,
+        UF_Non_Gc_Obj,
+    }
+}

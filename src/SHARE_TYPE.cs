@@ -1,0 +1,4 @@
+public enum SHARE_TYPE
+{
+    expSucceed,
+}

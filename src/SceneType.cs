@@ -1,0 +1,10 @@
+public enum SceneType
+{
+    none,
+    test,
+    mainCity,
+    battle,
+    newbieBattle,
+    BarScene,
+    ShopScene,
+}

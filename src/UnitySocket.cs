@@ -1,0 +1,183 @@
+using System;
+using System.Buffers.Binary;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using System.Threading;
+using UnitySystemConf;
+using UnityEngine;
+
+/// <summary>
+/// One TCP connection to a game server. Each message on the wire is a u16 body length, a u16
+/// message id and the body, little-endian. A receive thread frames the messages into m_RecvQueue;
+/// the connect and close callbacks are queued for the main thread, which runs them in
+/// RunMainThreadCalls.
+/// </summary>
+public class UnitySocket
+{
+    private static Dictionary<string, UnitySocket> s_Sockets = new Dictionary<string, UnitySocket>();
+
+    public MsgRecvQueue m_RecvQueue = new MsgRecvQueue();
+    private Queue<Action> m_MainThreadCalls = new Queue<Action>();
+    private string m_strIP;
+    private int m_nPort;
+    private TcpClient m_Client;
+    private volatile bool m_bConnected;
+    private Action m_CloseCallback;
+
+    public static UnitySocket GetSocket(string ip, int port)
+    {
+        string key = ip + ":" + port;
+        UnitySocket socket;
+        if (!s_Sockets.TryGetValue(key, out socket))
+        {
+            socket = new UnitySocket();
+            socket.m_strIP = ip;
+            socket.m_nPort = port;
+            s_Sockets.Add(key, socket);
+        }
+        return socket;
+    }
+
+    public void SetCloseCallback(Action callback)
+    {
+        m_CloseCallback = callback;
+    }
+
+    public bool IsConnet()
+    {
+        return m_bConnected;
+    }
+
+    public void ConnectServer(Action<bool> callback)
+    {
+        Closed();
+        TcpClient client = new TcpClient();
+        lock (this)
+        {
+            m_Client = client;
+        }
+        Thread thread = new Thread(() =>
+        {
+            bool bSuccess = true;
+            try
+            {
+                client.Connect(m_strIP, m_nPort);
+            }
+            catch (Exception)
+            {
+                bSuccess = false;
+            }
+            lock (this)
+            {
+                // A connect that finishes after Closed or a newer ConnectServer counts as failed.
+                bSuccess = bSuccess && client == m_Client;
+                m_bConnected = bSuccess;
+            }
+            if (bSuccess)
+            {
+                Thread recv = new Thread(() => Receive(client));
+                recv.IsBackground = true;
+                recv.Start();
+            }
+            else
+            {
+                client.Close();
+            }
+            Post(() => callback(bSuccess));
+        });
+        thread.IsBackground = true;
+        thread.Start();
+    }
+
+    /// <summary>
+    /// Closes the connection from this side: the close callback does not run.
+    /// </summary>
+    public void Closed()
+    {
+        lock (this)
+        {
+            if (m_Client != null)
+            {
+                m_Client.Close();
+                m_Client = null;
+            }
+            m_bConnected = false;
+        }
+    }
+
+    public void SendData(MessageKind iMsgID, Packet stMsg)
+    {
+        byte[] body = stMsg.ToArray();
+        byte[] frame = new byte[4 + body.Length];
+        BinaryPrimitives.WriteUInt16LittleEndian(frame.AsSpan(0), (ushort)body.Length);
+        BinaryPrimitives.WriteUInt16LittleEndian(frame.AsSpan(2), (ushort)iMsgID);
+        Array.Copy(body, 0, frame, 4, body.Length);
+        try
+        {
+            m_Client.GetStream().Write(frame, 0, frame.Length);
+        }
+        catch (Exception e)
+        {
+            Debug.LogWarning("send of msg " + iMsgID + " failed: " + e.Message);
+        }
+    }
+
+    public void RunMainThreadCalls()
+    {
+        while (true)
+        {
+            Action call;
+            lock (m_MainThreadCalls)
+            {
+                if (m_MainThreadCalls.Count == 0)
+                {
+                    return;
+                }
+                call = m_MainThreadCalls.Dequeue();
+            }
+            call();
+        }
+    }
+
+    private void Post(Action call)
+    {
+        lock (m_MainThreadCalls)
+        {
+            m_MainThreadCalls.Enqueue(call);
+        }
+    }
+
+    private void Receive(TcpClient client)
+    {
+        byte[] head = new byte[4];
+        try
+        {
+            NetworkStream stream = client.GetStream();
+            while (true)
+            {
+                stream.ReadExactly(head, 0, 4);
+                byte[] body = new byte[BinaryPrimitives.ReadUInt16LittleEndian(head)];
+                stream.ReadExactly(body, 0, body.Length);
+                m_RecvQueue.Push(new ReturnMsg(BinaryPrimitives.ReadUInt16LittleEndian(head.AsSpan(2)), body));
+            }
+        }
+        catch (Exception)
+        {
+        }
+        lock (this)
+        {
+            // Only a connection that the other side or the network ended reports the close.
+            if (client != m_Client)
+            {
+                return;
+            }
+            m_Client.Close();
+            m_Client = null;
+            m_bConnected = false;
+        }
+        if (m_CloseCallback != null)
+        {
+            Post(m_CloseCallback);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UnitySystemConf
+{
+    /// <summary>
+    /// The attack base the skill attacks derive from: RoleAttackBase's timers.
+    /// </summary>
+    public class BaseAttackBase : RoleAttackBase
+    {
+    }
+}

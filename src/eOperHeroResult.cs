@@ -1,0 +1,4 @@
+public enum eOperHeroResult
+{
+    OHR_ERROR,
+}

@@ -1,0 +1,4 @@
+public enum eRoleFrameSubType
+{
+    Type_Suit,
+}

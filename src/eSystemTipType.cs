@@ -1,0 +1,5 @@
+public enum eSystemTipType
+{
+    SimpleTxt_Confirm,
+    SimpleTxt_ConfirmAndCancel,
+}

@@ -1,0 +1,302 @@
+// Stand-in for the game server: a plain TCP server on loopback that answers the client's requests
+// with the replies its handlers expect, built from the request where it carries data. It reuses
+// the client's Packet and message classes. Not the real server: one role per account name, kept in
+// memory.
+using System;
+using System.Buffers.Binary;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+public class GameServer
+{
+    // One connected client and the account it logged in with.
+    private class Connection
+    {
+        public TcpClient m_Client;
+        public Role m_Role;
+    }
+
+    private class Role
+    {
+        public uint m_uiID;
+        public string m_strName;
+        public uint m_uiCreateTime;
+        public byte m_ucRookieStep;
+    }
+
+    private TcpListener m_Listener;
+    private List<Connection> m_Connections = new List<Connection>();
+    private Dictionary<string, Role> m_Roles = new Dictionary<string, Role>();
+    private Dictionary<string, Role> m_SignRoles = new Dictionary<string, Role>();
+    private Dictionary<int, Action<Connection, Packet>> m_Answers = new Dictionary<int, Action<Connection, Packet>>();
+    private uint m_uiOpenServerTime = Now();
+    private short m_shNextDialogID = 1;
+
+    public GameServer(int port)
+    {
+        m_Listener = new TcpListener(IPAddress.Loopback, port);
+        m_Answers[(int)MessageKind.CS_MSGID_RequestVerifyToken] = AnswerVerifyToken;
+        m_Answers[(int)MessageKind.CS_MSGID_RequestHello] = AnswerHello;
+        m_Answers[(int)MessageKind.CS_MSGID_RequestVerifySign] = AnswerVerifySign;
+        m_Answers[(int)MsgID.C2SReqSaveRookieStep] = AnswerSaveRookieStep;
+    }
+
+    public int Port
+    {
+        get { return ((IPEndPoint)m_Listener.LocalEndpoint).Port; }
+    }
+
+    public static uint Now()
+    {
+        return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+    }
+
+    public void Start()
+    {
+        m_Listener.Start();
+        Thread thread = new Thread(Accept);
+        thread.IsBackground = true;
+        thread.Start();
+    }
+
+    public void Stop()
+    {
+        m_Listener.Stop();
+        Drop();
+    }
+
+    /// <summary>
+    /// Closes every client connection (the client then starts its reconnect).
+    /// </summary>
+    public void Drop()
+    {
+        foreach (Connection conn in Connections())
+        {
+            conn.m_Client.Close();
+        }
+    }
+
+    public void SendToAll(int msgID, Packet body)
+    {
+        foreach (Connection conn in Connections())
+        {
+            Send(conn, msgID, body);
+        }
+    }
+
+    /// <summary>
+    /// A chest notification (CCSMsgNotifyChestItem): a byte count, then item id and count pairs.
+    /// </summary>
+    public void SendChest(uint[] idsAndCounts)
+    {
+        Packet body = new Packet();
+        body.PutByte((byte)(idsAndCounts.Length / 2));
+        for (int i = 0; i + 1 < idsAndCounts.Length; i += 2)
+        {
+            AwardItemInfo item = new AwardItemInfo();
+            item.uiItemID = idsAndCounts[i];
+            item.uiItemNum = idsAndCounts[i + 1];
+            item.Serialize(body);
+        }
+        SendToAll((int)MessageKind.CS_MSGID_NotifyChestItem, body);
+    }
+
+    /// <summary>
+    /// A turn-card notification (S2CMsgNotifyTurnCard): always four ushort id and int count pairs.
+    /// </summary>
+    public void SendTurnCard(int[] idsAndCounts)
+    {
+        Packet body = new Packet();
+        for (int i = 0; i < 4; i++)
+        {
+            body.PutUShort((ushort)(2 * i + 1 < idsAndCounts.Length ? idsAndCounts[2 * i] : 0));
+            body.PutInt(2 * i + 1 < idsAndCounts.Length ? idsAndCounts[2 * i + 1] : 0);
+        }
+        SendToAll((int)MsgID.S2CNotifyTurnCard, body);
+    }
+
+    private List<Connection> Connections()
+    {
+        lock (m_Connections)
+        {
+            return new List<Connection>(m_Connections);
+        }
+    }
+
+    private void Accept()
+    {
+        try
+        {
+            while (true)
+            {
+                Connection conn = new Connection();
+                conn.m_Client = m_Listener.AcceptTcpClient();
+                lock (m_Connections)
+                {
+                    m_Connections.Add(conn);
+                }
+                Console.WriteLine("client connected");
+                Thread thread = new Thread(() => Serve(conn));
+                thread.IsBackground = true;
+                thread.Start();
+            }
+        }
+        catch (SocketException)
+        {
+        }
+        catch (ObjectDisposedException)
+        {
+        }
+    }
+
+    private void Serve(Connection conn)
+    {
+        byte[] head = new byte[4];
+        try
+        {
+            NetworkStream stream = conn.m_Client.GetStream();
+            while (true)
+            {
+                stream.ReadExactly(head, 0, 4);
+                byte[] body = new byte[BinaryPrimitives.ReadUInt16LittleEndian(head)];
+                stream.ReadExactly(body, 0, body.Length);
+                int msgID = BinaryPrimitives.ReadUInt16LittleEndian(head.AsSpan(2));
+                Action<Connection, Packet> answer;
+                if (m_Answers.TryGetValue(msgID, out answer))
+                {
+                    Console.WriteLine("msg " + msgID + " answered");
+                    answer(conn, new Packet(body));
+                }
+                else
+                {
+                    Console.WriteLine("msg " + msgID + " (" + body.Length + " bytes) not answered");
+                }
+            }
+        }
+        catch (Exception)
+        {
+        }
+        lock (m_Connections)
+        {
+            m_Connections.Remove(conn);
+        }
+        conn.m_Client.Close();
+        Console.WriteLine("client disconnected");
+    }
+
+    private void Send(Connection conn, int msgID, Packet body)
+    {
+        byte[] bytes = body.ToArray();
+        byte[] frame = new byte[4 + bytes.Length];
+        BinaryPrimitives.WriteUInt16LittleEndian(frame.AsSpan(0), (ushort)bytes.Length);
+        BinaryPrimitives.WriteUInt16LittleEndian(frame.AsSpan(2), (ushort)msgID);
+        Array.Copy(bytes, 0, frame, 4, bytes.Length);
+        try
+        {
+            lock (conn)
+            {
+                conn.m_Client.GetStream().Write(frame, 0, frame.Length);
+            }
+        }
+        catch (Exception e)
+        {
+            Console.WriteLine("send of msg " + msgID + " failed: " + e.Message);
+        }
+    }
+
+    private void Send(Connection conn, int msgID, Wrapper msg)
+    {
+        Packet body = new Packet();
+        msg.Serialize(body);
+        Send(conn, msgID, body);
+    }
+
+    // Any account name is accepted; a new name gets a new role. The sign follows the reply.
+    private void AnswerVerifyToken(Connection conn, Packet pack)
+    {
+        CCSMsgRequestVerifyToken request = new CCSMsgRequestVerifyToken();
+        request.UnSerialize(pack);
+        lock (m_Roles)
+        {
+            if (!m_Roles.TryGetValue(request.m_strPlatformAccName, out conn.m_Role))
+            {
+                conn.m_Role = new Role();
+                conn.m_Role.m_uiID = (uint)(m_Roles.Count + 1);
+                conn.m_Role.m_strName = request.m_strPlatformAccName;
+                conn.m_Role.m_uiCreateTime = Now();
+                m_Roles.Add(request.m_strPlatformAccName, conn.m_Role);
+            }
+        }
+        CCSMsgResponseVerifyToken reply = new CCSMsgResponseVerifyToken();
+        reply.m_usResultID = 0;
+        reply.m_shDialogID = m_shNextDialogID++;
+        Send(conn, (int)MessageKind.CS_MSGID_ResponseVerifyToken, reply);
+        SendSign(conn);
+    }
+
+    // CSMsgNotifySign: the sign as a fixed 33-byte string, then the time-out and the valid time.
+    private void SendSign(Connection conn)
+    {
+        string strSign = Guid.NewGuid().ToString("N");
+        lock (m_SignRoles)
+        {
+            m_SignRoles[strSign] = conn.m_Role;
+        }
+        byte[] sign = new byte[33];
+        Encoding.UTF8.GetBytes(strSign, 0, strSign.Length, sign, 0);
+        Packet body = new Packet();
+        body.PutBytes(sign);
+        body.PutUInt(300);
+        body.PutUInt(3600);
+        Send(conn, (int)MessageKind.CS_MSGID_NotifySign, body);
+    }
+
+    private void AnswerHello(Connection conn, Packet pack)
+    {
+        Role role = conn.m_Role;
+        CSMsgResponseHello reply = new CSMsgResponseHello();
+        reply.m_uiServerTime = Now();
+        reply.m_uiAccountID = role.m_uiID;
+        reply.m_strName = role.m_strName;
+        reply.m_ucLevel = 1;
+        reply.m_ucCommandLv = 1;
+        reply.m_uiGold = 1000;
+        reply.m_uiDamond = 100;
+        reply.m_ucFatigue = 60;
+        reply.m_ucHeadID = 1;
+        reply.m_ucFrameID = 1;
+        reply.m_ucRookieStep = role.m_ucRookieStep;
+        reply.m_uiCreateTime = role.m_uiCreateTime;
+        reply.m_uiOpenServerTime = m_uiOpenServerTime;
+        reply.m_iCreateDayNum = (int)((reply.m_uiServerTime - role.m_uiCreateTime) / 86400) + 1;
+        Send(conn, (int)MessageKind.CS_MSGID_ResponseHello, reply);
+    }
+
+    // A sign issued by this server is accepted on any new connection (the reconnect), which takes
+    // over the role it was issued to. CSMsgResponseVerifySign: a ushort result.
+    private void AnswerVerifySign(Connection conn, Packet pack)
+    {
+        byte[] sign = new byte[33];
+        pack.GetBytes(sign);
+        string strSign = Encoding.UTF8.GetString(sign).TrimEnd('\0');
+        ushort result = 1;
+        lock (m_SignRoles)
+        {
+            if (m_SignRoles.TryGetValue(strSign, out conn.m_Role))
+            {
+                result = 0;
+            }
+        }
+        Packet body = new Packet();
+        body.PutUShort(result);
+        Send(conn, (int)MessageKind.CS_MSGID_ResponseVerifySign, body);
+    }
+
+    private void AnswerSaveRookieStep(Connection conn, Packet pack)
+    {
+        conn.m_Role.m_ucRookieStep = pack.GetByte();
+    }
+}

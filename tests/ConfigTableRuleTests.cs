@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The rules some tables add to the Readme pattern, checked on the shipped data files: every
+// shipped table loads cleanly, string keys, two keys with a by-first-key dictionary, and ';' lists
+// where an empty cell is an empty list.
+[Collection("Unity globals")]
+public class ConfigTableRuleTests : IDisposable
+{
+    private readonly List<string> m_Errors = new List<string>();
+
+    public ConfigTableRuleTests()
+    {
+        Application.RegisterLogCallback((text, stack, type) =>
+        {
+            lock (m_Errors)
+            {
+                if (type == LogType.Error)
+                {
+                    m_Errors.Add(text);
+                }
+            }
+        });
+    }
+
+    public void Dispose()
+    {
+        Application.RegisterLogCallback(null);
+    }
+
+    private IEnumerable<string> TableErrors
+    {
+        get { lock (m_Errors) { return m_Errors.Where(e => e.Contains("table[")).ToArray(); } }
+    }
+
+    [Fact]
+    public void EveryShippedTableLoadsWithoutErrors()
+    {
+        CData_ParameterConfig.GetInstance().Init();
+        CData_AttributeName.GetInstance().Init();
+        CData_LanguageChange.GetInstance().Init();
+        CData_Item.GetInstance().Init();
+        CData_Hero.GetInstance().Init();
+        CData_Skill.GetInstance().Init();
+        CData_Vip.GetInstance().Init();
+        CData_Lords.GetInstance().Init();
+        CData_PlayerHead.GetInstance().Init();
+        CData_HeroShowPos.GetInstance().Init();
+        CData_WorldCamera.GetInstance().Init();
+        CData_EctypeCfg.GetInstance().Init();
+        CData_EctypeStoryCfg.GetInstance().Init();
+        CData_ShopActiveOpenTime.GetInstance().Init();
+        CData_HolidayDate.GetInstance().Init();
+        CData_NewServerDate.GetInstance().Init();
+        CData_MonthReward.GetInstance().Init();
+        CData_BuyPrice.GetInstance().Init();
+        CData_Tutorial.GetInstance().Init();
+        CData_UIButtonCloseList.GetInstance().Init();
+        CData_Present.GetInstance().Init();
+        CData_Exp.GetInstance().Init();
+        CData_Pet.GetInstance().Init();
+        CData_Gunskill.GetInstance().Init();
+        Assert.Empty(TableErrors);
+        Assert.Equal(6, CData_Vip.GetInstance().GetAll().Count);
+        Assert.Equal(7, CData_Item.GetInstance().GetValue_ByItemID(1012).m_Type);
+        Assert.Equal(5, CData_Hero.GetInstance().GetValue_ByID(12).m_Sort);
+        Assert.Equal("frame_2", CData_PlayerHead.GetInstance().GetValue_ByHeadTypeAndHeadID(2, 2).m_HeadIcon);
+        Assert.True(CData_PlayerHead.GetInstance().GetValue_ByHeadTypeAndHeadID(3, 2).GetError());
+    }
+
+    [Fact]
+    public void StringKeyedTablesLookUpByKey()
+    {
+        CData_ParameterConfig.GetInstance().Init();
+        CData_AttributeName.GetInstance().Init();
+        Assert.Equal("5", CData_ParameterConfig.GetInstance().GetValue_ByIndex("CodeErrorLimit").m_Value);
+        Assert.Equal("1;3;5", CData_ParameterConfig.GetInstance().GetValue_ByIndex("UnionDayMatchStartDate").m_Value);
+        Assert.True(CData_ParameterConfig.GetInstance().GetValue_ByIndex("NoSuchKey").GetError());
+        Assert.Equal("Noble", CData_AttributeName.GetInstance().GetValue_ByIndex("VipTempName").m_Name);
+        Assert.True(CData_AttributeName.GetInstance().GetValue_ByIndex("codeerrorlimit").GetError());
+
+        CData_ParameterConfig.GetInstance().LoadData("Index\tValue\r\nC\tC\r\nstring\tstring\r\nA\t1\r\nB\t2\r\nA\t3\r\nC\t4\r\n");
+        Assert.Equal("1", CData_ParameterConfig.GetInstance().GetValue_ByIndex("A").m_Value);
+        Assert.True(CData_ParameterConfig.GetInstance().GetValue_ByIndex("C").GetError());
+        Assert.Contains(TableErrors, e => e.Contains("table[ParameterConfig]ID[A] repeat"));
+    }
+
+    [Fact]
+    public void TutorialGroupsStepsByGuideAndSplitsLists()
+    {
+        CData_Tutorial table = CData_Tutorial.GetInstance();
+        table.Init();
+        Assert.Empty(TableErrors);
+        Assert.Equal(3, table.GetValue_ByID(1).Count);
+        Assert.Same(table.GetAll()[1], table.GetValue_ByID(1));
+        Assert.Empty(table.GetValue_ByID(99));
+
+        CData_Tutorial_Element focus = table.GetValue_ByIDAndsubID(1, 1);
+        Assert.Equal(1, focus.m_fnshop);
+        Assert.Equal(new[] { "1", "0" }, focus.m_condition);
+        Assert.Equal(new[] { "UI_CityMain", "MissionEnter" }, focus.m_args);
+        Assert.Empty(focus.m_condition1);
+        Assert.Equal(new[] { 0 }, focus.m_skip);
+        Assert.Empty(table.GetValue_ByIDAndsubID(1, 2).m_condition);
+        Assert.Equal(3, table.GetValue_ByIDAndsubID(1, 3).m_fnshop);
+        Assert.True(table.GetValue_ByIDAndsubID(1, 4).GetError());
+        Assert.True(table.GetValue_ByIDAndsubID(2, 1).GetError());
+    }
+
+    [Fact]
+    public void MonthRewardGroupsDaysByType()
+    {
+        CData_MonthReward table = CData_MonthReward.GetInstance();
+        table.Init();
+        Assert.Equal(new[] { 1, 2, 3 }, table.GetValue_ByType(2).Keys.OrderBy(k => k));
+        Assert.Empty(table.GetValue_ByType(3));
+        Assert.False(table.GetValue_ByTypeAndDays(1, 3).GetError());
+        Assert.True(table.GetValue_ByTypeAndDays(1, 4).GetError());
+    }
+
+    [Fact]
+    public void IntListCellsSplitOnSemicolon()
+    {
+        CData_ShopActiveOpenTime.GetInstance().Init();
+        CData_BuyPrice.GetInstance().Init();
+        Assert.Equal(new[] { 2015, 1, 1, 5 }, CData_ShopActiveOpenTime.GetInstance().GetValue_ByShopType(4).m_OpenDay);
+        Assert.Equal(new[] { 3 }, CData_ShopActiveOpenTime.GetInstance().GetValue_ByShopType(3).m_LastTime);
+        Assert.Equal(9, CData_BuyPrice.GetInstance().GetValue_ByType(1).m_Price.Length);
+
+        CData_BuyPrice.GetInstance().LoadData("Type\tPrice\r\nC\tC\r\nint\tstring\r\n7\t\r\n8\t1;x;3\r\n");
+        Assert.Empty(CData_BuyPrice.GetInstance().GetValue_ByType(7).m_Price);
+        Assert.True(CData_BuyPrice.GetInstance().GetValue_ByType(8).GetError());
+        Assert.Contains(TableErrors, e => e.Contains("table[BuyPrice]") && e.Contains("data[1;x;3]"));
+    }
+}
