@@ -29,7 +29,6 @@ public class UIBasePanel : BaseFrame
 
     protected virtual void InitView()
     {
-        m_UIScriptComponent = frameObj.GetComponent<UIScriptInfo>();
     }
 
     public virtual void Active(object arg)
@@ -85,6 +84,7 @@ public class UIBasePanel : BaseFrame
         if (frameObj == null)
         {
             frameObj = Mgr.UI.CreateView(resName);
+            m_UIScriptComponent = frameObj.GetComponent<UIScriptInfo>();
             InitView();
         }
         Active(arg);

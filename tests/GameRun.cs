@@ -8,19 +8,51 @@ using Xunit;
 
 /// <summary>
 /// Starts the game in the test's own process as GameEntry does (without the bundle, so the test
-/// reaches the game's classes), and runs its frames.
+/// reaches the game's classes), against the game server stand-in on a free loopback port, and runs
+/// its frames.
 /// </summary>
 public static class GameRun
 {
+    public static GameServer Server;
+    private static string s_Dir;
+
     public static void Start()
     {
+        Stop();
         StandIn.Reset();
-        StandIn.PersistentDataPath = Path.Combine(Path.GetTempPath(), "dragon-tests-" + Guid.NewGuid().ToString("N"));
+        s_Dir = Path.Combine(Path.GetTempPath(), "dragon-tests-" + Guid.NewGuid().ToString("N"));
+        CopyDir(Path.Combine(AppContext.BaseDirectory, "assets"), Path.Combine(s_Dir, "assets"));
+        Server = new GameServer(0);
+        Server.Start();
+        string list = Path.Combine(s_Dir, "assets", "serverlist.json");
+        File.WriteAllText(list, File.ReadAllText(list).Replace("\"ser_port\": 9300", "\"ser_port\": " + Server.Port));
+        StandIn.AssetsPath = Path.Combine(s_Dir, "assets");
+        StandIn.PersistentDataPath = Path.Combine(s_Dir, "persistent");
         ResPathMgr.Init();
         GUIRoot.Instance.InitUIRoot();
         PreformanceStrategy.Instance.Init();
         new GameMain().StartUp();
         StandIn.Frame();
+    }
+
+    /// <summary>
+    /// Starts the game and logs in by typed name on the login screen, until the city is open.
+    /// </summary>
+    public static void StartInCity(string name = "tester")
+    {
+        Start();
+        StandIn.Input("type UIRoot/UI_LoginServer/Input1 " + name);
+        Click("UIRoot/UI_LoginServer/Button_LoginIn");
+        Assert.True(Until(() => Mgr.UI.Actived(FrameID.FRAME_CITYMAIN)), StandIn.Show());
+    }
+
+    public static void Stop()
+    {
+        if (Server != null)
+        {
+            Server.Stop();
+            Server = null;
+        }
     }
 
     /// <summary>
@@ -44,5 +76,18 @@ public static class GameRun
     public static void Click(string path)
     {
         Assert.True(StandIn.Input("click " + path));
+    }
+
+    private static void CopyDir(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (string file in Directory.GetFiles(from))
+        {
+            File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+        }
+        foreach (string dir in Directory.GetDirectories(from))
+        {
+            CopyDir(dir, Path.Combine(to, Path.GetFileName(dir)));
+        }
     }
 }
