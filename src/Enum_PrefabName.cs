@@ -59,4 +59,5 @@ public enum Enum_PrefabName
     UI_WarActDarkHunting,
     UI_WarEnter,
     UI_ShowSell,
+    UI_RechargeGift,
 }

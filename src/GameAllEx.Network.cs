@@ -37,15 +37,41 @@ public partial class GameAllEx
         m_MsgHandlers[(int)MessageKind.CS_MSGID_ResponseHello] = RecvHello;
         m_MsgHandlers[(int)MessageKind.CS_MSGID_NotifyChestItem] = RecvNotifyChestItem;
         m_MsgHandlers[(int)MsgID.S2CNotifyTurnCard] = NotifyTurnCard;
+        // The replies of AppImpl's requests come back under the request's id and go to ClientImpl.
+        m_MsgHandlers[(int)RequestCommandCode.REQ_BATTLE_BEGIN] = p => Mgr.RPC.Client.BattleBegin((BattleBeginWrap)PackUtil.Unpack(typeof(BattleBeginWrap), p));
+        m_MsgHandlers[(int)RequestCommandCode.REQ_BATTLE_OVER] = p => Mgr.RPC.Client.BattleOver((BattleOverWrap)PackUtil.Unpack(typeof(BattleOverWrap), p));
+        m_MsgHandlers[(int)RequestCommandCode.REQ_STAR_AWARD] = p => Mgr.RPC.Client.StarAwardAddOrUpdate(p.GetByte(), p.GetUInt());
+        m_MsgHandlers[(int)RequestCommandCode.REQ_ACHIEVE_AWARD] = p => Mgr.RPC.Client.AchieveAwardAddOrUpdate(p.GetByte(), p.GetByte());
+        m_MsgHandlers[(int)RequestCommandCode.REQ_OPENDROPITEM] = p => Mgr.RPC.Client.OpenDrapItemAddOrUpdate((OpenDropItemWrap)PackUtil.Unpack(typeof(OpenDropItemWrap), p));
+        m_MsgHandlers[(int)MsgID.S2CNotifyAcceptTask] = p => Mgr.RPC.Client.AcceptTaskAddOrUpdate((AcceptTaskWrap)PackUtil.Unpack(typeof(AcceptTaskWrap), p));
+        m_MsgHandlers[(int)RequestCommandCode.REQ_COMPLETE_TASK] = p => Mgr.RPC.Client.ComleteTaskAddOrUpdate(p.GetByte(), p.GetInt());
+        m_MsgHandlers[(int)RequestCommandCode.REQ_ACTIVITY] = p => Mgr.RPC.Client.ActivityAddOrUpdate((ActivityWrap)PackUtil.Unpack(typeof(ActivityWrap), p));
+        m_MsgHandlers[(int)RequestCommandCode.REQ_BOSS_TOWER_AWARD] = p => Mgr.RPC.Client.ReceiveBossTowerAwardUpdate((BossTowerAwardWrap)PackUtil.Unpack(typeof(BossTowerAwardWrap), p));
+        m_MsgHandlers[(int)MsgID.S2CNotifyUnlockBossTower] = p => Mgr.RPC.Client.UnlockBossTowerUpdate((UnlockBossTowerWrap)PackUtil.Unpack(typeof(UnlockBossTowerWrap), p));
+        m_MsgHandlers[(int)RequestCommandCode.REQ_RESET_BOSS_TOWER] = p => Mgr.RPC.Client.ResetBossTowerUpdate((ResetBossTowerWrap)PackUtil.Unpack(typeof(ResetBossTowerWrap), p));
+        m_MsgHandlers[(int)RequestCommandCode.REQ_SWEEP] = p => Mgr.RPC.Client.RetSweep((SweepWrap)PackUtil.Unpack(typeof(SweepWrap), p));
+        m_MsgHandlers[(int)RequestCommandCode.REQ_BUY_RES_ECTYPE_COUNT] = p => Mgr.RPC.Client.BuyResEctypeCount();
+        m_MsgHandlers[(int)MessageKind.CS_MSGID_ResponseVerifySign] = RecvVerifySign;
+        m_MsgHandlers[(int)eMsgOperateType.eMsgOperateType_SC_GetOrderNo] = RecvGetOrder;
+        m_MsgHandlers[(int)eMsgOperateType.eMsgOperateType_Bus_Node] = RecvActivity;
     }
 
     void Update()
     {
+        if (Input.GetKeyDown(KeyCode.Escape))
+        {
+            CTools.Instance().Back();
+        }
         if (mjfSorket == null)
         {
             return;
         }
         mjfSorket.RunMainThreadCalls();
+        if (m_bStartReconnect)
+        {
+            m_bStartReconnect = false;
+            Mgr.UI.Active(FrameID.FRAME_RECONNECTION);
+        }
         ReturnMsg msg;
         while ((msg = mjfSorket.m_RecvQueue.Pop()) != null)
         {
@@ -101,6 +127,15 @@ public partial class GameAllEx
         SendHello();
     }
 
+    void RecvVerifySign(Packet stPacket)
+    {
+        CSMsgResponseVerifySign msg = (CSMsgResponseVerifySign)PackUtil.Unpack(typeof(CSMsgResponseVerifySign), stPacket);
+        if (msg.m_usResultID == (ushort)CSMsgResponseVerifySign.RetType.eCR_Success)
+        {
+            Mgr.UI.GetPanel<CReconnection>(FrameID.FRAME_RECONNECTION).ReconnectionOK();
+        }
+    }
+
     void RecvNotifySign(Packet stPacket)
     {
         CSMsgNotifySign msg = (CSMsgNotifySign)PackUtil.Unpack(typeof(CSMsgNotifySign), stPacket);
@@ -130,6 +165,25 @@ public partial class GameAllEx
         SystemData.m_uiCreateTime = msg.m_uiCreateTime;
         SystemData.m_uiOpenServerTime = msg.m_uiOpenServerTime;
         SystemData.m_iCreateDayNum = msg.m_iCreateDayNum;
+        SystemGlobal.m_activity = msg.m_activity.m_activity;
+        SystemGlobal.bHasGetActivityPack = true;
+        SystemData.m_heroInfos.Clear();
+        foreach (SystemData.HeroInfo hero in msg.m_heroInfos)
+        {
+            SystemData.m_heroInfos[hero.m_heroID] = hero;
+        }
+        SystemData.m_UnionInfo = msg.m_bHasUnion ? new SystemData.UnionInfo() : null;
+        SystemData.m_ActShopListInfo.Clear();
+        foreach (byte id in msg.m_ActShopIDs)
+        {
+            SystemData.m_ActShopListInfo.Add(new SystemData.ActShopInfo { m_ucShopID = id });
+        }
+        SystemData.m_PVPInfo.ucRestNum = msg.m_ucPVPRestNum;
+        SystemData.m_ucPVPCount = msg.m_ucPVPCount;
+        SystemData.m_ucGetRewardRecord = msg.m_ucGetRewardRecord;
+        SystemData.m_ucNowOrdinaryMapID = msg.m_ucNowOrdinaryMapID;
+        SystemData.m_ucNowOrdinaryEctypeIndex = msg.m_ucNowOrdinaryEctypeIndex;
+        SystemData.m_ucNowEliteMapID = msg.m_ucNowEliteMapID;
 
         LoginServer.Instance().Close();
         UISceneLoading.Instance.StartLoadScene(SceneType.mainCity, true, OnMainCitySceneLoaded);
@@ -138,5 +192,31 @@ public partial class GameAllEx
     void OnMainCitySceneLoaded(SceneType type)
     {
         Mgr.UI.Active(FrameID.FRAME_CITYMAIN);
+        UI_CityMainLogic.Instance().GuideStart();
+    }
+
+    // The order reply: the order number, then the request it answers; the SDK takes the payment.
+    void RecvGetOrder(Packet stPacket)
+    {
+        ulong order = stPacket.GetULong();
+        CSMsgRequestGetOrder request = (CSMsgRequestGetOrder)PackUtil.Unpack(typeof(CSMsgRequestGetOrder), stPacket);
+        SdkConector.SdkPay(order, CData_Recharge.GetInstance().GetValue_ByID(request.m_usType).m_productId, request.m_usCash);
+    }
+
+    // A VIP pack bought: its flag is set and its price spent, and the screens that show them refresh.
+    void RecvActivity(Packet stPacket)
+    {
+        S2CMsgActivity msg = (S2CMsgActivity)PackUtil.Unpack(typeof(S2CMsgActivity), stPacket);
+        if (msg.m_usType != (ushort)S2CMsgActivity.ActType.AT_vippack || msg.m_usResultID != (ushort)S2CMsgActivity.ActRes.AR_Sucess)
+        {
+            return;
+        }
+        CTools.Instance().SetFlagStateForByteArray(SystemGlobal.m_activity.m_ucForever, (ulong)(msg.m_usPos + 1));
+        SystemData.m_uiDamond -= (uint)CData_Vip.GetInstance().GetValue_ByVipLv(msg.m_usPos).m_Agioprice;
+        Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).SetDiamond();
+        if (Mgr.UI.Actived(FrameID.FRAME_RECHARGEVIP))
+        {
+            Mgr.UI.GetPanel<CRechargeVip>(FrameID.FRAME_RECHARGEVIP).ShowPrivilegeByVIP();
+        }
     }
 }

@@ -370,6 +370,7 @@ internal class LoginServer : UIBasePanel
 			int index = count - 1;
 			this.m_UIInfo.m_Label_ServerName.text = gameServerList[index].ser_name;
 			int ser_id = gameServerList[index].ser_id;
+			this.m_nCurServerID = ser_id;
 			if (gameServerDic.ContainsKey(ser_id))
 			{
 				int num3 = int.Parse(gameServerDic[ser_id].ser_recommend);

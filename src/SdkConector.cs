@@ -139,7 +139,7 @@ public class SdkConector : MonoBehaviour {
 
     private void setShowGuestStete(string state) {
         if (state.Equals("1")) {
-            ArcSDKShowGuest = false;
+            ArcSDKShowGuest = true;
         } else {
             ArcSDKShowGuest = false;
         }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -7,9 +6,6 @@ using UnityEngine;
 /// </summary>
 public class StaticMethod
 {
-    // Hours (server zone) at which the shops refresh their goods.
-    private static readonly int[] s_ShopRefreshHours = { 0, 9, 12, 15, 18, 21 };
-
     // Heads are the PlayerHead entries of type 1 (type 2 are the frames).
     public static void SetPlayHeadPic(UISprite sprite, int headID)
     {
@@ -47,19 +43,10 @@ public class StaticMethod
         return UnitySystemConf.SystemData.m_UnionPVPInfo.m_ucRewardFlag != 0;
     }
 
-    // Lit once a shop refresh hour has passed since the shop was last looked at.
+    // Lit while a shop's red point is on.
     public static bool IsShopRed()
     {
-        DateTime now = CTools.Instance().TransTimeToE8((int)CTools.Instance().GetSeverTime());
-        DateTime refresh = now.Date;
-        foreach (int hour in s_ShopRefreshHours)
-        {
-            if (now.Hour >= hour)
-            {
-                refresh = now.Date.AddHours(hour);
-            }
-        }
-        return CTools.Instance().TransTimeToE8((int)UnitySystemConf.SystemData.m_uiShopLookTime) < refresh;
+        return UIShop.RedPointShow(UIShop.ShopSource.PvP);
     }
 
     public static bool IsHasDayTask()

@@ -32,6 +32,7 @@ public class UIManager
         Register(new CRechargeVip(FrameID.FRAME_RECHARGEVIP, Enum_PrefabName.UI_RechargeVip));
         Register(new CRechargeGiftNew(FrameID.UI_RechargeGiftNew, Enum_PrefabName.UI_RechargeGiftNew));
         Register(new UIOpenGift(FrameID.FRAME_OPENGIFT, Enum_PrefabName.UI_OpenGift));
+        Register(new UIBasePanel(FrameID.FRAME_RECHARGEGIFT, Enum_PrefabName.UI_RechargeGift, eUIPrioType.Prio_Default));
         Register(new CPlayerInfo(FrameID.FRAME_PLAYERINFO, Enum_PrefabName.UI_PVPPlayerInt));
         Register(new CSelGun(FrameID.FRAME_SELGUN, Enum_PrefabName.UI_SelGun));
         Register(new CReconnection(FrameID.FRAME_RECONNECTION, Enum_PrefabName.UI_ReLoading));
@@ -75,6 +76,7 @@ public class UIManager
         Register(new MapFrame(FrameID.MAP_FRAME, Enum_PrefabName.MapFrame));
         Register(new SelHeroFrame(FrameID.SELHERO_FRAME, Enum_PrefabName.UI_SelHero));
         Register(new TaskFrame(FrameID.TASK_FRAME, Enum_PrefabName.UI_Task));
+        Register(new ShowSell(FrameID.FRAME_SHOWSELL, Enum_PrefabName.UI_ShowSell));
     }
 
     public void Active(FrameID id, object arg = null, bool bTop = true, eUIPrioType prio = eUIPrioType.Prio_Default)

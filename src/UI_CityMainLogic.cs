@@ -488,9 +488,12 @@ class UI_CityMainLogic : UIBasePanel
                 continue;
             }
             //2015年5月12日 活动商店的时间初始化
-            m_UIinfo.m_Label_ActShopName.text = _TempInfo.m_ShopName;
             bool _IsOpen = CTools.Instance().IsActShopOpen(_id);
-            m_CurActShopID = _id;
+            if(_IsOpen)
+            {
+                m_UIinfo.m_Label_ActShopName.text = _TempInfo.m_ShopName;
+                m_CurActShopID = _id;
+            }
             switch(_id)
             {
                 case 3:
@@ -896,7 +899,7 @@ class UI_CityMainLogic : UIBasePanel
             bool listRed = this.m_UIinfo.m_Sprite_HeroListPoint.enabled;//角色
             bool gunRed = m_UIinfo.m_Sprite_Gun.gameObject.activeSelf;//特工
             bool summonRed = m_UIinfo.m_Sprite_Summon.enabled;//召集
-            bool barTaskRed = m_UIinfo.m_Sprite_TaskPoint.enabled;//军工厂
+            bool barTaskRed = m_UIinfo.m_Sprite_TaskPoint.gameObject.activeSelf;//军工厂
             bool barRed = m_UIinfo.m_Sprite_BarPoint.gameObject.activeSelf;//酒吧
 
             //这里红点不一样是因为军工厂还有额外的条件
@@ -2085,6 +2088,7 @@ class UI_CityMainLogic : UIBasePanel
     Vector3 m_ConsumePosVec3;
     Vector3 m_Button_chatintoVec3;
     Vector3 m_Background_blackbgVec3;
+    Vector3 m_Button_FestivalActivityVec3;
     public override void SetScreenAdapt()
     {
         if(m_UIinfo == null)
@@ -2123,6 +2127,7 @@ class UI_CityMainLogic : UIBasePanel
             m_ConsumePosVec3 = m_UIinfo.m_ConsumePos.transform.localPosition;
             m_Button_chatintoVec3 = m_UIinfo.m_Button_chatinto.transform.localPosition;
             m_Background_blackbgVec3 = m_UIinfo.m_Background_blackbg.transform.localPosition;
+            m_Button_FestivalActivityVec3 = m_UIinfo.m_Button_FestivalActivity.transform.localPosition;
         }
 
         float fX = m_AvatarVec3.x + info.m_fAdaptDeltaX;
@@ -2140,9 +2145,9 @@ class UI_CityMainLogic : UIBasePanel
         fZ = m_ButtonallposVec3.z;
         m_UIinfo.m_Buttonallpos.transform.localPosition = new Vector3(fX, fY, fZ);
 
-        fX = m_UIinfo.m_Button_FestivalActivity.transform.localPosition.x + info.m_fAdaptDeltaX;
-        fY = m_UIinfo.m_Button_FestivalActivity.transform.localPosition.y - info.m_fAdaptDeltaY;
-        fZ = m_UIinfo.m_Button_FestivalActivity.transform.localPosition.z;
+        fX = m_Button_FestivalActivityVec3.x + info.m_fAdaptDeltaX;
+        fY = m_Button_FestivalActivityVec3.y - info.m_fAdaptDeltaY;
+        fZ = m_Button_FestivalActivityVec3.z;
         m_UIinfo.m_Button_FestivalActivity.transform.localPosition = new Vector3(fX, fY, fZ);
 
         fX = m_ConsumePosVec3.x - info.m_fAdaptDeltaX;

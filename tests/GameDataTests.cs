@@ -55,10 +55,6 @@ public class GameDataTests
         // 2024-01-01 10:30 at UTC+8.
         SystemData.m_uiGameStartSeverTime = (uint)new DateTimeOffset(2024, 1, 1, 2, 30, 0, TimeSpan.Zero).ToUnixTimeSeconds();
         uint now = CTools.Instance().GetSeverTime();
-        SystemData.m_uiShopLookTime = now - 3600;
-        Assert.False(StaticMethod.IsShopRed());
-        SystemData.m_uiShopLookTime = now - 7200;
-        Assert.True(StaticMethod.IsShopRed());
         SystemData.m_uiFreeSummonTime = now + 60;
         Assert.False(StaticMethod.BeRedSummon());
         SystemData.m_uiFreeSummonTime = now;

@@ -16,10 +16,16 @@ public static class GameRun
     public static GameServer Server;
     private static string s_Dir;
 
-    public static void Start()
+    public static void Start(Action prepare = null)
     {
         Stop();
         StandIn.Reset();
+        // The game's statics outlive a run here, as they would not in a new process.
+        UnitySystemConf.SystemData.isLogin = false;
+        UnitySystemConf.SystemData.shDialogID = -1;
+        UnitySystemConf.GameBaseAll.m_bStartReconnect = false;
+        UnitySystemConf.GameBaseAll.m_bIsReconnect = false;
+        UnitySystemConf.GameBaseAll.mjfSorket = null;
         s_Dir = Path.Combine(Path.GetTempPath(), "dragon-tests-" + Guid.NewGuid().ToString("N"));
         CopyDir(Path.Combine(AppContext.BaseDirectory, "assets"), Path.Combine(s_Dir, "assets"));
         Server = new GameServer(0);
@@ -28,6 +34,10 @@ public static class GameRun
         File.WriteAllText(list, File.ReadAllText(list).Replace("\"ser_port\": 9300", "\"ser_port\": " + Server.Port));
         StandIn.AssetsPath = Path.Combine(s_Dir, "assets");
         StandIn.PersistentDataPath = Path.Combine(s_Dir, "persistent");
+        if (prepare != null)
+        {
+            prepare();
+        }
         ResPathMgr.Init();
         GUIRoot.Instance.InitUIRoot();
         PreformanceStrategy.Instance.Init();

@@ -85,8 +85,8 @@ public class NetworkTests : IDisposable
     public void LoginScreenShowsVersionAndRecommendedServer()
     {
         StartGame();
-        Assert.Contains("Label_Version [1.02.03]", StandIn.Show());
-        Assert.Contains("Label_ServerName [Server 11]", StandIn.Show());
+        Assert.Contains("Label_Version [label \"1.02.03\"]", StandIn.Show());
+        Assert.Contains("Label_ServerName [label \"Server 11\"]", StandIn.Show());
     }
 
     [Fact]
@@ -126,13 +126,14 @@ public class NetworkTests : IDisposable
         Login("carol");
         StandIn.Run(2f);
         Assert.True(Shown("UI_LoginServer"));
-        Assert.Equal(false, GameStatic("UnitySystemConf.GameBaseAll", "mjfSorket").GetType().GetMethod("IsConnet").Invoke(GameStatic("UnitySystemConf.GameBaseAll", "mjfSorket"), null));
+        object socket = GameStatic("UnitySystemConf.GameBaseAll", "mjfSorket");
+        Assert.Equal(false, socket.GetType().GetMethod("IsConnet").Invoke(socket, null));
 
         // With the server back, choosing a server and logging in again goes through.
         m_Server = new GameServer(port);
         m_Server.Start();
         StandIn.Input("click UIRoot/UI_LoginServer/Button_ChangeServer");
-        StandIn.Input("click UIRoot/UI_LoginServer/Panel1/Button_Server");
+        StandIn.Input("click UIRoot/UI_LoginServer/Panel1/Button_Server(Clone)");
         StandIn.Input("click UIRoot/UI_LoginServer/Button_LoginIn");
         Assert.True(RunUntil(() => !Shown("UI_LoginServer")), StandIn.Show());
         Assert.Equal("carol", GameStatic("UnitySystemConf.SystemData", "m_strName"));

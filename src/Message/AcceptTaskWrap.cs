@@ -1,10 +1,14 @@
 public class AcceptTaskWrap : Wrapper
 {
+    public int m_uiTaskID;
+
     public override void Serialize(Packet pack)
     {
+        pack.PutInt(m_uiTaskID);
     }
 
     public override void UnSerialize(Packet pack)
     {
+        m_uiTaskID = pack.GetInt();
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// Reply to CSMsgRequestHello: the role of the logged-in account and the server time.
 /// </summary>
@@ -20,6 +22,16 @@ public class CSMsgResponseHello : Wrapper
     public uint m_uiCreateTime;
     public uint m_uiOpenServerTime;
     public int m_iCreateDayNum;
+    public ActivityWrap m_activity = new ActivityWrap();
+    public List<UnitySystemConf.SystemData.HeroInfo> m_heroInfos = new List<UnitySystemConf.SystemData.HeroInfo>();
+    public bool m_bHasUnion;
+    public List<byte> m_ActShopIDs = new List<byte>();
+    public byte m_ucPVPRestNum;
+    public byte m_ucPVPCount;
+    public byte m_ucGetRewardRecord;
+    public byte m_ucNowOrdinaryMapID;
+    public byte m_ucNowOrdinaryEctypeIndex;
+    public byte m_ucNowEliteMapID;
 
     public override void Serialize(Packet pack)
     {
@@ -40,6 +52,23 @@ public class CSMsgResponseHello : Wrapper
         pack.PutUInt(m_uiCreateTime);
         pack.PutUInt(m_uiOpenServerTime);
         pack.PutInt(m_iCreateDayNum);
+        m_activity.Serialize(pack);
+        pack.PutUShort((ushort)m_heroInfos.Count);
+        foreach (UnitySystemConf.SystemData.HeroInfo hero in m_heroInfos)
+        {
+            pack.PutInt(hero.m_heroID);
+            pack.PutByte((byte)hero.m_heroQuality);
+            pack.PutInt(hero.m_iAbility);
+        }
+        pack.PutBool(m_bHasUnion);
+        pack.PutUShort((ushort)m_ActShopIDs.Count);
+        pack.PutBytes(m_ActShopIDs.ToArray());
+        pack.PutByte(m_ucPVPRestNum);
+        pack.PutByte(m_ucPVPCount);
+        pack.PutByte(m_ucGetRewardRecord);
+        pack.PutByte(m_ucNowOrdinaryMapID);
+        pack.PutByte(m_ucNowOrdinaryEctypeIndex);
+        pack.PutByte(m_ucNowEliteMapID);
     }
 
     public override void UnSerialize(Packet pack)
@@ -61,5 +90,22 @@ public class CSMsgResponseHello : Wrapper
         m_uiCreateTime = pack.GetUInt();
         m_uiOpenServerTime = pack.GetUInt();
         m_iCreateDayNum = pack.GetInt();
+        m_activity.UnSerialize(pack);
+        for (int i = pack.GetUShort(); i > 0; i--)
+        {
+            UnitySystemConf.SystemData.HeroInfo hero = new UnitySystemConf.SystemData.HeroInfo();
+            hero.m_heroID = pack.GetInt();
+            hero.m_heroQuality = pack.GetByte();
+            hero.m_iAbility = pack.GetInt();
+            m_heroInfos.Add(hero);
+        }
+        m_bHasUnion = pack.GetByte() != 0;
+        m_ActShopIDs.AddRange(pack.GetBytes(new byte[pack.GetUShort()]));
+        m_ucPVPRestNum = pack.GetByte();
+        m_ucPVPCount = pack.GetByte();
+        m_ucGetRewardRecord = pack.GetByte();
+        m_ucNowOrdinaryMapID = pack.GetByte();
+        m_ucNowOrdinaryEctypeIndex = pack.GetByte();
+        m_ucNowEliteMapID = pack.GetByte();
     }
 }

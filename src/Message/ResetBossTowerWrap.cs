@@ -1,10 +1,14 @@
 public class ResetBossTowerWrap : Wrapper
 {
+    public byte m_ucRet;
+
     public override void Serialize(Packet pack)
     {
+        pack.PutByte(m_ucRet);
     }
 
     public override void UnSerialize(Packet pack)
     {
+        m_ucRet = pack.GetByte();
     }
 }

@@ -1,10 +1,14 @@
 public class UnlockBossTowerWrap : Wrapper
 {
+    public int m_iFloor;
+
     public override void Serialize(Packet pack)
     {
+        pack.PutInt(m_iFloor);
     }
 
     public override void UnSerialize(Packet pack)
     {
+        m_iFloor = pack.GetInt();
     }
 }

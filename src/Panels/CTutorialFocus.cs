@@ -27,6 +27,13 @@ public class CTutorialFocus : UIBasePanel
         base.InitView();
         m_UIinfo = frameObj.GetComponent<UI_TutorialFocusUI>();
         UIEventListener.Get(m_UIinfo.m_Button_Skip).onClick = OnSkip;
+        UIEventListener.onClickHook = go => CTutorial.OnButtonClickEvent(go);
+    }
+
+    public override void Update()
+    {
+        base.Update();
+        CTutorial.FrameUpdate();
     }
 
     /// <summary>

@@ -11,11 +11,17 @@ public class SelHeroFrame : UIBasePanel
     }
 
     /// <summary>
-    /// The battle has begun: the team screen closes.
+    /// The battle has begun: it is under way (its over reply is awaited) and the team screen closes.
     /// </summary>
     public void OnBattleBegin(bool bSuccess)
     {
-        if (bSuccess && actived)
+        if (!bSuccess)
+        {
+            return;
+        }
+        SystemGlobal.s_BattleState = BattleState.BaType_Start;
+        GameAllEx.isStartFight = true;
+        if (actived)
         {
             DeActive();
         }

@@ -284,7 +284,7 @@ namespace UnitySystemConf
                 System.Random ro = new System.Random();
                 name = ro.Next(0, 999999999).ToString();
             }
-            if (name == string.Empty)
+            if (string.IsNullOrEmpty(name))
             {
                 System.Random ro = new System.Random();
                 name = ro.Next(0, 999999999).ToString();

@@ -119,8 +119,14 @@ namespace UnitySystemConf
         public static ushort m_usSkillPoint;
         public static uint m_uiFreeSummonTime;
         public static byte m_ucDayTaskNum;
-        public static uint m_uiShopLookTime;
         public static System.Collections.Generic.Dictionary<int, int> m_dicGunLevel = new System.Collections.Generic.Dictionary<int, int>();
+        public static System.Collections.Generic.List<int> m_listStarAward = new System.Collections.Generic.List<int>();
+        public static System.Collections.Generic.List<byte> m_listAchieveAward = new System.Collections.Generic.List<byte>();
+        public static System.Collections.Generic.List<int> m_listTaskID = new System.Collections.Generic.List<int>();
+        public static int m_iBossTowerFloor;
+        public static int m_iBossTowerAwardFloor;
+        public static System.Collections.Generic.Dictionary<int, int> m_dicSweepCount = new System.Collections.Generic.Dictionary<int, int>();
+        public static int m_iBuyResEctypeCount;
 
         private static AchieveInfo[] NewAchieves()
         {

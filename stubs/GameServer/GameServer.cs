@@ -25,6 +25,7 @@ public class GameServer
         public string m_strName;
         public uint m_uiCreateTime;
         public byte m_ucRookieStep;
+        public byte[] m_ucForever = new byte[8];
     }
 
     private TcpListener m_Listener;
@@ -34,6 +35,10 @@ public class GameServer
     private Dictionary<int, Action<Connection, Packet>> m_Answers = new Dictionary<int, Action<Connection, Packet>>();
     private uint m_uiOpenServerTime = Now();
     private short m_shNextDialogID = 1;
+    private ulong m_ulNextOrder = 1;
+
+    // Told of each request that arrives (its id and body), for a look at what the client sent.
+    public Action<int, byte[]> Received;
 
     public GameServer(int port)
     {
@@ -42,6 +47,19 @@ public class GameServer
         m_Answers[(int)MessageKind.CS_MSGID_RequestHello] = AnswerHello;
         m_Answers[(int)MessageKind.CS_MSGID_RequestVerifySign] = AnswerVerifySign;
         m_Answers[(int)MsgID.C2SReqSaveRookieStep] = AnswerSaveRookieStep;
+        m_Answers[(int)eMsgOperateType.eMsgOperateType_SC_GetOrderNo] = AnswerGetOrder;
+        m_Answers[(int)eMsgOperateType.eMsgOperateType_Bus_Node] = AnswerActivity;
+        m_Answers[(int)RequestCommandCode.REQ_BATTLE_BEGIN] = AnswerBattleBegin;
+        m_Answers[(int)RequestCommandCode.REQ_BATTLE_OVER] = AnswerBattleOver;
+        m_Answers[(int)RequestCommandCode.REQ_STAR_AWARD] = (conn, pack) => Answer(conn, RequestCommandCode.REQ_STAR_AWARD, (byte)0, (uint)pack.GetByte());
+        m_Answers[(int)RequestCommandCode.REQ_ACHIEVE_AWARD] = (conn, pack) => Answer(conn, RequestCommandCode.REQ_ACHIEVE_AWARD, (byte)0, pack.GetByte());
+        m_Answers[(int)RequestCommandCode.REQ_OPENDROPITEM] = AnswerOpenDropItem;
+        m_Answers[(int)RequestCommandCode.REQ_COMPLETE_TASK] = (conn, pack) => Answer(conn, RequestCommandCode.REQ_COMPLETE_TASK, (byte)0, pack.GetInt());
+        m_Answers[(int)RequestCommandCode.REQ_ACTIVITY] = (conn, pack) => Send(conn, (int)RequestCommandCode.REQ_ACTIVITY, new ActivityWrap());
+        m_Answers[(int)RequestCommandCode.REQ_BOSS_TOWER_AWARD] = (conn, pack) => Answer(conn, RequestCommandCode.REQ_BOSS_TOWER_AWARD, (byte)0, pack.GetInt());
+        m_Answers[(int)RequestCommandCode.REQ_RESET_BOSS_TOWER] = (conn, pack) => Answer(conn, RequestCommandCode.REQ_RESET_BOSS_TOWER, (byte)0);
+        m_Answers[(int)RequestCommandCode.REQ_SWEEP] = (conn, pack) => Answer(conn, RequestCommandCode.REQ_SWEEP, (byte)0, pack.GetByte(), pack.GetInt());
+        m_Answers[(int)RequestCommandCode.REQ_BUY_RES_ECTYPE_COUNT] = (conn, pack) => Answer(conn, RequestCommandCode.REQ_BUY_RES_ECTYPE_COUNT);
     }
 
     public int Port
@@ -62,9 +80,12 @@ public class GameServer
         thread.Start();
     }
 
+    // A stopped server keeps its roles and signs and may Start again on the same port.
     public void Stop()
     {
+        int port = Port;
         m_Listener.Stop();
+        m_Listener = new TcpListener(IPAddress.Loopback, port);
         Drop();
     }
 
@@ -118,6 +139,32 @@ public class GameServer
         SendToAll((int)MsgID.S2CNotifyTurnCard, body);
     }
 
+    /// <summary>
+    /// A task given to the player (AcceptTaskWrap).
+    /// </summary>
+    public void SendAcceptTask(int taskID)
+    {
+        AcceptTaskWrap msg = new AcceptTaskWrap();
+        msg.m_uiTaskID = taskID;
+        foreach (Connection conn in Connections())
+        {
+            Send(conn, (int)MsgID.S2CNotifyAcceptTask, msg);
+        }
+    }
+
+    /// <summary>
+    /// A boss tower floor unlocked (UnlockBossTowerWrap).
+    /// </summary>
+    public void SendUnlockBossTower(int floor)
+    {
+        UnlockBossTowerWrap msg = new UnlockBossTowerWrap();
+        msg.m_iFloor = floor;
+        foreach (Connection conn in Connections())
+        {
+            Send(conn, (int)MsgID.S2CNotifyUnlockBossTower, msg);
+        }
+    }
+
     private List<Connection> Connections()
     {
         lock (m_Connections)
@@ -164,6 +211,10 @@ public class GameServer
                 byte[] body = new byte[BinaryPrimitives.ReadUInt16LittleEndian(head)];
                 stream.ReadExactly(body, 0, body.Length);
                 int msgID = BinaryPrimitives.ReadUInt16LittleEndian(head.AsSpan(2));
+                if (Received != null)
+                {
+                    Received(msgID, body);
+                }
                 Action<Connection, Packet> answer;
                 if (m_Answers.TryGetValue(msgID, out answer))
                 {
@@ -272,6 +323,13 @@ public class GameServer
         reply.m_uiCreateTime = role.m_uiCreateTime;
         reply.m_uiOpenServerTime = m_uiOpenServerTime;
         reply.m_iCreateDayNum = (int)((reply.m_uiServerTime - role.m_uiCreateTime) / 86400) + 1;
+        reply.m_heroInfos.Add(new UnitySystemConf.SystemData.HeroInfo { m_heroID = 1, m_heroQuality = 1, m_iAbility = 120 });
+        reply.m_activity.m_activity.m_ucForever = (byte[])role.m_ucForever.Clone();
+        reply.m_ActShopIDs.AddRange(new byte[] { 3, 4, 5 });
+        reply.m_ucPVPRestNum = 5;
+        reply.m_ucNowOrdinaryMapID = 1;
+        reply.m_ucNowOrdinaryEctypeIndex = 1;
+        reply.m_ucNowEliteMapID = 1;
         Send(conn, (int)MessageKind.CS_MSGID_ResponseHello, reply);
     }
 
@@ -295,8 +353,83 @@ public class GameServer
         Send(conn, (int)MessageKind.CS_MSGID_ResponseVerifySign, body);
     }
 
+    // A reply of plain values (byte, int or uint each), under the request's own id.
+    private void Answer(Connection conn, RequestCommandCode code, params object[] values)
+    {
+        Packet body = new Packet();
+        foreach (object value in values)
+        {
+            if (value is byte) body.PutByte((byte)value);
+            else if (value is int) body.PutInt((int)value);
+            else body.PutUInt((uint)value);
+        }
+        Send(conn, (int)code, body);
+    }
+
+    // Every battle may begin (BeginRet_OK).
+    private void AnswerBattleBegin(Connection conn, Packet pack)
+    {
+        Send(conn, (int)RequestCommandCode.REQ_BATTLE_BEGIN, new BattleBeginWrap());
+    }
+
+    // The outcome the client reports is taken (BattleOverRet_OK), with a diamond multiple of 1.
+    private void AnswerBattleOver(Connection conn, Packet pack)
+    {
+        C2SMsgBattleOver_Req request = new C2SMsgBattleOver_Req();
+        request.UnSerialize(pack);
+        BattleOverWrap reply = new BattleOverWrap();
+        reply.m_ucIsWin = request.m_ucIsWIn;
+        reply.ucRewardDiamondMultiple = 1;
+        Send(conn, (int)RequestCommandCode.REQ_BATTLE_OVER, reply);
+    }
+
+    // The drop item opens into one of itself.
+    private void AnswerOpenDropItem(Connection conn, Packet pack)
+    {
+        OpenDropItemWrap reply = new OpenDropItemWrap();
+        AwardItemInfo item = new AwardItemInfo();
+        item.uiItemID = (uint)pack.GetInt();
+        item.uiItemNum = 1;
+        reply.m_arrItems = new AwardItemInfo[] { item };
+        Send(conn, (int)RequestCommandCode.REQ_OPENDROPITEM, reply);
+    }
+
     private void AnswerSaveRookieStep(Connection conn, Packet pack)
     {
         conn.m_Role.m_ucRookieStep = pack.GetByte();
+    }
+
+    // A new order number, then the request (CSMsgRequestGetOrder) it answers.
+    private void AnswerGetOrder(Connection conn, Packet pack)
+    {
+        Packet body = new Packet();
+        body.PutULong(Interlocked.Increment(ref m_ulNextOrder));
+        body.PutUShort(pack.GetUShort());
+        body.PutUShort(pack.GetUShort());
+        Send(conn, (int)eMsgOperateType.eMsgOperateType_SC_GetOrderNo, body);
+    }
+
+    // C2SMsgActivity: a VIP pack (AT_vippack) is bought once; bit (level + 1) of the role's
+    // forever flags marks it. S2CMsgActivity: type, position, result.
+    private void AnswerActivity(Connection conn, Packet pack)
+    {
+        C2SMsgActivity request = new C2SMsgActivity();
+        request.UnSerialize(pack);
+        if (request.m_usType != (ushort)S2CMsgActivity.ActType.AT_vippack)
+        {
+            return;
+        }
+        S2CMsgActivity.ActRes result = S2CMsgActivity.ActRes.ACT_RES_NOCHANCE;
+        int bit = request.m_usPos + 1;
+        if ((conn.m_Role.m_ucForever[bit / 8] & (1 << (bit % 8))) == 0)
+        {
+            conn.m_Role.m_ucForever[bit / 8] |= (byte)(1 << (bit % 8));
+            result = S2CMsgActivity.ActRes.AR_Sucess;
+        }
+        Packet body = new Packet();
+        body.PutUShort(request.m_usType);
+        body.PutUShort(request.m_usPos);
+        body.PutUShort((ushort)result);
+        Send(conn, (int)eMsgOperateType.eMsgOperateType_Bus_Node, body);
     }
 }

@@ -13,7 +13,7 @@ public static class Program
         GameServer server = new GameServer(port);
         server.Start();
         Console.WriteLine("game server stand-in on 127.0.0.1:" + server.Port);
-        Console.WriteLine("commands: drop | chest ID NUM [ID NUM ...] | turncard [ID NUM ...] (4 pairs, zero-padded) | quit");
+        Console.WriteLine("commands: drop | down | up | chest ID NUM [ID NUM ...] | turncard [ID NUM ...] (4 pairs, zero-padded) | quit");
         string line;
         while ((line = Console.ReadLine()) != null)
         {
@@ -26,6 +26,12 @@ public static class Program
             {
                 case "drop":
                     server.Drop();
+                    break;
+                case "down":
+                    server.Stop();
+                    break;
+                case "up":
+                    server.Start();
                     break;
                 case "chest":
                     server.SendChest(words.Skip(1).Select(uint.Parse).ToArray());

@@ -10,6 +10,8 @@ public class UIEventListener : MonoBehaviour
     public BoolDelegate onPress;
     // The game's own addition: whether a click plays the button sound (kept as state only).
     public bool bPlayBtnMusic = true;
+    // The game's click hook: told of each click that reaches a listener, after its onClick.
+    public static VoidDelegate onClickHook;
 
     public static UIEventListener Get(GameObject go)
     {
@@ -28,6 +30,7 @@ public class UIEventListener : MonoBehaviour
     private void OnClick()
     {
         if (onClick != null && !Blocked()) onClick(gameObject);
+        if (onClickHook != null && !Blocked()) onClickHook(gameObject);
     }
 
     private void OnPress(bool isPressed)

@@ -1,0 +1,197 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnitySystemConf;
+using Xunit;
+
+// Requests through AppImpl to the game server stand-in and back through ClientImpl, and the guide
+// that entering the city starts.
+[Collection("Unity globals")]
+public class RequestAndTutorialTests : IDisposable
+{
+    private List<KeyValuePair<int, byte[]>> m_Sent = new List<KeyValuePair<int, byte[]>>();
+
+    public void Dispose()
+    {
+        GameRun.Stop();
+    }
+
+    private void InCity(string name = null)
+    {
+        GameRun.StartInCity(name ?? "r" + Guid.NewGuid().ToString("N").Substring(0, 8));
+        GameRun.Server.Received = (id, body) => { lock (m_Sent) m_Sent.Add(new KeyValuePair<int, byte[]>(id, body)); };
+        SystemGlobal.s_BattleType = BattleType.BaType_NONE;
+        SystemGlobal.s_BattleState = BattleState.BaType_End;
+    }
+
+    // The bodies of the requests with this id that reached the server, once n of them have.
+    private byte[][] Sent(RequestCommandCode code, int n = 1)
+    {
+        return Sent((int)code, n);
+    }
+
+    private byte[][] Sent(int id, int n)
+    {
+        Func<byte[][]> bodies = () => { lock (m_Sent) return m_Sent.Where(p => p.Key == id).Select(p => p.Value).ToArray(); };
+        GameRun.Until(() => bodies().Length >= n, 5f);
+        GameRun.Until(() => false, 0.3f);
+        return bodies();
+    }
+
+    private static byte[] Bytes(params object[] parts)
+    {
+        Packet pack = new Packet();
+        foreach (object part in parts)
+        {
+            if (part is byte) pack.PutByte((byte)part);
+            else if (part is int) pack.PutInt((int)part);
+            else if (part is ushort) pack.PutUShort((ushort)part);
+            else if (part is string) pack.PutStringNoZeroEnd((string)part);
+            else pack.PutBytes((byte[])part);
+        }
+        return pack.ToArray();
+    }
+
+    [Fact]
+    public void GuideRunsItsFocusTalkAndWaitSteps_AndTheServerKeepsTheStep()
+    {
+        string name = "g" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        InCity(name);
+        Assert.True(Mgr.UI.Actived(FrameID.FRAME_FOCUSUI));
+        Assert.Equal("MissionEnter", CTutorialFocus.m_target.name);
+
+        GameRun.Click("UIRoot/UI_CityMain/MissionEnter");
+        Assert.Equal(Bytes(1), Sent(RequestCommandCode.REQ_STORY_CONDITION)[0]);
+        Assert.Empty(Sent(RequestCommandCode.REQ_STORY_COURAGE_MSG)[0]);
+        Assert.Equal(2, CTutorial.GetStepId());
+        GameRun.Click("UIRoot/ShowTalk");
+        Assert.Equal(3, CTutorial.GetStepId());
+        StandIn.Run(1.5f);
+        Assert.True(Mgr.UI.Actived(FrameID.FRAME_FOCUSUI));
+        StandIn.Run(1f);
+        Assert.False(Mgr.UI.Actived(FrameID.FRAME_FOCUSUI));
+        Assert.Equal(1, SystemData.m_ucRookieStep);
+        Assert.Equal(new byte[] { 1 }, Sent((int)MsgID.C2SReqSaveRookieStep, 3).Last());
+
+        // The next login starts from the step the server kept: the guide is done.
+        SystemData.m_ucRookieStep = 0;
+        GameAllEx.Instance.GotoLoginScene();
+        Assert.True(GameRun.Until(() => Mgr.UI.Actived(FrameID.FRAME_LOGINSERVER)));
+        StandIn.Input("type UIRoot/UI_LoginServer/Input1 " + name);
+        GameRun.Click("UIRoot/UI_LoginServer/Button_LoginIn");
+        Assert.True(GameRun.Until(() => Mgr.UI.Actived(FrameID.FRAME_CITYMAIN)));
+        Assert.Equal(1, SystemData.m_ucRookieStep);
+        Assert.False(Mgr.UI.Actived(FrameID.FRAME_FOCUSUI));
+    }
+
+    [Fact]
+    public void SkipFinishesTheFocusStepWithoutItsButton()
+    {
+        InCity();
+        GameRun.Click("UIRoot/UI_TutorialFocus/Button_Skip");
+        Assert.Equal(2, CTutorial.GetStepId());
+        Assert.NotNull(GameObject.Find("ShowTalk"));
+    }
+
+    [Fact]
+    public void BattleRequestsGoOutWithTheBytesTheirCodeBuilds()
+    {
+        InCity();
+        Mgr.RPC.Remote.battleBegin(new byte[] { 4, 5, 6 }, 7, 101, 2, 1);
+        Assert.Equal(Bytes(new byte[] { 4, 5, 6, 0, 0 }, 7, 101, (byte)2, (byte)1), Sent(RequestCommandCode.REQ_BATTLE_BEGIN)[0]);
+
+        // A PvE over reports the combo and break counts as bytes.
+        EctypeCondition.s_CombMaxCount = 300;
+        EctypeCondition.s_InteruptEnemyCount = 4;
+        Mgr.RPC.Remote.battleOver(101, 1, 3, 9, null);
+        Assert.Equal(Bytes(101, (byte)1, (byte)3, (byte)9, (byte)44, (byte)4, ""), Sent(RequestCommandCode.REQ_BATTLE_OVER)[0]);
+    }
+
+    [Fact]
+    public void PvpOverSendsHeroesBySortAndMultiPvpBySubType()
+    {
+        InCity();
+        SystemGlobal.s_BattleType = BattleType.BaType_PVP;
+        SystemGlobal.GetInstance().m_BattleHero = new List<SystemGlobal.stBattleHero>
+        {
+            new SystemGlobal.stBattleHero { nHeroId = 3 }, new SystemGlobal.stBattleHero { nHeroId = 12 }, new SystemGlobal.stBattleHero { nHeroId = 2 },
+        };
+        SystemData.m_GurPVPSelGun = 6;
+        Mgr.RPC.Remote.battleOver(0, 0, 0, 0, null);
+        Assert.Equal(Bytes((byte)101, new byte[] { 2, 12, 3, 0, 0 }, (byte)6, ""), Sent(RequestCommandCode.REQ_PVP_END)[0]);
+
+        SystemGlobal.s_BattleType = BattleType.BaType_MOREPVP;
+        CPVPEnter.Instance().m_listMoreHeroFirstTeam = new List<int> { 1 };
+        CPVPEnter.Instance().m_listMoreHeroSecondTeam = new List<int> { 2, 3 };
+        SystemGlobal.s_morePvpBattleType = subMorePvpBattleType.BaType_NONE;
+        Mgr.RPC.Remote.battleOver(0, 1, 0, 0, null);
+        SystemGlobal.s_morePvpBattleType = subMorePvpBattleType.BaType_GroupFinal;
+        Mgr.RPC.Remote.battleOver(0, 1, 0, 0, null);
+        Assert.Equal(Bytes((byte)1, (ushort)3, new byte[] { 1, 2, 3 }, ""), Sent(RequestCommandCode.REQ_GROUP_FINAL_END)[0]);
+        Assert.Empty(Sent(RequestCommandCode.REQ_MULTI_PVP_END));
+        SystemGlobal.s_BattleType = BattleType.BaType_NONE;
+    }
+
+    [Fact]
+    public void RepliesReachClientImplAndUpdateTheBattleAndRole()
+    {
+        InCity();
+        GameRun.Click("UIRoot/UI_CityMain/MissionEnter");
+        Mgr.RPC.Remote.battleBegin(new byte[] { 1 }, 0, 101, 0, 0);
+        Assert.True(GameRun.Until(() => SystemGlobal.s_BattleState == BattleState.BaType_Start));
+        Assert.NotNull(SystemGlobal.m_battleAtt.m_BattleBeginWrap);
+        Assert.True(GameAllEx.isStartFight);
+
+        // Only the first over reply of the battle counts.
+        uint breaks = SystemData.achievesInfo[(int)EAchieveType.xhdnd].uiNowNum;
+        EctypeCondition.s_InteruptEnemyCount = 5;
+        Mgr.RPC.Remote.battleOver(101, 1, 0, 0, null);
+        Mgr.RPC.Remote.battleOver(101, 1, 0, 0, null);
+        Sent(RequestCommandCode.REQ_BATTLE_OVER, 2);
+        Assert.Equal(BattleState.BaType_End, SystemGlobal.s_BattleState);
+        Assert.Equal(breaks + 5, SystemData.achievesInfo[(int)EAchieveType.xhdnd].uiNowNum);
+
+        Mgr.RPC.Remote.openDropItem(40);
+        Mgr.RPC.Remote.reqSweep(3, 101);
+        Mgr.RPC.Remote.reqSweep(256, 101);
+        Mgr.RPC.Remote.starAward(2);
+        Mgr.RPC.Remote.bossTowerAward(4);
+        GameRun.Server.SendAcceptTask(77);
+        Mgr.RPC.Remote.activity();
+        Assert.True(GameRun.Until(() => SystemGlobal.m_activity != null && SystemData.m_listTaskID.Contains(77)));
+        Sent(RequestCommandCode.REQ_BOSS_TOWER_AWARD);
+        Assert.Equal(1, SystemData.m_BagData[40]);
+        Assert.Equal(Bytes((byte)0, 101), Sent(RequestCommandCode.REQ_SWEEP, 2)[1]);
+        Assert.Equal(3, SystemData.m_dicSweepCount[101]);
+        Assert.Contains(2, SystemData.m_listStarAward);
+        Assert.Equal(4, SystemData.m_iBossTowerAwardFloor);
+    }
+
+    [Fact]
+    public void CompleteTaskIsDroppedDuringTheRewardCooldownAndItsReplyEndsIt()
+    {
+        InCity();
+        TaskFrame task = Mgr.UI.GetPanel<TaskFrame>(FrameID.TASK_FRAME);
+        Mgr.UI.Active(FrameID.TASK_FRAME);
+        task.m_bGetRewardCD = true;
+        Mgr.RPC.Remote.completeTask(5);
+        Assert.Empty(Sent(RequestCommandCode.REQ_COMPLETE_TASK));
+
+        task.m_bGetRewardCD = false;
+        Mgr.RPC.Remote.completeTask(6);
+        task.m_bGetRewardCD = true;
+        Assert.Equal(Bytes(6), Sent(RequestCommandCode.REQ_COMPLETE_TASK)[0]);
+        Assert.True(GameRun.Until(() => !task.m_bGetRewardCD));
+    }
+
+    [Fact]
+    public void ExploreBeginBringsBackTheCityButtons()
+    {
+        InCity();
+        UI_CityMainLogic.Instance().HideButton();
+        Mgr.RPC.Client.BattleBegin(new BattleBeginWrap { m_ucRet = (byte)Enum_BattleBeginRet.BeginRet_Explore });
+        Assert.True(UI_CityMainLogic.Instance().m_UIinfo.m_Buttonallpos.activeSelf);
+        Assert.NotEqual(BattleState.BaType_Start, SystemGlobal.s_BattleState);
+    }
+}
