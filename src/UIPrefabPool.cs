@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Hands out instances of UI prefabs, built as the UI manager builds views, under the given parent
-/// (the UI root when none is given), inactive until the caller shows them.
+/// (the UI root when none is given).
 /// </summary>
 public class UIPrefabPool
 {
@@ -20,7 +20,6 @@ public class UIPrefabPool
     public GameObject DisplayResObj(Enum_PrefabName resName, GameObject parent)
     {
         GameObject go = Mgr.UI.CreateView(resName);
-        go.SetActive(false);
         if (parent != null)
         {
             go.transform.parent = parent.transform;

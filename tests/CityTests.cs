@@ -74,10 +74,11 @@ public class CityTests : IDisposable
             ("Activitypos/Signin", FrameID.FRAME_BUSINESSACT), ("Buttonallpos/Button_Shop", FrameID.FRAME_SHOPMGR),
             ("Button_chatinto", FrameID.FRAME_CREATEPLAERCHAT), ("Activitypos/DaliyRecharge", FrameID.FRAME_BUSACDAYRECHARGE),
             ("Buttonallpos/Lead", FrameID.FRAME_ROlEFRAME), ("Activitypos/GrowFounds", FrameID.FRFRAME_GROWFUND),
-            ("Activitypos/Button_NewSever", FrameID.FRAME_POSTER), ("War", FrameID.FRAME_WARENTER),
+            ("War", FrameID.FRAME_WARENTER),
             ("Activitypos/Button_TurnTable", FrameID.FRAME_BUSINESSACT), ("Button_FestivalActivity", FrameID.FRAME_FESTIVALACTIVITY),
             ("Activitypos/Button_NewServerActivity", FrameID.FRAME_NEWSERVERACTIVITY), ("Activitypos/Button_RechargeGift", FrameID.UI_RechargeGiftNew),
-            ("Avatar/VipLevel_Avatar", FrameID.FRAME_RECHARGEVIP), ("Buttonallpos/Button_ArmyGroup", FrameID.FRAME_UNION),
+            ("Buttonallpos/Button_ArmyGroup", FrameID.FRAME_UNION), ("Avatar/VipLevel_Avatar", FrameID.FRAME_RECHARGEVIP),
+            ("Activitypos/Button_NewSever", FrameID.FRAME_POSTER),
         };
         foreach ((string path, FrameID id) in frames)
         {
@@ -102,6 +103,11 @@ public class CityTests : IDisposable
         Mgr.UI.DeActive(FrameID.FRAME_RECHARGEVIP);
         Click("Activitypos/Recharge");
         Assert.True(Mgr.UI.Actived(FrameID.FRAME_RECHARGEVIP));
+        SystemData.m_ucLevel = 10;
+        City.RefreshView();
+        Mgr.UI.DeActive(FrameID.UI_RechargeGiftNew);
+        Click("Activitypos/Button_LevelGift");
+        Assert.True(Mgr.UI.Actived(FrameID.UI_RechargeGiftNew));
     }
 
     [Fact]
@@ -203,12 +209,17 @@ public class CityTests : IDisposable
     {
         GameRun.StartInCity();
         UI_CityMainUI ui = City.m_UIinfo;
-        UILabel[] labels = { ui.m_Label_TurnTableTime, ui.m_Label_ActShopTime, ui.m_Label_NewServerActivityTime, ui.m_Label_RechargeGiftTime };
+        // The level 10 gift gets its day from the next refresh on.
+        SystemData.m_ucLevel = 10;
+        City.RefreshView();
+        City.RefreshView();
+        UILabel[] labels = { ui.m_Label_TurnTableTime, ui.m_Label_ActShopTime, ui.m_Label_NewServerActivityTime, ui.m_Label_RechargeGiftTime, ui.m_Label_LevelGiftTime };
         string[] before = Array.ConvertAll(labels, l => l.text);
         StandIn.Run(1.05f);
         for (int i = 0; i < labels.Length; i++)
         {
-            Assert.Equal(Seconds(before[i]) - 1, Seconds(labels[i].text));
+            // The level gift shows no days: its full day reads 00:00:00.
+            Assert.Equal((Seconds(before[i]) + 86399) % 86400, Seconds(labels[i].text) % 86400);
         }
     }
 

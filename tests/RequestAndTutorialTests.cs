@@ -89,6 +89,7 @@ public class RequestAndTutorialTests : IDisposable
     public void SkipFinishesTheFocusStepWithoutItsButton()
     {
         InCity();
+        Assert.True(CTutorialFocus.GetInstance().m_UIinfo.m_Button_Skip.activeInHierarchy);
         GameRun.Click("UIRoot/UI_TutorialFocus/Button_Skip");
         Assert.Equal(2, CTutorial.GetStepId());
         Assert.NotNull(GameObject.Find("ShowTalk"));

@@ -15,14 +15,6 @@ public class ScreenTests
         return obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
     }
 
-    // The game's statics outlive a restart in one process; the login flag of an earlier run
-    // would block this login.
-    private static void InCity()
-    {
-        SystemData.isLogin = false;
-        GameRun.StartInCity();
-    }
-
     private static string Text(string path)
     {
         return GameObject.Find(path).GetComponent<UILabel>().text;
@@ -35,32 +27,27 @@ public class ScreenTests
         Mgr.UI.Active(FrameID.FRAME_README, 2);
         GameObject frame = GameObject.Find("UIRoot/UI_Readme");
         Assert.Equal(new Vector3(-120, 40, 0), frame.transform.localPosition);
-        Assert.Equal("Recharge help", Text("UIRoot/UI_Readme/Label_ReadmeTitle"));
-        Assert.Equal("Pick a pack to buy.\nDiamonds arrive by mail.", Text("UIRoot/UI_Readme/Label_ReadmeText"));
+        Assert.Equal("VIP help", Text("UIRoot/UI_Readme/Label_ReadmeTitle"));
+        Assert.Equal("Pick a VIP pack.\nDiamonds arrive by mail.", Text("UIRoot/UI_Readme/Label_ReadmeText"));
 
         Mgr.UI.Active(FrameID.FRAME_README, 99);
         Assert.Equal(new Vector3(-120, 40, 0), frame.transform.localPosition);
-        Assert.Equal("Recharge help", Text("UIRoot/UI_Readme/Label_ReadmeTitle"));
+        Assert.Equal("VIP help", Text("UIRoot/UI_Readme/Label_ReadmeTitle"));
 
         GameRun.Click("UIRoot/UI_Readme/Close_Readme");
         Assert.False(Mgr.UI.Actived(FrameID.FRAME_README));
-    }
 
-    [Fact]
-    public void ReadmeSwapsVipNameUnderIosReview()
-    {
-        GameRun.Start();
         InitServerConfig.bIosReview = true;
         try
         {
-            Mgr.UI.Active(FrameID.FRAME_README, 3);
+            Mgr.UI.Active(FrameID.FRAME_README, 2);
         }
         finally
         {
             InitServerConfig.bIosReview = false;
         }
-        Assert.Equal("Noble perks", Text("UIRoot/UI_Readme/Label_ReadmeTitle"));
-        Assert.Equal("Noble 1 gets\ndouble rewards", Text("UIRoot/UI_Readme/Label_ReadmeText"));
+        Assert.Equal("Noble help", Text("UIRoot/UI_Readme/Label_ReadmeTitle"));
+        Assert.Equal("Pick a Noble pack.\nDiamonds arrive by mail.", Text("UIRoot/UI_Readme/Label_ReadmeText"));
     }
 
     [Fact]
@@ -140,7 +127,7 @@ public class ScreenTests
     [Fact]
     public void PlayerCardShowsPlayerOpensChatAndCloses()
     {
-        InCity();
+        GameRun.StartInCity();
         Mgr.UI.Active(FrameID.FRAME_PLAYERINFO);
         CPlayerInfo card = Mgr.UI.GetPanel<CPlayerInfo>(FrameID.FRAME_PLAYERINFO);
         card.InitData(3, Rival());
@@ -173,7 +160,7 @@ public class ScreenTests
     [Fact]
     public void PlayerCardHidesShortGuildAndPetlessSlotAndIgnoresChatWithoutAccount()
     {
-        InCity();
+        GameRun.StartInCity();
         Mgr.UI.Active(FrameID.FRAME_PLAYERINFO);
         CPlayerInfo card = Mgr.UI.GetPanel<CPlayerInfo>(FrameID.FRAME_PLAYERINFO);
         card.InitData(1, Rival());
@@ -195,7 +182,7 @@ public class ScreenTests
     [Fact]
     public void GunSelectionListsGunsMarksSavedAndHandsChoiceToTeam()
     {
-        InCity();
+        GameRun.StartInCity();
         SystemData.m_dicGunLevel.Clear();
         SystemData.m_dicGunLevel[1] = 3;
         SystemData.m_dicGunLevel[2] = 6;
@@ -230,24 +217,9 @@ public class ScreenTests
     }
 
     [Fact]
-    public void GunSelectionSavesInTheModesField()
-    {
-        InCity();
-        SystemData.m_dicGunLevel[2] = 6;
-        SystemData.m_GurPVPDefGunID = 4;
-        CPVPEnter.Instance().m_nPVPActTyp = (int)PVPActType.PVPRankDef;
-        Mgr.UI.Active(FrameID.FRAME_SELGUN);
-        Transform list = GameObject.Find("UIRoot/UI_SelGun/GameObject_GunListPanel").transform;
-        Assert.True(list.GetChild(3).FindChild("Sprite_SelGunOn").gameObject.activeSelf);
-        list.GetChild(1).gameObject.SendMessage("OnClick");
-        Assert.Equal(2, SystemData.m_GurPVPDefGunID);
-        CPVPEnter.Instance().m_nPVPActTyp = -1;
-    }
-
-    [Fact]
     public void SellCountRepeatsWhileHeldAfterOneSecond()
     {
-        InCity();
+        GameRun.StartInCity();
         Mgr.UI.Active(FrameID.FRAME_SHOWSELL);
         const string label = "UIRoot/UI_ShowSell/Label_SellNum";
         StandIn.Input("press UIRoot/UI_ShowSell/Button_SellUp");

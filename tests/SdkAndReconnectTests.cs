@@ -3,7 +3,8 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Issue 6: SDK login and logout, reconnection, server notifications, the error and exit prompts.
+// Issue 6: SDK login and logout, reconnection, server notifications, the error prompt (the back
+// key's exit prompt is tested in CToolsTests).
 [Collection("Unity globals")]
 public class SdkAndReconnectTests : IDisposable
 {
@@ -40,7 +41,7 @@ public class SdkAndReconnectTests : IDisposable
     }
 
     [Fact]
-    public void DroppedConnectionRetriesThreeTimesThenRetryReconnectsAndExitGoesToLogin()
+    public void DroppedConnectionRetriesThreeTimesThenExitGoesToLoginOrRetryReconnects()
     {
         GameRun.StartInCity();
         CReconnection panel = Mgr.UI.GetPanel<CReconnection>(FrameID.FRAME_RECONNECTION);
@@ -55,22 +56,21 @@ public class SdkAndReconnectTests : IDisposable
         Assert.False(Active("UIRoot/UI_ReLoading/Retry"));
         StandIn.Run(10f);
         Assert.True(Active("UIRoot/UI_ReLoading/Retry/Button_Retry"), StandIn.Show());
+        GameRun.Click("UIRoot/UI_ReLoading/Retry/Button_Exit");
+        Assert.False(panel.actived);
+        Assert.True(Mgr.UI.Actived(FrameID.FRAME_LOGINSERVER));
 
+        GameRun.Server.Start();
+        GameRun.Click("UIRoot/UI_LoginServer/Button_LoginIn");
+        Assert.True(GameRun.Until(() => Mgr.UI.Actived(FrameID.FRAME_CITYMAIN)));
+        GameRun.Server.Stop();
+        Assert.True(GameRun.Until(() => panel.actived));
+        StandIn.Run(30.5f);
         GameRun.Server.Start();
         GameRun.Click("UIRoot/UI_ReLoading/Retry/Button_Retry");
         Assert.True(GameRun.Until(() => !panel.actived), StandIn.Show());
         Assert.True(GameAllEx.Instance.IsConnetServer());
         Assert.True(Mgr.UI.Actived(FrameID.FRAME_CITYMAIN));
-
-        // Retry sends two attempts; let the second sign's answer arrive before the next drop.
-        System.Threading.Thread.Sleep(300);
-        StandIn.Frame();
-        GameRun.Server.Stop();
-        Assert.True(GameRun.Until(() => panel.actived));
-        StandIn.Run(30.5f);
-        GameRun.Click("UIRoot/UI_ReLoading/Retry/Button_Exit");
-        Assert.False(panel.actived);
-        Assert.True(Mgr.UI.Actived(FrameID.FRAME_LOGINSERVER));
     }
 
     [Fact]
@@ -127,17 +127,5 @@ public class SdkAndReconnectTests : IDisposable
             Console.SetOut(console);
         }
         Assert.Contains("PluginReStart", output.ToString());
-    }
-
-    [Fact]
-    public void BackKeyInCityAsksToExitAndConfirmQuits()
-    {
-        GameRun.StartInCity();
-        StandIn.Input("key escape");
-        StandIn.Frame();
-        Assert.True(Mgr.UI.Actived(FrameID.FRAME_SYSTEMTIP), StandIn.Show());
-        Assert.Contains("Leave the game?", StandIn.Show());
-        GameRun.Click("UIRoot/UI_SystemTip/Button_Confirm");
-        Assert.True(StandIn.Quitting);
     }
 }
