@@ -72,4 +72,54 @@ public class LoginTests
         Assert.Equal("11/", PlayerPrefs.GetString("MyServerID"));
         GameRun.Stop();
     }
+
+    [Fact]
+    public void LoginByTypedNameFillsTheRoleAndOpensTheCity()
+    {
+        GameRun.Start();
+        Assert.Equal("1.02.03", GameObject.Find(Root + "Label_Version").GetComponent<UILabel>().text);
+        StandIn.Input("type " + Root + "Input1 alice");
+        GameRun.Click(Root + "Button_LoginIn");
+        // A second click while logging in starts no second login.
+        GameRun.Click(Root + "Button_LoginIn");
+        Assert.True(GameRun.Until(() => Mgr.UI.Actived(FrameID.FRAME_CITYMAIN)), StandIn.Show());
+        Assert.False(GameObject.Find("UIRoot/UI_LoginServer"));
+        Assert.True(UnitySystemConf.SystemData.isLogin);
+        Assert.Equal("alice", UnitySystemConf.SystemData.m_strName);
+        Assert.Equal((short)1, UnitySystemConf.SystemData.shDialogID);
+        Assert.Equal(SceneType.mainCity, UISceneLoading.Instance.m_SceneType);
+        Assert.Equal("alice", PlayerPrefs.GetString("AccoundID"));
+        Assert.Equal("11/", PlayerPrefs.GetString("MyServerID"));
+        GameRun.Stop();
+    }
+
+    [Fact]
+    public void ARefusedConnectionLeavesTheScreenUsable()
+    {
+        GameRun.Start();
+        GameRun.Server.Stop();
+        StandIn.Input("type " + Root + "Input1 carol");
+        GameRun.Click(Root + "Button_LoginIn");
+        StandIn.Run(2f);
+        Assert.True(GameObject.Find("UIRoot/UI_LoginServer"));
+        Assert.False(UnitySystemConf.GameBaseAll.mjfSorket.IsConnet());
+
+        // With the server back, choosing the server again and logging in goes through.
+        GameRun.Server.Start();
+        GameRun.Click(Root + "Button_ChangeServer");
+        ServerButton("Server 11").SendMessage("OnClick");
+        GameRun.Click(Root + "Button_LoginIn");
+        Assert.True(GameRun.Until(() => Mgr.UI.Actived(FrameID.FRAME_CITYMAIN)), StandIn.Show());
+        Assert.Equal("carol", UnitySystemConf.SystemData.m_strName);
+        GameRun.Stop();
+    }
+
+    [Fact]
+    public void TheSavedDebugLogPreferenceListsErrorsOnScreen()
+    {
+        GameRun.Start(() => PlayerPrefs.SetString("DebugLog", "1"));
+        Debug.LogError("something broke");
+        Assert.Contains("something broke", UnitySystemConf.GameBaseAll.mline);
+        GameRun.Stop();
+    }
 }

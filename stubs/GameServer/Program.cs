@@ -47,7 +47,8 @@ public static class Program
                     break;
             }
         }
-        server.Stop();
+        // With no console left (input closed or redirected), it serves until it is stopped.
+        System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
     }
 
     private static int DefaultPort()
