@@ -59,5 +59,4 @@ public enum Enum_PrefabName
     UI_WarActDarkHunting,
     UI_WarEnter,
     UI_ShowSell,
-    UI_RechargeGift,
 }

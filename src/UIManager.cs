@@ -32,7 +32,6 @@ public class UIManager
         Register(new CRechargeVip(FrameID.FRAME_RECHARGEVIP, Enum_PrefabName.UI_RechargeVip));
         Register(new CRechargeGiftNew(FrameID.UI_RechargeGiftNew, Enum_PrefabName.UI_RechargeGiftNew));
         Register(new UIOpenGift(FrameID.FRAME_OPENGIFT, Enum_PrefabName.UI_OpenGift));
-        Register(new UIBasePanel(FrameID.FRAME_RECHARGEGIFT, Enum_PrefabName.UI_RechargeGift, eUIPrioType.Prio_Default));
         Register(new CPlayerInfo(FrameID.FRAME_PLAYERINFO, Enum_PrefabName.UI_PVPPlayerInt));
         Register(new CSelGun(FrameID.FRAME_SELGUN, Enum_PrefabName.UI_SelGun));
         Register(new CReconnection(FrameID.FRAME_RECONNECTION, Enum_PrefabName.UI_ReLoading));
