@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -28,95 +27,15 @@ public class CData_AttributeName
 
     public void LoadData(string szText)
     {
-        string[][] TableText = SystemTextManager.GetTableArray(szText);
-
-        for (int line = 3; line < TableText.Length; line++)
+        ConfTable.Load("AttributeName", szText, m_Data, element => element.m_Index, (line, element) =>
         {
-            if (TableText[line][0].Equals("\n"))
-            {
-                continue;
-            }
-            CData_AttributeName_Element element = new CData_AttributeName_Element();
-            element.SetError(false);
-            int row = 0;
-            try
-            {
-                string FuncData = TableText[1][row];
-                string TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                string data = TableText[line][row];
-                data = data.Replace("\n", string.Empty);
-                element.m_Index = data;
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_Name = CLanguage.getLanStr(data);
-                row++;
-
-                // A duplicate key stops loading of all later lines.
-                if (!_addItem(element.m_Index, element))
-                {
-                    break;
-                }
-            }
-            catch (System.FormatException ex)
-            {
-                string szError;
-                string data = TableText[line][row];
-                string func = TableText[1][row];
-                string change = TableText[2][row];
-                szError = "error:table[AttributeName]row[" + func + "] line[" + line + "] data[" + data + "] change[" + change + "]error!";
-                UnityEngine.Debug.LogError(szError);
-                szError = ex.Message;
-                break;
-            }
-        }
-
-        if (0 == m_Data.Count)
-        {
-            UnityEngine.Debug.LogError("error:table[AttributeName size =0 error!");
-        }
+            element.m_Index = line.GetString();
+            element.m_Name = line.GetLanString();
+        });
     }
 
-    private bool _addItem(string key, CData_AttributeName_Element element)
-    {
-        if (m_Data.ContainsKey(key))
-        {
-            UnityEngine.Debug.LogError("error:table[AttributeName]ID[" + key + "] repeat error!");
-            return false;
-        }
-        m_Data[key] = element;
-        return true;
-    }
-
-    /// <summary>
-    /// A missing key returns a new element with m_bError true rather than null.
-    /// </summary>
     public CData_AttributeName_Element GetValue_ByIndex(string index)
     {
-        if (m_Data.ContainsKey(index))
-        {
-            return m_Data[index];
-        }
-        return new CData_AttributeName_Element();
+        return ConfTable.Get(m_Data, index);
     }
 }

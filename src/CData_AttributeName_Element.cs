@@ -1,23 +1,8 @@
 /// <summary>
 /// One interface text under a key.
 /// </summary>
-public class CData_AttributeName_Element
+public class CData_AttributeName_Element : ConfElement
 {
     public string m_Index;
     public string m_Name;
-
-    /// <summary>
-    /// Starts true so an element made by a failed lookup reports an error; the loader sets it to false.
-    /// </summary>
-    public bool m_bError = true;
-
-    public bool GetError()
-    {
-        return m_bError;
-    }
-
-    public void SetError(bool bError)
-    {
-        m_bError = bError;
-    }
 }

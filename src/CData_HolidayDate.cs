@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -27,125 +26,17 @@ public class CData_HolidayDate
 
     public void LoadData(string szText)
     {
-        string[][] TableText = SystemTextManager.GetTableArray(szText);
-
-        for (int line = 3; line < TableText.Length; line++)
+        ConfTable.Load("HolidayDate", szText, m_Data, element => element.m_Type, (line, element) =>
         {
-            if (TableText[line][0].Equals("\n"))
-            {
-                continue;
-            }
-            CData_HolidayDate_Element element = new CData_HolidayDate_Element();
-            element.SetError(false);
-            int row = 0;
-            try
-            {
-                string FuncData = TableText[1][row];
-                string TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                string data = TableText[line][row];
-                data = data.Replace("\n", string.Empty);
-                element.m_Type = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_HolidayTitle = CLanguage.getLanStr(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_StartDate = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_EndDate = System.Convert.ToInt32(data);
-                row++;
-
-                // A duplicate key stops loading of all later lines.
-                if (!_addItem(element.m_Type, element))
-                {
-                    break;
-                }
-            }
-            catch (System.FormatException ex)
-            {
-                string szError;
-                string data = TableText[line][row];
-                string func = TableText[1][row];
-                string change = TableText[2][row];
-                szError = "error:table[HolidayDate]row[" + func + "] line[" + line + "] data[" + data + "] change[" + change + "]error!";
-                UnityEngine.Debug.LogError(szError);
-                szError = ex.Message;
-                break;
-            }
-        }
-
-        if (0 == m_Data.Count)
-        {
-            UnityEngine.Debug.LogError("error:table[HolidayDate size =0 error!");
-        }
+            element.m_Type = line.GetInt();
+            element.m_HolidayTitle = line.GetLanString();
+            element.m_StartDate = line.GetInt();
+            element.m_EndDate = line.GetInt();
+        });
     }
 
-    private bool _addItem(int key, CData_HolidayDate_Element element)
-    {
-        if (m_Data.ContainsKey(key))
-        {
-            UnityEngine.Debug.LogError("error:table[HolidayDate]ID[" + key + "] repeat error!");
-            return false;
-        }
-        m_Data[key] = element;
-        return true;
-    }
-
-    /// <summary>
-    /// A missing key returns a new element with m_bError true rather than null.
-    /// </summary>
     public CData_HolidayDate_Element GetValue_ByType(int type)
     {
-        if (m_Data.ContainsKey(type))
-        {
-            return m_Data[type];
-        }
-        return new CData_HolidayDate_Element();
+        return ConfTable.Get(m_Data, type);
     }
 }

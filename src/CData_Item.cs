@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -27,155 +26,19 @@ public class CData_Item
 
     public void LoadData(string szText)
     {
-        string[][] TableText = SystemTextManager.GetTableArray(szText);
-
-        for (int line = 3; line < TableText.Length; line++)
+        ConfTable.Load("Item", szText, m_Data, element => element.m_ItemID, (line, element) =>
         {
-            if (TableText[line][0].Equals("\n"))
-            {
-                continue;
-            }
-            CData_Item_Element element = new CData_Item_Element();
-            element.SetError(false);
-            int row = 0;
-            try
-            {
-                string FuncData = TableText[1][row];
-                string TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                string data = TableText[line][row];
-                data = data.Replace("\n", string.Empty);
-                element.m_ItemID = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_ItemName = CLanguage.getLanStr(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_Type = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_Quality = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_Icon = data;
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_atlas = data;
-                row++;
-
-                // A duplicate key stops loading of all later lines.
-                if (!_addItem(element.m_ItemID, element))
-                {
-                    break;
-                }
-            }
-            catch (System.FormatException ex)
-            {
-                string szError;
-                string data = TableText[line][row];
-                string func = TableText[1][row];
-                string change = TableText[2][row];
-                szError = "error:table[Item]row[" + func + "] line[" + line + "] data[" + data + "] change[" + change + "]error!";
-                UnityEngine.Debug.LogError(szError);
-                szError = ex.Message;
-                break;
-            }
-        }
-
-        if (0 == m_Data.Count)
-        {
-            UnityEngine.Debug.LogError("error:table[Item size =0 error!");
-        }
+            element.m_ItemID = line.GetInt();
+            element.m_ItemName = line.GetLanString();
+            element.m_Type = line.GetInt();
+            element.m_Quality = line.GetInt();
+            element.m_Icon = line.GetString();
+            element.m_atlas = line.GetString();
+        });
     }
 
-    private bool _addItem(int key, CData_Item_Element element)
-    {
-        if (m_Data.ContainsKey(key))
-        {
-            UnityEngine.Debug.LogError("error:table[Item]ID[" + key + "] repeat error!");
-            return false;
-        }
-        m_Data[key] = element;
-        return true;
-    }
-
-    /// <summary>
-    /// A missing key returns a new element with m_bError true rather than null.
-    /// </summary>
     public CData_Item_Element GetValue_ByItemID(int itemID)
     {
-        if (m_Data.ContainsKey(itemID))
-        {
-            return m_Data[itemID];
-        }
-        return new CData_Item_Element();
+        return ConfTable.Get(m_Data, itemID);
     }
 }

@@ -1,7 +1,7 @@
 /// <summary>
 /// One item: name, type (6 currency, 7 hero, 8 gift box), quality, icon and its atlas.
 /// </summary>
-public class CData_Item_Element
+public class CData_Item_Element : ConfElement
 {
     public int m_ItemID;
     public string m_ItemName;
@@ -9,19 +9,4 @@ public class CData_Item_Element
     public int m_Quality;
     public string m_Icon;
     public string m_atlas;
-
-    /// <summary>
-    /// Starts true so an element made by a failed lookup reports an error; the loader sets it to false.
-    /// </summary>
-    public bool m_bError = true;
-
-    public bool GetError()
-    {
-        return m_bError;
-    }
-
-    public void SetError(bool bError)
-    {
-        m_bError = bError;
-    }
 }

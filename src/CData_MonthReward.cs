@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -27,112 +26,23 @@ public class CData_MonthReward
 
     public void LoadData(string szText)
     {
-        string[][] TableText = SystemTextManager.GetTableArray(szText);
-
-        for (int line = 3; line < TableText.Length; line++)
+        ConfTable.Load("MonthReward", szText, m_Data, element => element.m_Type, element => element.m_Days, (line, element) =>
         {
-            if (TableText[line][0].Equals("\n"))
-            {
-                continue;
-            }
-            CData_MonthReward_Element element = new CData_MonthReward_Element();
-            element.SetError(false);
-            int row = 0;
-            try
-            {
-                string FuncData = TableText[1][row];
-                string TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                string data = TableText[line][row];
-                data = data.Replace("\n", string.Empty);
-                element.m_Type = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_Days = System.Convert.ToInt32(data);
-                row++;
-
-                // A duplicate key stops loading of all later lines.
-                if (!_addItem(element.m_Type, element.m_Days, element))
-                {
-                    break;
-                }
-            }
-            catch (System.FormatException ex)
-            {
-                string szError;
-                string data = TableText[line][row];
-                string func = TableText[1][row];
-                string change = TableText[2][row];
-                szError = "error:table[MonthReward]row[" + func + "] line[" + line + "] data[" + data + "] change[" + change + "]error!";
-                UnityEngine.Debug.LogError(szError);
-                szError = ex.Message;
-                break;
-            }
-        }
-
-        if (0 == m_Data.Count)
-        {
-            UnityEngine.Debug.LogError("error:table[MonthReward size =0 error!");
-        }
-    }
-
-    private bool _addItem(int key1, int key2, CData_MonthReward_Element element)
-    {
-        if (!m_Data.ContainsKey(key1))
-        {
-            m_Data[key1] = new Dictionary<int, CData_MonthReward_Element>();
-        }
-        if (m_Data[key1].ContainsKey(key2))
-        {
-            UnityEngine.Debug.LogError("error:table[MonthReward]ID[" + key1 + "," + key2 + "] repeat error!");
-            return false;
-        }
-        m_Data[key1][key2] = element;
-        return true;
+            element.m_Type = line.GetInt();
+            element.m_Days = line.GetInt();
+        });
     }
 
     /// <summary>
-    /// The days of one type keyed by day;
-    /// a missing key returns a new empty dictionary rather than null.
+    /// The days of one type keyed by day.
     /// </summary>
     public Dictionary<int, CData_MonthReward_Element> GetValue_ByType(int type)
     {
-        if (m_Data.ContainsKey(type))
-        {
-            return m_Data[type];
-        }
-        return new Dictionary<int, CData_MonthReward_Element>();
+        return ConfTable.Get(m_Data, type);
     }
 
-    /// <summary>
-    /// A missing key returns a new element with m_bError true rather than null.
-    /// </summary>
     public CData_MonthReward_Element GetValue_ByTypeAndDays(int type, int days)
     {
-        if (m_Data.ContainsKey(type) && m_Data[type].ContainsKey(days))
-        {
-            return m_Data[type][days];
-        }
-        return new CData_MonthReward_Element();
+        return ConfTable.Get(m_Data, type, days);
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -27,114 +26,16 @@ public class CData_Pet
 
     public void LoadData(string szText)
     {
-        string[][] TableText = SystemTextManager.GetTableArray(szText);
-
-        for (int line = 3; line < TableText.Length; line++)
+        ConfTable.Load("Pet", szText, m_Data, element => element.m_PetID, element => element.m_AttLv, (line, element) =>
         {
-            if (TableText[line][0].Equals("\n"))
-            {
-                continue;
-            }
-            CData_Pet_Element element = new CData_Pet_Element();
-            element.SetError(false);
-            int row = 0;
-            try
-            {
-                string FuncData = TableText[1][row];
-                string TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                string data = TableText[line][row];
-                data = data.Replace("\n", string.Empty);
-                element.m_PetID = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_AttLv = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_PetHeadPic = data;
-                row++;
-
-                // A duplicate key stops loading of all later lines.
-                if (!_addItem(element.m_PetID, element.m_AttLv, element))
-                {
-                    break;
-                }
-            }
-            catch (System.FormatException ex)
-            {
-                string szError;
-                string data = TableText[line][row];
-                string func = TableText[1][row];
-                string change = TableText[2][row];
-                szError = "error:table[Pet]row[" + func + "] line[" + line + "] data[" + data + "] change[" + change + "]error!";
-                UnityEngine.Debug.LogError(szError);
-                szError = ex.Message;
-                break;
-            }
-        }
-
-        if (0 == m_Data.Count)
-        {
-            UnityEngine.Debug.LogError("error:table[Pet size =0 error!");
-        }
+            element.m_PetID = line.GetInt();
+            element.m_AttLv = line.GetInt();
+            element.m_PetHeadPic = line.GetString();
+        });
     }
 
-    private bool _addItem(int key1, int key2, CData_Pet_Element element)
-    {
-        if (!m_Data.ContainsKey(key1))
-        {
-            m_Data[key1] = new Dictionary<int, CData_Pet_Element>();
-        }
-        if (m_Data[key1].ContainsKey(key2))
-        {
-            UnityEngine.Debug.LogError("error:table[Pet]ID[" + key1 + "," + key2 + "] repeat error!");
-            return false;
-        }
-        m_Data[key1][key2] = element;
-        return true;
-    }
-
-    /// <summary>
-    /// A missing key returns a new element with m_bError true rather than null.
-    /// </summary>
     public CData_Pet_Element GetValue_ByPetIDAndAttLv(int petID, int attLv)
     {
-        if (m_Data.ContainsKey(petID) && m_Data[petID].ContainsKey(attLv))
-        {
-            return m_Data[petID][attLv];
-        }
-        return new CData_Pet_Element();
+        return ConfTable.Get(m_Data, petID, attLv);
     }
 }

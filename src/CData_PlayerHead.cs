@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -27,114 +26,16 @@ public class CData_PlayerHead
 
     public void LoadData(string szText)
     {
-        string[][] TableText = SystemTextManager.GetTableArray(szText);
-
-        for (int line = 3; line < TableText.Length; line++)
+        ConfTable.Load("PlayerHead", szText, m_Data, element => element.m_HeadType, element => element.m_HeadID, (line, element) =>
         {
-            if (TableText[line][0].Equals("\n"))
-            {
-                continue;
-            }
-            CData_PlayerHead_Element element = new CData_PlayerHead_Element();
-            element.SetError(false);
-            int row = 0;
-            try
-            {
-                string FuncData = TableText[1][row];
-                string TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                string data = TableText[line][row];
-                data = data.Replace("\n", string.Empty);
-                element.m_HeadType = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_HeadID = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_HeadIcon = data;
-                row++;
-
-                // A duplicate key stops loading of all later lines.
-                if (!_addItem(element.m_HeadType, element.m_HeadID, element))
-                {
-                    break;
-                }
-            }
-            catch (System.FormatException ex)
-            {
-                string szError;
-                string data = TableText[line][row];
-                string func = TableText[1][row];
-                string change = TableText[2][row];
-                szError = "error:table[PlayerHead]row[" + func + "] line[" + line + "] data[" + data + "] change[" + change + "]error!";
-                UnityEngine.Debug.LogError(szError);
-                szError = ex.Message;
-                break;
-            }
-        }
-
-        if (0 == m_Data.Count)
-        {
-            UnityEngine.Debug.LogError("error:table[PlayerHead size =0 error!");
-        }
+            element.m_HeadType = line.GetInt();
+            element.m_HeadID = line.GetInt();
+            element.m_HeadIcon = line.GetString();
+        });
     }
 
-    private bool _addItem(int key1, int key2, CData_PlayerHead_Element element)
-    {
-        if (!m_Data.ContainsKey(key1))
-        {
-            m_Data[key1] = new Dictionary<int, CData_PlayerHead_Element>();
-        }
-        if (m_Data[key1].ContainsKey(key2))
-        {
-            UnityEngine.Debug.LogError("error:table[PlayerHead]ID[" + key1 + "," + key2 + "] repeat error!");
-            return false;
-        }
-        m_Data[key1][key2] = element;
-        return true;
-    }
-
-    /// <summary>
-    /// A missing key returns a new element with m_bError true rather than null.
-    /// </summary>
     public CData_PlayerHead_Element GetValue_ByHeadTypeAndHeadID(int headType, int headID)
     {
-        if (m_Data.ContainsKey(headType) && m_Data[headType].ContainsKey(headID))
-        {
-            return m_Data[headType][headID];
-        }
-        return new CData_PlayerHead_Element();
+        return ConfTable.Get(m_Data, headType, headID);
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -27,140 +26,18 @@ public class CData_ShopActiveOpenTime
 
     public void LoadData(string szText)
     {
-        string[][] TableText = SystemTextManager.GetTableArray(szText);
-
-        for (int line = 3; line < TableText.Length; line++)
+        ConfTable.Load("ShopActiveOpenTime", szText, m_Data, element => element.m_ShopType, (line, element) =>
         {
-            if (TableText[line][0].Equals("\n"))
-            {
-                continue;
-            }
-            CData_ShopActiveOpenTime_Element element = new CData_ShopActiveOpenTime_Element();
-            element.SetError(false);
-            int row = 0;
-            try
-            {
-                string FuncData = TableText[1][row];
-                string TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                string data = TableText[line][row];
-                data = data.Replace("\n", string.Empty);
-                element.m_ShopType = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_ShopName = CLanguage.getLanStr(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_OpenType = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_OpenDay = data == string.Empty ? new int[0] : Array.ConvertAll(SystemTextManager.OnGetStringArray(data, ';'), System.Convert.ToInt32);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_LastTime = data == string.Empty ? new int[0] : Array.ConvertAll(SystemTextManager.OnGetStringArray(data, ';'), System.Convert.ToInt32);
-                row++;
-
-                // A duplicate key stops loading of all later lines.
-                if (!_addItem(element.m_ShopType, element))
-                {
-                    break;
-                }
-            }
-            catch (System.FormatException ex)
-            {
-                string szError;
-                string data = TableText[line][row];
-                string func = TableText[1][row];
-                string change = TableText[2][row];
-                szError = "error:table[ShopActiveOpenTime]row[" + func + "] line[" + line + "] data[" + data + "] change[" + change + "]error!";
-                UnityEngine.Debug.LogError(szError);
-                szError = ex.Message;
-                break;
-            }
-        }
-
-        if (0 == m_Data.Count)
-        {
-            UnityEngine.Debug.LogError("error:table[ShopActiveOpenTime size =0 error!");
-        }
+            element.m_ShopType = line.GetInt();
+            element.m_ShopName = line.GetLanString();
+            element.m_OpenType = line.GetInt();
+            element.m_OpenDay = line.GetIntAry();
+            element.m_LastTime = line.GetIntAry();
+        });
     }
 
-    private bool _addItem(int key, CData_ShopActiveOpenTime_Element element)
-    {
-        if (m_Data.ContainsKey(key))
-        {
-            UnityEngine.Debug.LogError("error:table[ShopActiveOpenTime]ID[" + key + "] repeat error!");
-            return false;
-        }
-        m_Data[key] = element;
-        return true;
-    }
-
-    /// <summary>
-    /// A missing key returns a new element with m_bError true rather than null.
-    /// </summary>
     public CData_ShopActiveOpenTime_Element GetValue_ByShopType(int shopType)
     {
-        if (m_Data.ContainsKey(shopType))
-        {
-            return m_Data[shopType];
-        }
-        return new CData_ShopActiveOpenTime_Element();
+        return ConfTable.Get(m_Data, shopType);
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -27,268 +26,23 @@ public class CData_Tutorial
 
     public void LoadData(string szText)
     {
-        string[][] TableText = SystemTextManager.GetTableArray(szText);
-
-        for (int line = 3; line < TableText.Length; line++)
+        ConfTable.Load("Tutorial", szText, m_Data, element => element.m_ID, element => element.m_subID, (line, element) =>
         {
-            if (TableText[line][0].Equals("\n"))
-            {
-                continue;
-            }
-            CData_Tutorial_Element element = new CData_Tutorial_Element();
-            element.SetError(false);
-            int row = 0;
-            try
-            {
-                string FuncData = TableText[1][row];
-                string TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                string data = TableText[line][row];
-                data = data.Replace("\n", string.Empty);
-                element.m_ID = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_subID = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_fnshop = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_condition = data == string.Empty ? new string[0] : SystemTextManager.OnGetStringArray(data, ';');
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_condition1 = data == string.Empty ? new string[0] : SystemTextManager.OnGetStringArray(data, ';');
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_args = data == string.Empty ? new string[0] : SystemTextManager.OnGetStringArray(data, ';');
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_pause = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_showcity = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_skip = data == string.Empty ? new int[0] : Array.ConvertAll(SystemTextManager.OnGetStringArray(data, ';'), System.Convert.ToInt32);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_guidestepok = data;
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_Showarrow = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_Showtext = CLanguage.getLanStr(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_Showgirl = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_Showvoice = data;
-                row++;
-
-                // A duplicate key stops loading of all later lines.
-                if (!_addItem(element.m_ID, element.m_subID, element))
-                {
-                    break;
-                }
-            }
-            catch (System.FormatException ex)
-            {
-                string szError;
-                string data = TableText[line][row];
-                string func = TableText[1][row];
-                string change = TableText[2][row];
-                szError = "error:table[Tutorial]row[" + func + "] line[" + line + "] data[" + data + "] change[" + change + "]error!";
-                UnityEngine.Debug.LogError(szError);
-                szError = ex.Message;
-                break;
-            }
-        }
-
-        if (0 == m_Data.Count)
-        {
-            UnityEngine.Debug.LogError("error:table[Tutorial size =0 error!");
-        }
-    }
-
-    private bool _addItem(int key1, int key2, CData_Tutorial_Element element)
-    {
-        if (!m_Data.ContainsKey(key1))
-        {
-            m_Data[key1] = new Dictionary<int, CData_Tutorial_Element>();
-        }
-        if (m_Data[key1].ContainsKey(key2))
-        {
-            UnityEngine.Debug.LogError("error:table[Tutorial]ID[" + key1 + "," + key2 + "] repeat error!");
-            return false;
-        }
-        m_Data[key1][key2] = element;
-        return true;
+            element.m_ID = line.GetInt();
+            element.m_subID = line.GetInt();
+            element.m_fnshop = line.GetInt();
+            element.m_condition = line.GetStringAry();
+            element.m_condition1 = line.GetStringAry();
+            element.m_args = line.GetStringAry();
+            element.m_pause = line.GetInt();
+            element.m_showcity = line.GetInt();
+            element.m_skip = line.GetIntAry();
+            element.m_guidestepok = line.GetString();
+            element.m_Showarrow = line.GetInt();
+            element.m_Showtext = line.GetLanString();
+            element.m_Showgirl = line.GetInt();
+            element.m_Showvoice = line.GetString();
+        });
     }
 
     public Dictionary<int, Dictionary<int, CData_Tutorial_Element>> GetAll()
@@ -297,27 +51,15 @@ public class CData_Tutorial
     }
 
     /// <summary>
-    /// The steps of one guide keyed by sub ID;
-    /// a missing key returns a new empty dictionary rather than null.
+    /// The steps of one guide keyed by sub ID.
     /// </summary>
     public Dictionary<int, CData_Tutorial_Element> GetValue_ByID(int ID)
     {
-        if (m_Data.ContainsKey(ID))
-        {
-            return m_Data[ID];
-        }
-        return new Dictionary<int, CData_Tutorial_Element>();
+        return ConfTable.Get(m_Data, ID);
     }
 
-    /// <summary>
-    /// A missing key returns a new element with m_bError true rather than null.
-    /// </summary>
     public CData_Tutorial_Element GetValue_ByIDAndsubID(int ID, int subID)
     {
-        if (m_Data.ContainsKey(ID) && m_Data[ID].ContainsKey(subID))
-        {
-            return m_Data[ID][subID];
-        }
-        return new CData_Tutorial_Element();
+        return ConfTable.Get(m_Data, ID, subID);
     }
 }

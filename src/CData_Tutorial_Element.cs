@@ -2,7 +2,7 @@
 /// One guide step: its kind (m_fnshop 1 focus, 2 talk, 3 wait, 4 panel, 5 arrow), ';' separated
 /// condition, delay and arguments, and its skip and talk settings.
 /// </summary>
-public class CData_Tutorial_Element
+public class CData_Tutorial_Element : ConfElement
 {
     public int m_ID;
     public int m_subID;
@@ -18,19 +18,4 @@ public class CData_Tutorial_Element
     public string m_Showtext;
     public int m_Showgirl;
     public string m_Showvoice;
-
-    /// <summary>
-    /// Starts true so an element made by a failed lookup reports an error; the loader sets it to false.
-    /// </summary>
-    public bool m_bError = true;
-
-    public bool GetError()
-    {
-        return m_bError;
-    }
-
-    public void SetError(bool bError)
-    {
-        m_bError = bError;
-    }
 }

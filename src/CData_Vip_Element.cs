@@ -2,7 +2,7 @@
 /// One VIP level: recharge needed, stamina buys, gold-hand uses, its gift pack and prices, and its
 /// privileges text (line breaks written as "/n").
 /// </summary>
-public class CData_Vip_Element
+public class CData_Vip_Element : ConfElement
 {
     public int m_VipLv;
     public int m_RechargeValue;
@@ -12,19 +12,4 @@ public class CData_Vip_Element
     public int m_Costprice;
     public int m_Agioprice;
     public string m_Description;
-
-    /// <summary>
-    /// Starts true so an element made by a failed lookup reports an error; the loader sets it to false.
-    /// </summary>
-    public bool m_bError = true;
-
-    public bool GetError()
-    {
-        return m_bError;
-    }
-
-    public void SetError(bool bError)
-    {
-        m_bError = bError;
-    }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -27,84 +26,11 @@ public class CData_WorldCamera
 
     public void LoadData(string szText)
     {
-        string[][] TableText = SystemTextManager.GetTableArray(szText);
-
-        for (int line = 3; line < TableText.Length; line++)
+        ConfTable.Load("WorldCamera", szText, m_Data, element => element.m_ID, (line, element) =>
         {
-            if (TableText[line][0].Equals("\n"))
-            {
-                continue;
-            }
-            CData_WorldCamera_Element element = new CData_WorldCamera_Element();
-            element.SetError(false);
-            int row = 0;
-            try
-            {
-                string FuncData = TableText[1][row];
-                string TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                string data = TableText[line][row];
-                data = data.Replace("\n", string.Empty);
-                element.m_ID = System.Convert.ToInt32(data);
-                row++;
-
-                FuncData = TableText[1][row];
-                TypeData = TableText[2][row];
-                if (FuncData == String.Empty && TypeData == String.Empty)
-                {
-                    row++;
-                }
-
-                if (row > TableText[1].Length)
-                {
-                    continue;
-                }
-                data = TableText[line][row];
-                element.m_EnterLimit = System.Convert.ToInt32(data);
-                row++;
-
-                // A duplicate key stops loading of all later lines.
-                if (!_addItem(element.m_ID, element))
-                {
-                    break;
-                }
-            }
-            catch (System.FormatException ex)
-            {
-                string szError;
-                string data = TableText[line][row];
-                string func = TableText[1][row];
-                string change = TableText[2][row];
-                szError = "error:table[WorldCamera]row[" + func + "] line[" + line + "] data[" + data + "] change[" + change + "]error!";
-                UnityEngine.Debug.LogError(szError);
-                szError = ex.Message;
-                break;
-            }
-        }
-
-        if (0 == m_Data.Count)
-        {
-            UnityEngine.Debug.LogError("error:table[WorldCamera size =0 error!");
-        }
-    }
-
-    private bool _addItem(int key, CData_WorldCamera_Element element)
-    {
-        if (m_Data.ContainsKey(key))
-        {
-            UnityEngine.Debug.LogError("error:table[WorldCamera]ID[" + key + "] repeat error!");
-            return false;
-        }
-        m_Data[key] = element;
-        return true;
+            element.m_ID = line.GetInt();
+            element.m_EnterLimit = line.GetInt();
+        });
     }
 
     public Dictionary<int, CData_WorldCamera_Element> GetAll()

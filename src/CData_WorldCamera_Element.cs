@@ -1,23 +1,8 @@
 /// <summary>
 /// One chapter: the player level it opens at.
 /// </summary>
-public class CData_WorldCamera_Element
+public class CData_WorldCamera_Element : ConfElement
 {
     public int m_ID;
     public int m_EnterLimit;
-
-    /// <summary>
-    /// Starts true so an element made by a failed lookup reports an error; the loader sets it to false.
-    /// </summary>
-    public bool m_bError = true;
-
-    public bool GetError()
-    {
-        return m_bError;
-    }
-
-    public void SetError(bool bError)
-    {
-        m_bError = bError;
-    }
 }

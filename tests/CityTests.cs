@@ -215,11 +215,15 @@ public class CityTests : IDisposable
         City.RefreshView();
         UILabel[] labels = { ui.m_Label_TurnTableTime, ui.m_Label_ActShopTime, ui.m_Label_NewServerActivityTime, ui.m_Label_RechargeGiftTime, ui.m_Label_LevelGiftTime };
         string[] before = Array.ConvertAll(labels, l => l.text);
-        StandIn.Run(1.05f);
+        uint start = CTools.Instance().GetSeverTime();
+        // The countdowns are redrawn about once a second, by the server clock's whole seconds.
+        Assert.True(GameRun.Until(() => labels[0].text != before[0], 2f));
+        uint passed = CTools.Instance().GetSeverTime() - start;
+        Assert.InRange(passed, 1u, 2u);
         for (int i = 0; i < labels.Length; i++)
         {
             // The level gift shows no days: its full day reads 00:00:00.
-            Assert.Equal((Seconds(before[i]) + 86399) % 86400, Seconds(labels[i].text) % 86400);
+            Assert.Equal((Seconds(before[i]) + 86400 - passed) % 86400, Seconds(labels[i].text) % 86400);
         }
     }
 

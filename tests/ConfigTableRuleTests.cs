@@ -14,6 +14,11 @@ public class ConfigTableRuleTests : IDisposable
 
     public ConfigTableRuleTests()
     {
+        Listen();
+    }
+
+    private void Listen()
+    {
         Application.RegisterLogCallback((text, stack, type) =>
         {
             lock (m_Errors)
@@ -39,30 +44,8 @@ public class ConfigTableRuleTests : IDisposable
     [Fact]
     public void EveryShippedTableLoadsWithoutErrors()
     {
-        CData_ParameterConfig.GetInstance().Init();
-        CData_AttributeName.GetInstance().Init();
-        CData_LanguageChange.GetInstance().Init();
-        CData_Item.GetInstance().Init();
-        CData_Hero.GetInstance().Init();
-        CData_Skill.GetInstance().Init();
-        CData_Vip.GetInstance().Init();
-        CData_Lords.GetInstance().Init();
-        CData_PlayerHead.GetInstance().Init();
-        CData_HeroShowPos.GetInstance().Init();
-        CData_WorldCamera.GetInstance().Init();
-        CData_EctypeCfg.GetInstance().Init();
-        CData_EctypeStoryCfg.GetInstance().Init();
-        CData_ShopActiveOpenTime.GetInstance().Init();
-        CData_HolidayDate.GetInstance().Init();
-        CData_NewServerDate.GetInstance().Init();
-        CData_MonthReward.GetInstance().Init();
-        CData_BuyPrice.GetInstance().Init();
-        CData_Tutorial.GetInstance().Init();
-        CData_UIButtonCloseList.GetInstance().Init();
-        CData_Present.GetInstance().Init();
-        CData_Exp.GetInstance().Init();
-        CData_Pet.GetInstance().Init();
-        CData_Gunskill.GetInstance().Init();
+        // The tables load as the game loads them when it starts.
+        GameRun.Start(Listen);
         Assert.Empty(TableErrors);
         Assert.Equal(6, CData_Vip.GetInstance().GetAll().Count);
         Assert.Equal(7, CData_Item.GetInstance().GetValue_ByItemID(1012).m_Type);
