@@ -22,7 +22,7 @@ public partial class GameAllEx
 
     public void SendGetPvpInfoMsg()
     {
-        AppInvoker.CallServer((int)MessageKind.CS_MSGID_RequestPVPInfo, new object[0]);
+        AppInvoker.CallServer((int)MessageKind.CS_MSGID_RequestPVPRefresh, new object[0]);
     }
 
     public void SendLuckDrawHotInfo()

@@ -11,7 +11,9 @@ public class GameMain
         new GameObject("Mgr").AddComponent<Mgr>();
         Mgr.UI.Init();
         Mgr.Instance.initServer.ReUpdateVersion(null);
-        new GameObject("GameAllEx").AddComponent<GameAllEx>();
+        GameObject gameAll = new GameObject("GameAllEx");
+        gameAll.tag = "GameAll";
+        gameAll.AddComponent<GameAllEx>();
         new GameObject("SdkConector").AddComponent<SdkConector>();
         Mgr.UI.Active(FrameID.FRAME_LOGINSERVER);
         UICircle.Instance.HideCircle();

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.Net.Sockets;
@@ -107,14 +108,15 @@ public class UnitySocket
 
     public void SendData(MessageKind iMsgID, Packet stMsg)
     {
-        byte[] body = stMsg.ToArray();
-        byte[] frame = new byte[4 + body.Length];
-        BinaryPrimitives.WriteUInt16LittleEndian(frame.AsSpan(0), (ushort)body.Length);
-        BinaryPrimitives.WriteUInt16LittleEndian(frame.AsSpan(2), (ushort)iMsgID);
-        Array.Copy(body, 0, frame, 4, body.Length);
+        byte[] frame = Frame((int)iMsgID, stMsg);
+        TcpClient client;
+        lock (this)
+        {
+            client = m_Client;
+        }
         try
         {
-            m_Client.GetStream().Write(frame, 0, frame.Length);
+            client.GetStream().Write(frame, 0, frame.Length);
         }
         catch (Exception e)
         {
@@ -139,6 +141,31 @@ public class UnitySocket
         }
     }
 
+    /// <summary>
+    /// A message on the wire: its body's length (u16), its id (u16), then the body.
+    /// </summary>
+    public static byte[] Frame(int msgID, Packet body)
+    {
+        byte[] bytes = body.ToArray();
+        byte[] frame = new byte[4 + bytes.Length];
+        BinaryPrimitives.WriteUInt16LittleEndian(frame.AsSpan(0), (ushort)bytes.Length);
+        BinaryPrimitives.WriteUInt16LittleEndian(frame.AsSpan(2), (ushort)msgID);
+        Array.Copy(bytes, 0, frame, 4, bytes.Length);
+        return frame;
+    }
+
+    /// <summary>
+    /// Reads one framed message: returns its id and gives its body.
+    /// </summary>
+    public static int ReadFrame(Stream stream, out byte[] body)
+    {
+        byte[] head = new byte[4];
+        stream.ReadExactly(head, 0, 4);
+        body = new byte[BinaryPrimitives.ReadUInt16LittleEndian(head)];
+        stream.ReadExactly(body, 0, body.Length);
+        return BinaryPrimitives.ReadUInt16LittleEndian(head.AsSpan(2));
+    }
+
     private void Post(Action call)
     {
         lock (m_MainThreadCalls)
@@ -149,16 +176,14 @@ public class UnitySocket
 
     private void Receive(TcpClient client)
     {
-        byte[] head = new byte[4];
         try
         {
             NetworkStream stream = client.GetStream();
             while (true)
             {
-                stream.ReadExactly(head, 0, 4);
-                byte[] body = new byte[BinaryPrimitives.ReadUInt16LittleEndian(head)];
-                stream.ReadExactly(body, 0, body.Length);
-                m_RecvQueue.Push(new ReturnMsg(BinaryPrimitives.ReadUInt16LittleEndian(head.AsSpan(2)), body));
+                byte[] body;
+                int msgID = ReadFrame(stream, out body);
+                m_RecvQueue.Push(new ReturnMsg(msgID, body));
             }
         }
         catch (Exception)

@@ -16,4 +16,5 @@ public enum MessageKind
     CS_MSGID_RequestShare = 1305,
     CS_MSGID_RequestUseHero = 1306,
     CS_MSGID_RequestDrawInfo = 1307,
+    CS_MSGID_RequestPVPRefresh = 1308,
 }

@@ -3,7 +3,6 @@
 // the client's Packet and message classes. Not the real server: one role per account name, kept in
 // memory.
 using System;
-using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
@@ -34,7 +33,7 @@ public class GameServer
     private Dictionary<string, Role> m_SignRoles = new Dictionary<string, Role>();
     private Dictionary<int, Action<Connection, Packet>> m_Answers = new Dictionary<int, Action<Connection, Packet>>();
     private uint m_uiOpenServerTime = Now();
-    private short m_shNextDialogID = 1;
+    private int m_shNextDialogID = 0;
     private ulong m_ulNextOrder = 1;
 
     // Told of each request that arrives (its id and body), for a look at what the client sent.
@@ -201,16 +200,13 @@ public class GameServer
 
     private void Serve(Connection conn)
     {
-        byte[] head = new byte[4];
         try
         {
             NetworkStream stream = conn.m_Client.GetStream();
             while (true)
             {
-                stream.ReadExactly(head, 0, 4);
-                byte[] body = new byte[BinaryPrimitives.ReadUInt16LittleEndian(head)];
-                stream.ReadExactly(body, 0, body.Length);
-                int msgID = BinaryPrimitives.ReadUInt16LittleEndian(head.AsSpan(2));
+                byte[] body;
+                int msgID = UnitySocket.ReadFrame(stream, out body);
                 if (Received != null)
                 {
                     Received(msgID, body);
@@ -240,11 +236,7 @@ public class GameServer
 
     private void Send(Connection conn, int msgID, Packet body)
     {
-        byte[] bytes = body.ToArray();
-        byte[] frame = new byte[4 + bytes.Length];
-        BinaryPrimitives.WriteUInt16LittleEndian(frame.AsSpan(0), (ushort)bytes.Length);
-        BinaryPrimitives.WriteUInt16LittleEndian(frame.AsSpan(2), (ushort)msgID);
-        Array.Copy(bytes, 0, frame, 4, bytes.Length);
+        byte[] frame = UnitySocket.Frame(msgID, body);
         try
         {
             lock (conn)
@@ -283,7 +275,7 @@ public class GameServer
         }
         CCSMsgResponseVerifyToken reply = new CCSMsgResponseVerifyToken();
         reply.m_usResultID = 0;
-        reply.m_shDialogID = m_shNextDialogID++;
+        reply.m_shDialogID = (short)Interlocked.Increment(ref m_shNextDialogID);
         Send(conn, (int)MessageKind.CS_MSGID_ResponseVerifyToken, reply);
         SendSign(conn);
     }
@@ -343,8 +335,10 @@ public class GameServer
         ushort result = 1;
         lock (m_SignRoles)
         {
-            if (m_SignRoles.TryGetValue(strSign, out conn.m_Role))
+            Role role;
+            if (m_SignRoles.TryGetValue(strSign, out role))
             {
+                conn.m_Role = role;
                 result = 0;
             }
         }
