@@ -31,7 +31,6 @@ public enum Enum_PrefabName
     UI_ChatAct,
     UI_CreatePlayerChat,
     UI_Email,
-    UI_EctypeMenu,
     UI_FestivalActivity,
     UI_GetHero,
     UI_GrowFund,

@@ -46,7 +46,6 @@ public class UIManager
         Register(new CBusAct(FrameID.FRAME_BUSINESSACT, Enum_PrefabName.UI_BusAct));
         Register(new ChatAct(FrameID.FRAME_CHATACT, Enum_PrefabName.UI_ChatAct));
         Register(new CreatePlayerChat(FrameID.FRAME_CREATEPLAERCHAT, Enum_PrefabName.UI_CreatePlayerChat));
-        Register(new MapEctypeMenu(FrameID.FRAME_ECTYPEMENU, Enum_PrefabName.UI_EctypeMenu));
         Register(new CNoManLand(FrameID.FRAME_ECTYPENOMANLAND, Enum_PrefabName.UI_NoManLand));
         Register(new CFestivalActivity(FrameID.FRAME_FESTIVALACTIVITY, Enum_PrefabName.UI_FestivalActivity));
         Register(new CTutorialFocus(FrameID.FRAME_FOCUSUI, Enum_PrefabName.UI_TutorialFocus));

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 
 public class BootTests
@@ -12,13 +13,18 @@ public class BootTests
         info.WorkingDirectory = AppContext.BaseDirectory;
         info.RedirectStandardInput = true;
         info.RedirectStandardOutput = true;
-        info.RedirectStandardError = true;
         using (Process host = Process.Start(info))
         {
+            Task<string> read = host.StandardOutput.ReadToEndAsync();
             host.StandardInput.WriteLine("show");
             host.StandardInput.WriteLine("quit");
-            string output = host.StandardOutput.ReadToEnd();
-            Assert.True(host.WaitForExit(60000));
+            bool exited = host.WaitForExit(60000);
+            if (!exited)
+            {
+                host.Kill(true);
+            }
+            Assert.True(exited);
+            string output = read.Result;
             Assert.Contains("LoadGameAll URL: file://", output);
             Assert.Contains("Any/android/DragonClient.unity3d", output);
             Assert.Contains("GameMain.StartUp", output);

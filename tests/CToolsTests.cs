@@ -7,7 +7,6 @@ using SystemData = UnitySystemConf.SystemData;
 // The CTools rules the city and the other screens rest on: server clock in the configured zone
 // (UTC+8), game days from the reset hour, countdown texts, flags, holiday and act-shop windows,
 // money, and the back key.
-[Collection("Unity globals")]
 public class CToolsTests : IDisposable
 {
     private static readonly DateTime s_Epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);

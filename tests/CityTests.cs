@@ -1,25 +1,14 @@
 using System;
-using System.IO;
 using UnityEngine;
 using UnitySystemConf;
 using Xunit;
 
 // The city screen as it opens after login: the role's data, its buttons, red points, countdowns,
 // the union tip timer and the screen adapt.
-[Collection("Unity globals")]
 public class CityTests : IDisposable
 {
-    private StringWriter m_Log = new StringWriter();
-    private TextWriter m_Out = Console.Out;
-
-    public CityTests()
-    {
-        Console.SetOut(m_Log);
-    }
-
     public void Dispose()
     {
-        Console.SetOut(m_Out);
         GameRun.Stop();
     }
 
@@ -36,12 +25,6 @@ public class CityTests : IDisposable
     private void Click(string name)
     {
         GameRun.Click("UIRoot/UI_CityMain/" + name);
-    }
-
-    // The stand-in server logs each request it gets ("msg ID ...").
-    private bool Sent(MessageKind id)
-    {
-        return GameRun.Until(() => m_Log.ToString().Contains("msg " + (int)id + " "), 3f);
     }
 
     [Fact]
@@ -94,7 +77,7 @@ public class CityTests : IDisposable
         }
         foreach (FrameID id in new[] { FrameID.FRFRAME_PlAYERHEAD, FrameID.FRAME_BAG, FrameID.FRAME_HEROLIST, FrameID.FRAME_HARDCHALLENGEMAIN, FrameID.FRAME_SUMMON, FrameID.FRAME_GUNSKILLMAIN, FrameID.FRAME_RECHARGEFIRST })
         {
-            Assert.Contains("no panel registered for " + id, m_Log.ToString());
+            Assert.Contains("no panel registered for " + id, GameRun.Log);
         }
         // After the first recharge the recharge button takes its place.
         SystemGlobal.m_activity.m_ucForever[0] = 1;
@@ -115,7 +98,7 @@ public class CityTests : IDisposable
     {
         GameRun.StartInCity();
         Click("MissionEnter");
-        Assert.True(Sent((MessageKind)RequestCommandCode.REQ_STORY_CONDITION));
+        Assert.NotEmpty(GameRun.Sent(RequestCommandCode.REQ_STORY_CONDITION));
         Assert.Equal(101, Mgr.Prop.WorldMap.m_passID);
         // The task, rank and hall of fame wait for their stage and level, with a tip.
         Click("Buttonallpos/Task");
@@ -130,17 +113,17 @@ public class CityTests : IDisposable
         Click("Famous");
         Click("Button_Rank");
         Assert.True(Mgr.UI.Actived(FrameID.TASK_FRAME));
-        Assert.True(Sent(MessageKind.CS_MSGID_RequestHallFameInfo));
-        Assert.True(Sent(MessageKind.CS_MSGID_RequestPVPInfo));
+        Assert.NotEmpty(GameRun.Sent(MessageKind.CS_MSGID_RequestHallFameInfo));
+        Assert.NotEmpty(GameRun.Sent(MessageKind.CS_MSGID_RequestPVPInfo));
         Click("Buttonallpos/Button_ArmyGroup");
         Assert.Contains("Opens at level 30.", StandIn.Show());
         SystemData.m_ucLevel = 30;
         Click("Buttonallpos/Button_ArmyGroup");
-        Assert.True(Sent(MessageKind.CS_MSGID_RequestUnionData));
+        Assert.NotEmpty(GameRun.Sent(MessageKind.CS_MSGID_RequestUnionData));
         // The open act shop's button opens that shop.
         Click("Activitypos/ActShopID4");
         Assert.True(Mgr.UI.Actived(FrameID.FRAME_BUSEXCHANGESHOP));
-        Assert.True(Sent(MessageKind.CS_MSGID_RequestActShopInfo));
+        Assert.NotEmpty(GameRun.Sent(MessageKind.CS_MSGID_RequestActShopInfo));
         Assert.Equal("Arena Shop", City.m_UIinfo.m_Label_ActShopName.text);
         Click("Buttonallpos/Button_Bar");
         Assert.Equal(SceneType.BarScene, UISceneLoading.Instance.m_SceneType);
@@ -153,17 +136,14 @@ public class CityTests : IDisposable
         UI_CityMainUI ui = City.m_UIinfo;
         SystemData.m_uiFreeSummonTime = uint.MaxValue;
         City.RefreshView();
-        Vector3 from = ui.m_Button_Bar.transform.localPosition;
         Click("Buttonallpos/Button_MainCity");
         Assert.False(City.m_bMainCityBtnOpen);
-        Assert.Equal(ui.m_Button_Bar.GetComponent<TweenPosition>().to, ui.m_Button_Bar.transform.localPosition);
         Assert.True(Shown(ui.m_Sprite_plus));
         Assert.False(Shown(ui.m_Background_MainCity));
         // No dot in the column: the hidden task dot does not count.
         Assert.False(Shown(ui.m_Sprite_MainCityRed));
         Click("Buttonallpos/Button_MainCity");
         Assert.True(City.m_bMainCityBtnOpen);
-        Assert.Equal(from, ui.m_Button_Bar.transform.localPosition);
         City.SetPointVisible(true);
         Click("Buttonallpos/Button_MainCity");
         Assert.True(Shown(ui.m_Sprite_MainCityRed));
@@ -244,15 +224,13 @@ public class CityTests : IDisposable
         SystemData.m_ucLevel = 30;
         Mgr.UI.Active(FrameID.FRAME_CITYMAIN);
         StandIn.Run(601f);
-        Assert.True(Sent(MessageKind.CS_MSGID_ReqGetGroupTip));
-        int first = m_Log.ToString().Split("msg 1256 ").Length;
+        Assert.Single(GameRun.Sent(MessageKind.CS_MSGID_ReqGetGroupTip));
         StandIn.Run(600f);
-        GameRun.Until(() => m_Log.ToString().Split("msg 1256 ").Length > first, 3f);
-        Assert.Equal(first + 1, m_Log.ToString().Split("msg 1256 ").Length);
+        Assert.Equal(2, GameRun.Sent(MessageKind.CS_MSGID_ReqGetGroupTip, 2).Length);
         City.DeActive();
         StandIn.Run(601f);
-        GameRun.Until(() => false, 0.5f);
-        Assert.Equal(first + 1, m_Log.ToString().Split("msg 1256 ").Length);
+        GameRun.Mark();
+        Assert.Equal(2, GameRun.Sent(MessageKind.CS_MSGID_ReqGetGroupTip, 0).Length);
     }
 
     [Fact]

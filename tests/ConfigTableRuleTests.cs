@@ -7,45 +7,31 @@ using Xunit;
 // The rules some tables add to the Readme pattern, checked on the shipped data files: every
 // shipped table loads cleanly, string keys, two keys with a by-first-key dictionary, and ';' lists
 // where an empty cell is an empty list.
-[Collection("Unity globals")]
 public class ConfigTableRuleTests : IDisposable
 {
     private readonly List<string> m_Errors = new List<string>();
 
     public ConfigTableRuleTests()
     {
-        Listen();
-    }
-
-    private void Listen()
-    {
-        Application.RegisterLogCallback((text, stack, type) =>
-        {
-            lock (m_Errors)
-            {
-                if (type == LogType.Error)
-                {
-                    m_Errors.Add(text);
-                }
-            }
-        });
+        StandIn.Reset();
+        GameRun.CollectErrors(m_Errors);
     }
 
     public void Dispose()
     {
-        Application.RegisterLogCallback(null);
+        GameRun.Stop();
     }
 
     private IEnumerable<string> TableErrors
     {
-        get { lock (m_Errors) { return m_Errors.Where(e => e.Contains("table[")).ToArray(); } }
+        get { return m_Errors.Where(e => e.Contains("table[")).ToArray(); }
     }
 
     [Fact]
     public void EveryShippedTableLoadsWithoutErrors()
     {
         // The tables load as the game loads them when it starts.
-        GameRun.Start(Listen);
+        GameRun.Start(() => GameRun.CollectErrors(m_Errors));
         Assert.Empty(TableErrors);
         Assert.Equal(6, CData_Vip.GetInstance().GetAll().Count);
         Assert.Equal(7, CData_Item.GetInstance().GetValue_ByItemID(1012).m_Type);

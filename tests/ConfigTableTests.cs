@@ -5,9 +5,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Tables are singletons and the stand-in's log callbacks are global: these tests share one
-// collection and reload what they use.
-[Collection("Unity globals")]
+// Tables are singletons: these tests reload what they use.
 public class ConfigTableTests
 {
     private readonly List<string> m_Errors = new List<string>();
@@ -16,21 +14,12 @@ public class ConfigTableTests
     {
         StandIn.Reset();
         StandIn.AssetsPath = Path.Combine(AppContext.BaseDirectory, "assets");
-        Application.RegisterLogCallback((text, stack, type) =>
-        {
-            lock (m_Errors)
-            {
-                if (type == LogType.Error)
-                {
-                    m_Errors.Add(text);
-                }
-            }
-        });
+        GameRun.CollectErrors(m_Errors);
     }
 
     private IEnumerable<string> TableErrors
     {
-        get { lock (m_Errors) { return m_Errors.Where(e => e.Contains("table[")).ToArray(); } }
+        get { return m_Errors.Where(e => e.Contains("table[")).ToArray(); }
     }
 
     private static string Table(int columns, params string[] rows)
@@ -175,10 +164,7 @@ public class ConfigTableTests
         Assert.Equal(2, Load(table, Table(columns, "1" + rest, "2" + rest, "1" + rest, "3" + rest)));
         Assert.Contains(TableErrors, e => e.Contains("table[" + table + "]") && e.Contains("[1]") && e.Contains("repeat error"));
 
-        lock (m_Errors)
-        {
-            m_Errors.Clear();
-        }
+        m_Errors.Clear();
         Assert.Equal(1, Load(table, Table(columns, "1" + rest, "x" + rest, "3" + rest)));
         Assert.Contains(TableErrors, e => e.StartsWith("error:table[" + table + "]row[") && e.Contains("line[4]"));
     }

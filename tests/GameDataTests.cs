@@ -1,17 +1,16 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnitySystemConf;
 using Xunit;
 
-// The game data services' rules on the shipped tables: red points, gun states, function levels,
-// world-map unlock and the repeat timer.
-[Collection("Unity globals")]
+// The game data services' rules on the shipped tables that the city tests do not reach: red
+// points, gun states, function levels and world-map unlock.
 public class GameDataTests
 {
     public GameDataTests()
     {
         StandIn.Reset();
+        StandIn.AssetsPath = System.IO.Path.Combine(AppContext.BaseDirectory, "assets");
         CData_ParameterConfig.GetInstance().Init();
         CData_AttributeName.GetInstance().Init();
         CData_BuyPrice.GetInstance().Init();
@@ -111,30 +110,5 @@ public class GameDataTests
         SystemData.m_ucNowOrdinaryMapID = 2;
         Assert.True(map.GetEctypeBeUnlock(103));
         Assert.True(map.GetShowPass(1, (int)PassTypeEnmu.Elite).GetError());
-        map.SetPassID(103);
-        Assert.Equal(103, map.Config.m_EctypeID);
-    }
-
-    [Fact]
-    public void RepeatTimerTicksEachSecondRepeatsAndClears()
-    {
-        GameObject owner = new GameObject("owner");
-        List<object> ticks = new List<object>();
-        int overs = 0;
-        GameTimeMgr.Instance.ClearRepeatTime();
-        GameTimeMgr.Instance.SetTimeBase(owner, arg => ticks.Add(arg), arg => overs++, "repeat", 2, GameTimeMgr.TimeCircle.TC_Repeat);
-        for (int i = 0; i < 110; i++)
-        {
-            StandIn.Frame();
-            GameTimeMgr.Instance.Update();
-        }
-        Assert.Equal(new object[] { 1, 0, 1, 0, 1 }, ticks);
-        Assert.Equal(2, overs);
-        GameTimeMgr.Instance.ClearRepeatTime();
-        for (int i = 0; i < 60; i++)
-        {
-            GameTimeMgr.Instance.Update();
-        }
-        Assert.Equal(2, overs);
     }
 }

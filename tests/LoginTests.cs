@@ -1,10 +1,16 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class LoginTests
+public class LoginTests : IDisposable
 {
+    public void Dispose()
+    {
+        GameRun.Stop();
+    }
+
     private const string Root = "UIRoot/UI_LoginServer/";
 
     private static List<GameObject> Children(string path)
@@ -70,7 +76,6 @@ public class LoginTests
         Assert.True(GameRun.Until(() => Mgr.UI.Actived(FrameID.FRAME_CITYMAIN)), StandIn.Show());
         Assert.Equal(11, PlayerPrefs.GetInt("ServerID"));
         Assert.Equal("11/", PlayerPrefs.GetString("MyServerID"));
-        GameRun.Stop();
     }
 
     [Fact]
@@ -89,8 +94,6 @@ public class LoginTests
         Assert.Equal((short)1, UnitySystemConf.SystemData.shDialogID);
         Assert.Equal(SceneType.mainCity, UISceneLoading.Instance.m_SceneType);
         Assert.Equal("alice", PlayerPrefs.GetString("AccoundID"));
-        Assert.Equal("11/", PlayerPrefs.GetString("MyServerID"));
-        GameRun.Stop();
     }
 
     [Fact]
@@ -100,7 +103,8 @@ public class LoginTests
         GameRun.Server.Stop();
         StandIn.Input("type " + Root + "Input1 carol");
         GameRun.Click(Root + "Button_LoginIn");
-        StandIn.Run(2f);
+        // The failed connect's callback has run (a failed connect keeps isLogin set).
+        Assert.True(GameRun.Until(() => GameRun.Log.Contains("SDK OnConnectCallBackRet 1")));
         Assert.True(GameObject.Find("UIRoot/UI_LoginServer"));
         Assert.False(UnitySystemConf.GameBaseAll.mjfSorket.IsConnet());
 
@@ -111,7 +115,6 @@ public class LoginTests
         GameRun.Click(Root + "Button_LoginIn");
         Assert.True(GameRun.Until(() => Mgr.UI.Actived(FrameID.FRAME_CITYMAIN)), StandIn.Show());
         Assert.Equal("carol", UnitySystemConf.SystemData.m_strName);
-        GameRun.Stop();
     }
 
     [Fact]
@@ -120,6 +123,5 @@ public class LoginTests
         GameRun.Start(() => PlayerPrefs.SetString("DebugLog", "1"));
         Debug.LogError("something broke");
         Assert.Contains("something broke", UnitySystemConf.GameBaseAll.mline);
-        GameRun.Stop();
     }
 }

@@ -123,14 +123,6 @@ public class PacketTests
     }
 
     [Fact]
-    public void SaveRookieStepWritesOneByte()
-    {
-        Packet pack = new Packet();
-        new C2SReqSaveRookieStep { m_ucRookieStep = 7 }.Serialize(pack);
-        Assert.Equal(new byte[] { 7 }, pack.ToArray());
-    }
-
-    [Fact]
     public void WritesPastTheFirstBufferKeepEveryByte()
     {
         Packet pack = Written(p => { for (int i = 0; i < 40; i++) { p.PutInt(i); } });

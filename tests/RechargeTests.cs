@@ -1,25 +1,14 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnitySystemConf;
 using Xunit;
 
 // Recharge and VIP, recharge gifts, the resource bar and the gift opener, as the city opens them.
-[Collection("Unity globals")]
 public class RechargeTests : IDisposable
 {
-    private StringWriter m_Log = new StringWriter();
-    private TextWriter m_Out = Console.Out;
-
-    public RechargeTests()
-    {
-        Console.SetOut(m_Log);
-    }
-
     public void Dispose()
     {
-        Console.SetOut(m_Out);
         GameRun.Stop();
         SystemData.m_BagData.Clear();
         SystemData.m_usCashFlag = 0;
@@ -28,15 +17,10 @@ public class RechargeTests : IDisposable
         CData_HolidayDate.GetInstance().GetValue_ByType(2).m_EndDate = 2099123105;
     }
 
-    private bool Logged(string text)
-    {
-        return GameRun.Until(() => m_Log.ToString().Contains(text), 3f);
-    }
-
     // How often a frame that no panel class stands for was opened (the UI manager logs each).
     private int Opened(FrameID id)
     {
-        return m_Log.ToString().Split("no panel registered for " + id + "\n").Length - 1;
+        return GameRun.Log.Split("no panel registered for " + id + "\n").Length - 1;
     }
 
     private static string[] Tiles(System.Collections.Generic.Dictionary<GameObject, int> tiles, Func<UI_RechargeInfoUI, string> text)
@@ -62,8 +46,8 @@ public class RechargeTests : IDisposable
         Assert.Equal(new[] { "Small monthly card", "Big monthly card", "60 Diamonds", "300 Diamonds" }, Tiles(Vip.m_GetRechargeInfos, t => t.m_Label_name.text));
         Assert.Equal(new[] { "25", "68", "6", "30" }, Tiles(Vip.m_GetRechargeInfos, t => t.m_Label_moneynums.text));
         GameRun.Click("UIRoot/UI_RechargeVip/DragBox_Recharge/Panel_Recharge/UI_RechargeInfo/Button_choose");
-        Assert.True(Logged("payment(com.dragon.monthcard.small+1+"));
-        GameRun.Until(() => false, 1f);
+        Assert.True(GameRun.Until(() => GameRun.Log.Contains("payment(com.dragon.monthcard.small+1+")));
+        GameRun.Mark();
         Assert.Equal(100u, SystemData.m_uiDamond);
         Assert.Equal(0, SystemData.m_ucVipExp);
         Assert.Equal(0u, SystemData.m_uiSMCTime);
@@ -119,8 +103,8 @@ public class RechargeTests : IDisposable
         GameRun.Click("UIRoot/UI_RechargeVip/vipuipos/Button_uppage");
         GameRun.Click("UIRoot/UI_RechargeVip/vipuipos/Button_sellvip");
         Assert.Equal(1, Opened(FrameID.FRFRAME_MESSAGECONFIRM));
-        GameRun.Until(() => false, 0.5f);
-        Assert.Single(m_Log.ToString().Split("msg 3001 answered").Skip(1));
+        GameRun.Mark();
+        Assert.Single(GameRun.Sent(eMsgOperateType.eMsgOperateType_Bus_Node, 0));
         Assert.False(VipUI.m_complete_buy.activeSelf);
     }
 
@@ -245,7 +229,7 @@ public class RechargeTests : IDisposable
         Assert.Equal("Gold Bag", opener.m_Label_GiftName.text);
         Assert.Equal("2", opener.m_Label_GiftNum.text);
         GameRun.Click("UIRoot/UI_OpenGift/Button_OpenGift");
-        Assert.True(Logged("msg " + (int)EGameMsg.eMsgUseItem + " "));
+        Assert.NotEmpty(GameRun.Sent(EGameMsg.eMsgUseItem));
         SystemData.m_BagData.Remove(3103);
         Mgr.UI.Active(FrameID.FRAME_OPENGIFT);
         Assert.Equal("Starter Pack", opener.m_Label_GiftName.text);

@@ -7,11 +7,8 @@ using Xunit;
 
 // Requests through AppImpl to the game server stand-in and back through ClientImpl, and the guide
 // that entering the city starts.
-[Collection("Unity globals")]
 public class RequestAndTutorialTests : IDisposable
 {
-    private List<KeyValuePair<int, byte[]>> m_Sent = new List<KeyValuePair<int, byte[]>>();
-
     public void Dispose()
     {
         GameRun.Stop();
@@ -20,23 +17,8 @@ public class RequestAndTutorialTests : IDisposable
     private void InCity(string name = null)
     {
         GameRun.StartInCity(name ?? "r" + Guid.NewGuid().ToString("N").Substring(0, 8));
-        GameRun.Server.Received = (id, body) => { lock (m_Sent) m_Sent.Add(new KeyValuePair<int, byte[]>(id, body)); };
         SystemGlobal.s_BattleType = BattleType.BaType_NONE;
         SystemGlobal.s_BattleState = BattleState.BaType_End;
-    }
-
-    // The bodies of the requests with this id that reached the server, once n of them have.
-    private byte[][] Sent(RequestCommandCode code, int n = 1)
-    {
-        return Sent((int)code, n);
-    }
-
-    private byte[][] Sent(int id, int n)
-    {
-        Func<byte[][]> bodies = () => { lock (m_Sent) return m_Sent.Where(p => p.Key == id).Select(p => p.Value).ToArray(); };
-        GameRun.Until(() => bodies().Length >= n, 5f);
-        GameRun.Until(() => false, 0.3f);
-        return bodies();
     }
 
     private static byte[] Bytes(params object[] parts)
@@ -62,8 +44,8 @@ public class RequestAndTutorialTests : IDisposable
         Assert.Equal("MissionEnter", CTutorialFocus.m_target.name);
 
         GameRun.Click("UIRoot/UI_CityMain/MissionEnter");
-        Assert.Equal(Bytes(1), Sent(RequestCommandCode.REQ_STORY_CONDITION)[0]);
-        Assert.Empty(Sent(RequestCommandCode.REQ_STORY_COURAGE_MSG)[0]);
+        Assert.Equal(Bytes(1), GameRun.Sent(RequestCommandCode.REQ_STORY_CONDITION)[0]);
+        Assert.Empty(GameRun.Sent(RequestCommandCode.REQ_STORY_COURAGE_MSG)[0]);
         Assert.Equal(2, CTutorial.GetStepId());
         GameRun.Click("UIRoot/ShowTalk");
         Assert.Equal(3, CTutorial.GetStepId());
@@ -72,7 +54,7 @@ public class RequestAndTutorialTests : IDisposable
         StandIn.Run(1f);
         Assert.False(Mgr.UI.Actived(FrameID.FRAME_FOCUSUI));
         Assert.Equal(1, SystemData.m_ucRookieStep);
-        Assert.Equal(new byte[] { 1 }, Sent((int)MsgID.C2SReqSaveRookieStep, 3).Last());
+        Assert.Equal(new byte[] { 1 }, GameRun.Sent(MsgID.C2SReqSaveRookieStep, 3).Last());
 
         // The next login starts from the step the server kept: the guide is done.
         SystemData.m_ucRookieStep = 0;
@@ -100,13 +82,13 @@ public class RequestAndTutorialTests : IDisposable
     {
         InCity();
         Mgr.RPC.Remote.battleBegin(new byte[] { 4, 5, 6 }, 7, 101, 2, 1);
-        Assert.Equal(Bytes(new byte[] { 4, 5, 6, 0, 0 }, 7, 101, (byte)2, (byte)1), Sent(RequestCommandCode.REQ_BATTLE_BEGIN)[0]);
+        Assert.Equal(Bytes(new byte[] { 4, 5, 6, 0, 0 }, 7, 101, (byte)2, (byte)1), GameRun.Sent(RequestCommandCode.REQ_BATTLE_BEGIN)[0]);
 
         // A PvE over reports the combo and break counts as bytes.
         EctypeCondition.s_CombMaxCount = 300;
         EctypeCondition.s_InteruptEnemyCount = 4;
         Mgr.RPC.Remote.battleOver(101, 1, 3, 9, null);
-        Assert.Equal(Bytes(101, (byte)1, (byte)3, (byte)9, (byte)44, (byte)4, ""), Sent(RequestCommandCode.REQ_BATTLE_OVER)[0]);
+        Assert.Equal(Bytes(101, (byte)1, (byte)3, (byte)9, (byte)44, (byte)4, ""), GameRun.Sent(RequestCommandCode.REQ_BATTLE_OVER)[0]);
     }
 
     [Fact]
@@ -120,7 +102,7 @@ public class RequestAndTutorialTests : IDisposable
         };
         SystemData.m_GurPVPSelGun = 6;
         Mgr.RPC.Remote.battleOver(0, 0, 0, 0, null);
-        Assert.Equal(Bytes((byte)101, new byte[] { 2, 12, 3, 0, 0 }, (byte)6, ""), Sent(RequestCommandCode.REQ_PVP_END)[0]);
+        Assert.Equal(Bytes((byte)101, new byte[] { 2, 12, 3, 0, 0 }, (byte)6, ""), GameRun.Sent(RequestCommandCode.REQ_PVP_END)[0]);
 
         SystemGlobal.s_BattleType = BattleType.BaType_MOREPVP;
         CPVPEnter.Instance().m_listMoreHeroFirstTeam = new List<int> { 1 };
@@ -129,8 +111,8 @@ public class RequestAndTutorialTests : IDisposable
         Mgr.RPC.Remote.battleOver(0, 1, 0, 0, null);
         SystemGlobal.s_morePvpBattleType = subMorePvpBattleType.BaType_GroupFinal;
         Mgr.RPC.Remote.battleOver(0, 1, 0, 0, null);
-        Assert.Equal(Bytes((byte)1, (ushort)3, new byte[] { 1, 2, 3 }, ""), Sent(RequestCommandCode.REQ_GROUP_FINAL_END)[0]);
-        Assert.Empty(Sent(RequestCommandCode.REQ_MULTI_PVP_END));
+        Assert.Equal(Bytes((byte)1, (ushort)3, new byte[] { 1, 2, 3 }, ""), GameRun.Sent(RequestCommandCode.REQ_GROUP_FINAL_END)[0]);
+        Assert.Empty(GameRun.Sent(RequestCommandCode.REQ_MULTI_PVP_END, 0));
         SystemGlobal.s_BattleType = BattleType.BaType_NONE;
     }
 
@@ -144,26 +126,25 @@ public class RequestAndTutorialTests : IDisposable
         Assert.NotNull(SystemGlobal.m_battleAtt.m_BattleBeginWrap);
         Assert.True(GameAllEx.isStartFight);
 
-        // Only the first over reply of the battle counts.
         uint breaks = SystemData.achievesInfo[(int)EAchieveType.xhdnd].uiNowNum;
         EctypeCondition.s_InteruptEnemyCount = 5;
         Mgr.RPC.Remote.battleOver(101, 1, 0, 0, null);
         Mgr.RPC.Remote.battleOver(101, 1, 0, 0, null);
-        Sent(RequestCommandCode.REQ_BATTLE_OVER, 2);
-        Assert.Equal(BattleState.BaType_End, SystemGlobal.s_BattleState);
-        Assert.Equal(breaks + 5, SystemData.achievesInfo[(int)EAchieveType.xhdnd].uiNowNum);
-
         Mgr.RPC.Remote.openDropItem(40);
         Mgr.RPC.Remote.reqSweep(3, 101);
         Mgr.RPC.Remote.reqSweep(256, 101);
         Mgr.RPC.Remote.starAward(2);
         Mgr.RPC.Remote.bossTowerAward(4);
         GameRun.Server.SendAcceptTask(77);
+        SystemGlobal.Activity before = SystemGlobal.m_activity;
         Mgr.RPC.Remote.activity();
-        Assert.True(GameRun.Until(() => SystemGlobal.m_activity != null && SystemData.m_listTaskID.Contains(77)));
-        Sent(RequestCommandCode.REQ_BOSS_TOWER_AWARD);
+        // The replies come in the order of the requests: the activity reply comes last.
+        Assert.True(GameRun.Until(() => SystemGlobal.m_activity != before && SystemData.m_listTaskID.Contains(77)));
+        // Only the first over reply of the battle counts.
+        Assert.Equal(BattleState.BaType_End, SystemGlobal.s_BattleState);
+        Assert.Equal(breaks + 5, SystemData.achievesInfo[(int)EAchieveType.xhdnd].uiNowNum);
         Assert.Equal(1, SystemData.m_BagData[40]);
-        Assert.Equal(Bytes((byte)0, 101), Sent(RequestCommandCode.REQ_SWEEP, 2)[1]);
+        Assert.Equal(Bytes((byte)0, 101), GameRun.Sent(RequestCommandCode.REQ_SWEEP, 2)[1]);
         Assert.Equal(3, SystemData.m_dicSweepCount[101]);
         Assert.Contains(2, SystemData.m_listStarAward);
         Assert.Equal(4, SystemData.m_iBossTowerAwardFloor);
@@ -177,12 +158,11 @@ public class RequestAndTutorialTests : IDisposable
         Mgr.UI.Active(FrameID.TASK_FRAME);
         task.m_bGetRewardCD = true;
         Mgr.RPC.Remote.completeTask(5);
-        Assert.Empty(Sent(RequestCommandCode.REQ_COMPLETE_TASK));
-
         task.m_bGetRewardCD = false;
         Mgr.RPC.Remote.completeTask(6);
         task.m_bGetRewardCD = true;
-        Assert.Equal(Bytes(6), Sent(RequestCommandCode.REQ_COMPLETE_TASK)[0]);
+        // Task 5 would have reached the server before task 6.
+        Assert.Equal(Bytes(6), Assert.Single(GameRun.Sent(RequestCommandCode.REQ_COMPLETE_TASK)));
         Assert.True(GameRun.Until(() => !task.m_bGetRewardCD));
     }
 

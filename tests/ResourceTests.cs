@@ -4,8 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // The effect loads the screens rest on: an effect that is not shipped comes back as an empty object
-// named after it and is kept; on the low performance level a loaded effect is trimmed to its root.
-[Collection("Unity globals")]
+// named after it; on the low performance level a loaded effect is trimmed to its root.
 public class ResourceTests : IDisposable
 {
     private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "dragon-res-" + Guid.NewGuid().ToString("N"));
@@ -34,7 +33,6 @@ public class ResourceTests : IDisposable
         GameObject go = Assert.IsType<GameObject>(loaded);
         Assert.Equal("common_ui_restest", go.name);
         Assert.Equal(0, go.transform.childCount);
-        Assert.Same(loaded, Game.ResourceManager.Instance.TryGetResObj("common_ui_restest", null, null, true, false, ResMgr.Resource.UFResUseType.UFRS_CacheResourceAB));
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -7,9 +8,13 @@ using Xunit;
 
 // Issues 4 and 10: the readme, learn-skill, system tip, player card, gun selection and sell screens
 // opened through Mgr.UI after the game starts, the UINumber factories, and RoleAttackBase's timers.
-[Collection("Unity globals")]
-public class ScreenTests
+public class ScreenTests : IDisposable
 {
+    public void Dispose()
+    {
+        GameRun.Stop();
+    }
+
     private static object Field(object obj, string name)
     {
         return obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);

@@ -1,11 +1,9 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 // Issue 6: SDK login and logout, reconnection, server notifications, the error prompt (the back
 // key's exit prompt is tested in CToolsTests).
-[Collection("Unity globals")]
 public class SdkAndReconnectTests : IDisposable
 {
     public void Dispose()
@@ -65,7 +63,7 @@ public class SdkAndReconnectTests : IDisposable
         Assert.True(GameRun.Until(() => Mgr.UI.Actived(FrameID.FRAME_CITYMAIN)));
         GameRun.Server.Stop();
         Assert.True(GameRun.Until(() => panel.actived));
-        StandIn.Run(30.5f);
+        Assert.True(GameRun.Until(() => Active("UIRoot/UI_ReLoading/Retry/Button_Retry")), StandIn.Show());
         GameRun.Server.Start();
         GameRun.Click("UIRoot/UI_ReLoading/Retry/Button_Retry");
         Assert.True(GameRun.Until(() => !panel.actived), StandIn.Show());
@@ -103,7 +101,7 @@ public class SdkAndReconnectTests : IDisposable
         GameRun.Start();
         GameAllEx game = GameAllEx.Instance;
         int limit = int.Parse(CData_ParameterConfig.GetInstance().GetValue_ByIndex("CodeErrorLimit").m_Value);
-        while (game.m_ErrorCount < limit - 1)
+        for (int i = 1; i < limit; i++)
         {
             Debug.LogError("counted error");
         }
@@ -114,18 +112,9 @@ public class SdkAndReconnectTests : IDisposable
         Assert.True(Mgr.UI.Actived(FrameID.FRAME_SYSTEMTIP));
         Assert.Equal(0, game.m_ErrorCount);
 
-        TextWriter console = Console.Out;
-        StringWriter output = new StringWriter();
-        Console.SetOut(output);
-        try
-        {
-            GameRun.Click("UIRoot/UI_SystemTip/Button_Confirm");
-            StandIn.Frame();
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        Assert.Contains("PluginReStart", output.ToString());
+        int logged = GameRun.Log.Length;
+        GameRun.Click("UIRoot/UI_SystemTip/Button_Confirm");
+        StandIn.Frame();
+        Assert.Contains("PluginReStart", GameRun.Log.Substring(logged));
     }
 }

@@ -1,17 +1,15 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 using ResMgr.Resource;
 
 namespace Game
 {
     /// <summary>
-    /// Starts the load tasks and keeps what they loaded (effects and their dependencies) by name.
+    /// Starts the load tasks (what they load is kept by name in UFResource).
     /// </summary>
     public class ResourceManager
     {
         private static ResourceManager s_Instance;
-        private Dictionary<string, UnityEngine.Object> m_ResObjs = new Dictionary<string, UnityEngine.Object>();
 
         public static ResourceManager Instance
         {
@@ -28,20 +26,6 @@ namespace Game
         public void AddTaskLoad(string strFile, Action<UnityEngine.Object> actions)
         {
             ResourceLoadTask.ParseData(strFile, UFResUseType.UFRS_CacheResourceAB, actions);
-        }
-
-        /// <summary>
-        /// The loaded object of this name; when there is none yet and bLoad is set, it is loaded first.
-        /// </summary>
-        public UnityEngine.Object TryGetResObj(string strFile, Action<UnityEngine.Object> actions, Action<UnityEngine.Object> failBack, bool bAutoDestory, bool bLoad, UFResUseType resUseType)
-        {
-            UnityEngine.Object obj;
-            if ((!m_ResObjs.TryGetValue(strFile, out obj) || obj == null) && bLoad)
-            {
-                ResourceLoadTask.ParseData(strFile, resUseType, actions, failBack, bAutoDestory);
-                m_ResObjs.TryGetValue(strFile, out obj);
-            }
-            return obj;
         }
 
         /// <summary>
@@ -75,19 +59,15 @@ namespace Game
             }
         }
 
+        // The loaded objects are already kept by name where they were loaded (UFResource).
         public void OnABDependComplete(UnityEngine.Object go)
         {
-            m_ResObjs[go.name] = go;
         }
 
         public void LoadComplete(UnityEngine.Object go)
         {
-            m_ResObjs[go.name] = go;
         }
 
-        /// <summary>
-        /// Nothing is kept for a failed load.
-        /// </summary>
         public void LoadFail(object obj)
         {
         }

@@ -4,6 +4,5 @@ namespace ResMgr.Resource
     {
         UFRS_CacheResourceAB,
         UFRS_CacheTextureAsset,
-        UF_Non_Gc_Obj,
     }
 }

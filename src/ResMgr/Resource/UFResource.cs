@@ -14,33 +14,23 @@ namespace ResMgr.Resource
 
         public static void ReqGameObject(string strFile, Action<UnityEngine.Object> onComplete, Action<object> onFail, bool bAutoDestory, UFResUseType resUseType)
         {
-            UnityEngine.Object obj;
-            if (!s_Objs.TryGetValue(strFile, out obj) || obj == null)
-            {
-                obj = Resources.Load(strFile, typeof(GameObject));
-                if (obj == null)
-                {
-                    obj = new GameObject(strFile);
-                }
-                s_Objs[strFile] = obj;
-            }
-            onComplete(obj);
+            onComplete(Req(strFile, typeof(GameObject), () => new GameObject(strFile)));
         }
 
         public static void ReqTextureAsset(string strFile, Action<UnityEngine.Object> onComplete, Action<object> onFail, bool bAutoDestory)
         {
+            onComplete(Req(strFile, typeof(Texture2D), () => new Texture2D { name = strFile }));
+        }
+
+        private static UnityEngine.Object Req(string strFile, Type type, Func<UnityEngine.Object> placeholder)
+        {
             UnityEngine.Object obj;
             if (!s_Objs.TryGetValue(strFile, out obj) || obj == null)
             {
-                obj = Resources.Load(strFile, typeof(Texture2D));
-                if (obj == null)
-                {
-                    obj = new Texture2D();
-                    obj.name = strFile;
-                }
+                obj = Resources.Load(strFile, type) ?? placeholder();
                 s_Objs[strFile] = obj;
             }
-            onComplete(obj);
+            return obj;
         }
     }
 }
