@@ -27,6 +27,7 @@ public static class GameRun
     {
         Stop();
         StandIn.Reset();
+        UIEventListener.onClickHook = null;
         // The game's statics outlive a run here, as they would not in a new process.
         UnitySystemConf.SystemData.isLogin = false;
         UnitySystemConf.SystemData.shDialogID = -1;

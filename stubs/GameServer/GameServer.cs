@@ -66,7 +66,7 @@ public class GameServer
         get { return ((IPEndPoint)m_Listener.LocalEndpoint).Port; }
     }
 
-    public static uint Now()
+    private static uint Now()
     {
         return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
     }
@@ -99,7 +99,7 @@ public class GameServer
         }
     }
 
-    public void SendToAll(int msgID, Packet body)
+    private void SendToAll(int msgID, Packet body)
     {
         foreach (Connection conn in Connections())
         {
@@ -148,19 +148,6 @@ public class GameServer
         foreach (Connection conn in Connections())
         {
             Send(conn, (int)MsgID.S2CNotifyAcceptTask, msg);
-        }
-    }
-
-    /// <summary>
-    /// A boss tower floor unlocked (UnlockBossTowerWrap).
-    /// </summary>
-    public void SendUnlockBossTower(int floor)
-    {
-        UnlockBossTowerWrap msg = new UnlockBossTowerWrap();
-        msg.m_iFloor = floor;
-        foreach (Connection conn in Connections())
-        {
-            Send(conn, (int)MsgID.S2CNotifyUnlockBossTower, msg);
         }
     }
 

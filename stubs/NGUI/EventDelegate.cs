@@ -1,4 +1,4 @@
-// Stands in for NGUI's EventDelegate: a callback, or a method of a MonoBehaviour called by name.
+// Stands in for NGUI's EventDelegate: a method of a MonoBehaviour called by name.
 using System;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -6,13 +6,8 @@ using UnityEngine;
 
 public class EventDelegate
 {
-    public delegate void Callback();
-
-    private readonly Callback mCallback;
     private readonly MonoBehaviour mTarget;
     private readonly string mMethodName;
-
-    public EventDelegate(Callback call) { mCallback = call; }
 
     public EventDelegate(MonoBehaviour target, string methodName)
     {
@@ -24,11 +19,6 @@ public class EventDelegate
     // target is skipped.
     public bool Execute()
     {
-        if (mCallback != null)
-        {
-            mCallback();
-            return true;
-        }
         if (mTarget == null || string.IsNullOrEmpty(mMethodName)) return false;
         const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         for (Type t = mTarget.GetType(); t != null; t = t.BaseType)

@@ -52,10 +52,10 @@ public class UISlider : UIProgressBar
 }
 
 // Typed text arrives as the message OnTypeText (the host's `type PATH TEXT`); the value is
-// mirrored on the input's label (the first UILabel at or below it unless `label` is set).
+// mirrored on the input's label (the first UILabel at or below it).
 public class UIInput : MonoBehaviour, IShowText
 {
-    public UILabel label;
+    private UILabel mLabel;
     private string mValue = "";
 
     public string value
@@ -64,8 +64,8 @@ public class UIInput : MonoBehaviour, IShowText
         set
         {
             mValue = value ?? "";
-            if (label == null) label = GetComponentInChildren<UILabel>();
-            if (label != null) label.text = mValue;
+            if (mLabel == null) mLabel = GetComponentInChildren<UILabel>();
+            if (mLabel != null) mLabel.text = mValue;
         }
     }
 

@@ -23,7 +23,7 @@ namespace UnityEngine
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
-        internal static readonly List<LogCallback> s_LogCallbacks = new List<LogCallback>();
+        private static readonly List<LogCallback> s_LogCallbacks = new List<LogCallback>();
         private static readonly List<Action> s_Pending = new List<Action>();
         [ThreadStatic] private static bool s_InCallback;
 
@@ -44,9 +44,15 @@ namespace UnityEngine
 
         public static void Quit() { StandIn.Quitting = true; }
 
+        // Unlike Unity's single handler, callbacks add up (a test collects the log beside the game's
+        // own callback); null clears them.
         public static void RegisterLogCallback(LogCallback handler)
         {
-            if (handler != null) lock (s_LogCallbacks) s_LogCallbacks.Add(handler);
+            lock (s_LogCallbacks)
+            {
+                if (handler == null) s_LogCallbacks.Clear();
+                else s_LogCallbacks.Add(handler);
+            }
         }
 
         // Callbacks run on the main thread (the one running frames): a log from another thread

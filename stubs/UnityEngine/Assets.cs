@@ -43,45 +43,31 @@ namespace UnityEngine
         public float volume = 1f;
     }
 
-    // The stand-in bundle file holds one asset: its bytes, either any data (loaded as a TextAsset)
-    // or prefab text (loaded as a GameObject).
+    // The stand-in bundle file holds one asset: its bytes, loaded as a TextAsset.
     public class AssetBundle : Object
     {
         private byte[] m_Bytes;
         private TextAsset m_Text;
-        private GameObject m_Prefab;
 
         internal AssetBundle(byte[] bytes) { m_Bytes = bytes; }
 
-        public Object Load(string name) { return Load(name, typeof(GameObject)); }
-
         public Object Load(string name, Type type)
         {
-            if (m_Bytes == null) return null;
-            if (type == typeof(TextAsset))
-            {
-                if (m_Text == null) m_Text = new TextAsset(name, m_Bytes);
-                return m_Text;
-            }
-            if (type != typeof(GameObject) && type != typeof(Object)) return null;
-            if (m_Prefab == null) m_Prefab = Prefab.Parse(TextAsset.Utf8(m_Bytes), name);
-            return m_Prefab;
+            if (m_Bytes == null || type != typeof(TextAsset)) return null;
+            if (m_Text == null) m_Text = new TextAsset(name, m_Bytes);
+            return m_Text;
         }
 
+        // The game unloads with false only: what was loaded from the bundle stays.
         public void Unload(bool unloadAllLoadedObjects)
         {
-            if (unloadAllLoadedObjects)
-            {
-                if (m_Text != null) m_Text.DestroyNow();
-                if (m_Prefab != null) m_Prefab.DestroyNow();
-            }
             m_Bytes = null;
             m_Destroyed = true;
         }
     }
 
-    // A file:// URL is read at once (isDone is true when the constructor returns); other URLs fail.
-    public class WWW : IDisposable
+    // A file:// URL is read at once (done when the constructor returns); other URLs give no bundle.
+    public class WWW
     {
         private byte[] m_Bytes;
         private AssetBundle m_Bundle;
@@ -92,29 +78,9 @@ namespace UnityEngine
             {
                 string path = Uri.UnescapeDataString(url.Substring(7));
                 if (path.Length > 2 && path[0] == '/' && path[2] == ':') path = path.Substring(1);
-                try
-                {
-                    m_Bytes = File.ReadAllBytes(path);
-                }
-                catch (Exception)
-                {
-                    error = "Couldn't open file " + path;
-                }
+                if (File.Exists(path)) m_Bytes = File.ReadAllBytes(path);
             }
-            else
-            {
-                error = "The stand-in serves only file:// URLs: " + url;
-            }
-            isDone = true;
         }
-
-        public bool isDone { get; private set; }
-
-        public string error { get; private set; }
-
-        public byte[] bytes { get { return m_Bytes; } }
-
-        public string text { get { return m_Bytes == null ? "" : TextAsset.Utf8(m_Bytes); } }
 
         public AssetBundle assetBundle
         {

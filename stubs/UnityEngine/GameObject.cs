@@ -4,12 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum SendMessageOptions
-    {
-        RequireReceiver,
-        DontRequireReceiver,
-    }
-
     public sealed class GameObject : Object
     {
         internal readonly List<Component> m_Components = new List<Component>();
@@ -93,7 +87,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component { return GetComponent(typeof(T)) as T; }
 
-        public Component GetComponent(Type type)
+        internal Component GetComponent(Type type)
         {
             foreach (Component c in m_Components)
             {
@@ -146,7 +140,7 @@ namespace UnityEngine
         }
 
         // Calls the method of that name (with the value when it takes one) on every component.
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        public void SendMessage(string methodName, object value = null)
         {
             foreach (Component c in m_Components.ToArray())
             {

@@ -26,11 +26,6 @@ namespace UnityEngine
             return c;
         }
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null) routine.m_Done = true;
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in StandIn.s_Coroutines)
@@ -100,16 +95,15 @@ namespace UnityEngine
         {
             get
             {
-                WWW www = m_WaitFor as WWW;
                 Coroutine other = m_WaitFor as Coroutine;
-                return (www == null || www.isDone) && (other == null || other.m_Done) && Time.s_Time >= m_WaitUntil - 1e-4;
+                return (other == null || other.m_Done) && Time.s_Time >= m_WaitUntil - 1e-4;
             }
         }
 
         // A yielded IEnumerator runs nested, to its end, before the outer routine goes on.
         internal void Step()
         {
-            m_Frame = Time.frameCount;
+            m_Frame = Time.s_Frame;
             m_WaitFor = null;
             m_WaitUntil = double.MinValue;
             while (m_Stack.Count > 0)

@@ -64,8 +64,6 @@ namespace UnityEngine
 
         internal virtual void DestroyNow() { m_Destroyed = true; }
 
-        public static void DontDestroyOnLoad(Object target) { }
-
         public static Object FindObjectOfType(Type type)
         {
             foreach (GameObject go in StandIn.s_Scene)
@@ -86,18 +84,12 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Copy(original, position); }
 
-        // Copies the whole GameObject tree of original (a GameObject or one of its components) into the
+        // Copies the whole GameObject tree of original (the game instantiates GameObjects only) into the
         // scene, then points references to objects of the original tree at their copies; Awake runs last.
         private static Object Copy(Object original, Vector3? position)
         {
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-            GameObject source = original as GameObject ?? (original is Component ? ((Component)original).gameObject : null);
-            if (source == null)
-            {
-                Object clone = (Object)original.MemberwiseClone();
-                clone.name = original.name + "(Clone)";
-                return clone;
-            }
+            GameObject source = (GameObject)original;
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
             GameObject root = CopyTree(source, null, map);
             foreach (Object copy in map.Values)
@@ -107,7 +99,7 @@ namespace UnityEngine
             root.name = source.name + "(Clone)";
             if (position.HasValue) root.transform.localPosition = position.Value;
             root.Refresh();
-            return map[original];
+            return root;
         }
 
         private static GameObject CopyTree(GameObject source, Transform parent, Dictionary<Object, Object> map)

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-    // One entry a line: kind (s, i or f), tab, key, tab, value; tab, newline and backslash escaped.
+    // One entry a line: kind (s or i), tab, key, tab, value; tab, newline and backslash escaped.
     public static class PlayerPrefs
     {
         private static Dictionary<string, object> s_Prefs;
@@ -28,7 +28,6 @@ namespace UnityEngine
                     string key = Unescape(cells[1]);
                     string value = Unescape(cells[2]);
                     if (cells[0] == "i") s_Prefs[key] = int.Parse(value, CultureInfo.InvariantCulture);
-                    else if (cells[0] == "f") s_Prefs[key] = float.Parse(value, CultureInfo.InvariantCulture);
                     else s_Prefs[key] = value;
                 }
                 return s_Prefs;
@@ -47,32 +46,19 @@ namespace UnityEngine
             return Prefs.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
         }
 
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            object v;
-            return Prefs.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
-        }
-
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
 
         public static void SetInt(string key, int value) { Set(key, value); }
 
-        public static void SetFloat(string key, float value) { Set(key, value); }
-
         public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
 
-        public static void DeleteKey(string key)
-        {
-            if (Prefs.Remove(key)) Save();
-        }
-
-        public static void Save()
+        private static void Save()
         {
             StringBuilder sb = new StringBuilder();
             foreach (KeyValuePair<string, object> kv in Prefs)
             {
-                string kind = kv.Value is int ? "i" : (kv.Value is float ? "f" : "s");
-                string value = kv.Value is float ? ((float)kv.Value).ToString("R", CultureInfo.InvariantCulture) : kv.Value.ToString();
+                string kind = kv.Value is int ? "i" : "s";
+                string value = kv.Value is int ? ((int)kv.Value).ToString(CultureInfo.InvariantCulture) : (string)kv.Value;
                 sb.Append(kind).Append('\t').Append(Escape(kv.Key)).Append('\t').Append(Escape(value)).Append('\n');
             }
             File.WriteAllText(s_File, sb.ToString(), Encoding.UTF8);

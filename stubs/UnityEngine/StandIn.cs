@@ -38,7 +38,7 @@ namespace UnityEngine
         public static void Frame()
         {
             s_MainThread = Environment.CurrentManagedThreadId;
-            Time.frameCount++;
+            Time.s_Frame++;
             Time.s_Time += Time.deltaTime;
             Time.s_RealTime += Time.Step;
             UnityEngine.Input.s_Down = UnityEngine.Input.s_Typed;
@@ -66,7 +66,7 @@ namespace UnityEngine
             {
                 if (c.m_Done) continue;
                 if (c.m_Owner.m_Destroyed || !c.m_Owner.gameObject.activeInHierarchy) c.m_Done = true;
-                else if (c.m_Frame != Time.frameCount && c.Ready) c.Step();
+                else if (c.m_Frame != Time.s_Frame && c.Ready) c.Step();
             }
             s_Coroutines.RemoveAll(c => c.m_Done);
             foreach (MonoBehaviour b in Behaviours())
@@ -180,7 +180,7 @@ namespace UnityEngine
             PlayerPrefs.Clear();
             Resources.Clear();
             Time.s_Time = Time.s_RealTime = 0;
-            Time.frameCount = 0;
+            Time.s_Frame = 0;
             Time.timeScale = 1f;
             UnityEngine.Input.s_Typed.Clear();
             UnityEngine.Input.s_Down.Clear();

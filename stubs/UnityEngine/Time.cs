@@ -17,7 +17,7 @@ namespace UnityEngine
 
         public static float realtimeSinceStartup { get { return (float)s_RealTime; } }
 
-        public static int frameCount { get; internal set; }
+        internal static int s_Frame;
     }
 
     public enum KeyCode

@@ -23,17 +23,14 @@ namespace UnityEngine
         public Transform parent
         {
             get { return m_Parent; }
-            set { SetParent(value, true); }
-        }
-
-        public void SetParent(Transform parent) { SetParent(parent, true); }
-
-        public void SetParent(Transform parent, bool worldPositionStays)
-        {
-            Vector3 world = position;
-            Link(parent);
-            if (worldPositionStays) position = world;
-            gameObject.Refresh();
+            // The world position stays.
+            set
+            {
+                Vector3 world = position;
+                Link(value);
+                position = world;
+                gameObject.Refresh();
+            }
         }
 
         internal void Link(Transform parent)
