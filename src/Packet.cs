@@ -1,5 +1,4 @@
 using System;
-using System.Buffers.Binary;
 using System.IO;
 using System.Text;
 
@@ -44,22 +43,24 @@ public class Packet
 
     public ushort GetUShort()
     {
-        return BinaryPrimitives.ReadUInt16LittleEndian(m_Buffer.AsSpan(Take(2)));
+        int at = Take(2);
+        return (ushort)(m_Buffer[at] | m_Buffer[at + 1] << 8);
     }
 
     public ulong GetULong()
     {
-        return BinaryPrimitives.ReadUInt64LittleEndian(m_Buffer.AsSpan(Take(8)));
+        int at = Take(8);
+        return ReadUInt(at) | (ulong)ReadUInt(at + 4) << 32;
     }
 
     public int GetInt()
     {
-        return BinaryPrimitives.ReadInt32LittleEndian(m_Buffer.AsSpan(Take(4)));
+        return (int)ReadUInt(Take(4));
     }
 
     public uint GetUInt()
     {
-        return BinaryPrimitives.ReadUInt32LittleEndian(m_Buffer.AsSpan(Take(4)));
+        return ReadUInt(Take(4));
     }
 
     public byte[] GetBytes(byte[] buf)
@@ -89,7 +90,7 @@ public class Packet
         float[] values = new float[GetUShort()];
         for (int i = 0; i < values.Length; i++)
         {
-            values[i] = BinaryPrimitives.ReadSingleLittleEndian(m_Buffer.AsSpan(Take(4)));
+            values[i] = BitConverter.ToSingle(BitConverter.GetBytes(ReadUInt(Take(4))), 0);
         }
         return values;
     }
@@ -106,7 +107,8 @@ public class Packet
 
     public void PutByte(byte value)
     {
-        Room(1)[0] = value;
+        int at = Grow(1);
+        m_Buffer[at] = value;
     }
 
     public void PutBool(bool value)
@@ -116,34 +118,39 @@ public class Packet
 
     public void PutShort(short value)
     {
-        BinaryPrimitives.WriteInt16LittleEndian(Room(2), value);
+        PutUShort((ushort)value);
     }
 
     public void PutUShort(ushort value)
     {
-        BinaryPrimitives.WriteUInt16LittleEndian(Room(2), value);
+        int at = Grow(2);
+        m_Buffer[at] = (byte)value;
+        m_Buffer[at + 1] = (byte)(value >> 8);
     }
 
     public void PutULong(ulong value)
     {
-        BinaryPrimitives.WriteUInt64LittleEndian(Room(8), value);
+        int at = Grow(8);
+        WriteUInt(at, (uint)value);
+        WriteUInt(at + 4, (uint)(value >> 32));
     }
 
     public void PutInt(int value)
     {
-        BinaryPrimitives.WriteInt32LittleEndian(Room(4), value);
+        PutUInt((uint)value);
     }
 
     public void PutUInt(uint value)
     {
-        BinaryPrimitives.WriteUInt32LittleEndian(Room(4), value);
+        WriteUInt(Grow(4), value);
     }
 
     public void PutBytes(byte[] bytes)
     {
         if (bytes != null)
         {
-            bytes.CopyTo(Room(bytes.Length));
+            int at = Grow(bytes.Length);
+            Array.Copy(bytes, 0, m_Buffer, at, bytes.Length);
         }
     }
 
@@ -160,7 +167,7 @@ public class Packet
         PutCount(count);
         for (int i = 0; i < count; i++)
         {
-            BinaryPrimitives.WriteSingleLittleEndian(Room(4), values[i]);
+            WriteUInt(Grow(4), BitConverter.ToUInt32(BitConverter.GetBytes(values[i]), 0));
         }
     }
 
@@ -180,7 +187,7 @@ public class Packet
         {
             throw new ArgumentException("more than " + ushort.MaxValue + " elements for a u16 count");
         }
-        BinaryPrimitives.WriteUInt16LittleEndian(Room(2), (ushort)count);
+        PutUShort((ushort)count);
     }
 
     private int Take(int count)
@@ -194,10 +201,17 @@ public class Packet
         return start;
     }
 
-    private Span<byte> Room(int count)
+    private uint ReadUInt(int at)
     {
-        int at = Grow(count);
-        return m_Buffer.AsSpan(at, count);
+        return (uint)(m_Buffer[at] | m_Buffer[at + 1] << 8 | m_Buffer[at + 2] << 16 | m_Buffer[at + 3] << 24);
+    }
+
+    private void WriteUInt(int at, uint value)
+    {
+        m_Buffer[at] = (byte)value;
+        m_Buffer[at + 1] = (byte)(value >> 8);
+        m_Buffer[at + 2] = (byte)(value >> 16);
+        m_Buffer[at + 3] = (byte)(value >> 24);
     }
 
     private int Grow(int count)

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Threading;
@@ -148,8 +147,10 @@ public class UnitySocket
     {
         byte[] bytes = body.ToArray();
         byte[] frame = new byte[4 + bytes.Length];
-        BinaryPrimitives.WriteUInt16LittleEndian(frame.AsSpan(0), (ushort)bytes.Length);
-        BinaryPrimitives.WriteUInt16LittleEndian(frame.AsSpan(2), (ushort)msgID);
+        frame[0] = (byte)bytes.Length;
+        frame[1] = (byte)(bytes.Length >> 8);
+        frame[2] = (byte)msgID;
+        frame[3] = (byte)(msgID >> 8);
         Array.Copy(bytes, 0, frame, 4, bytes.Length);
         return frame;
     }
@@ -160,10 +161,27 @@ public class UnitySocket
     public static int ReadFrame(Stream stream, out byte[] body)
     {
         byte[] head = new byte[4];
-        stream.ReadExactly(head, 0, 4);
-        body = new byte[BinaryPrimitives.ReadUInt16LittleEndian(head)];
-        stream.ReadExactly(body, 0, body.Length);
-        return BinaryPrimitives.ReadUInt16LittleEndian(head.AsSpan(2));
+        ReadFull(stream, head);
+        body = new byte[head[0] | head[1] << 8];
+        ReadFull(stream, body);
+        return head[2] | head[3] << 8;
+    }
+
+    /// <summary>
+    /// Fills buf from the stream; throws EndOfStreamException if the stream ends first.
+    /// </summary>
+    private static void ReadFull(Stream stream, byte[] buf)
+    {
+        int read = 0;
+        while (read < buf.Length)
+        {
+            int n = stream.Read(buf, read, buf.Length - read);
+            if (n == 0)
+            {
+                throw new EndOfStreamException();
+            }
+            read += n;
+        }
     }
 
     private void Post(Action call)
