@@ -5,8 +5,6 @@ public class AwardItemInfo : Wrapper
 
     public override void Serialize(Packet pack)
     {
-        pack.PutUInt(uiItemID);
-        pack.PutUInt(uiItemNum);
     }
 
     public override void UnSerialize(Packet pack)

@@ -4,7 +4,6 @@ public class AcceptTaskWrap : Wrapper
 
     public override void Serialize(Packet pack)
     {
-        pack.PutInt(m_uiTaskID);
     }
 
     public override void UnSerialize(Packet pack)

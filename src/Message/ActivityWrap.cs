@@ -4,12 +4,6 @@ public class ActivityWrap : Wrapper
 
     public override void Serialize(Packet pack)
     {
-        pack.PutByte(m_activity.m_ucIsSign);
-        pack.PutByte(m_activity.m_ucBuyFatigueCount);
-        pack.PutByte(m_activity.m_ucHandGoldCount);
-        pack.PutByte(m_activity.m_ucGiveKudoCnt);
-        pack.PutByte(m_activity.m_ucDragonLairCount);
-        pack.PutBytes(m_activity.m_ucForever);
     }
 
     public override void UnSerialize(Packet pack)

@@ -6,9 +6,6 @@ public class BattleOverWrap : Wrapper
 
     public override void Serialize(Packet pack)
     {
-        pack.PutByte(m_ucRet);
-        pack.PutByte(m_ucIsWin);
-        pack.PutByte(ucRewardDiamondMultiple);
     }
 
     public override void UnSerialize(Packet pack)

@@ -5,8 +5,6 @@ public class BossTowerAwardWrap : Wrapper
 
     public override void Serialize(Packet pack)
     {
-        pack.PutByte(m_ucRet);
-        pack.PutInt(m_iFloor);
     }
 
     public override void UnSerialize(Packet pack)

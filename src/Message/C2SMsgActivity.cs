@@ -11,7 +11,5 @@ public class C2SMsgActivity : Wrapper
 
     public override void UnSerialize(Packet pack)
     {
-        m_usType = pack.GetUShort();
-        m_usPos = pack.GetUShort();
     }
 }

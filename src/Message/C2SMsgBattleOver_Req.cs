@@ -21,12 +21,5 @@ public class C2SMsgBattleOver_Req : Wrapper
 
     public override void UnSerialize(Packet pack)
     {
-        m_uiPassID = pack.GetInt();
-        m_ucIsWIn = pack.GetByte();
-        m_ucConditions = pack.GetByte();
-        m_ucDarkHuntHurtPercent = pack.GetByte();
-        m_ucComboMax = pack.GetByte();
-        m_ucBreakCnt = pack.GetByte();
-        verifyinfo = pack.GetString();
     }
 }

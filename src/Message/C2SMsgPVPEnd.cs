@@ -15,9 +15,5 @@ public class C2SMsgPVPEnd : Wrapper
 
     public override void UnSerialize(Packet pack)
     {
-        m_ucWin = pack.GetByte();
-        m_arrHeros = pack.GetBytes(new byte[ProtoDef.BATTLE_UNIT_NUM]);
-        m_ucGunID = pack.GetByte();
-        verifyinfo = pack.GetString();
     }
 }

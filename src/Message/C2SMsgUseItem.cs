@@ -13,8 +13,5 @@ public class C2SMsgUseItem : Wrapper
 
     public override void UnSerialize(Packet pack)
     {
-        m_ucHeroID = pack.GetByte();
-        m_usUseCount = pack.GetUShort();
-        m_uiItemID = pack.GetUInt();
     }
 }

@@ -14,8 +14,5 @@ public class CCSMsgRequestFinalEndVF : Wrapper
 
     public override void UnSerialize(Packet pack)
     {
-        m_ucWin = pack.GetByte();
-        m_vecHeroID = pack.GetBytes(new byte[pack.GetUShort()]);
-        verifyinfo = pack.GetString();
     }
 }

@@ -17,10 +17,5 @@ public class CCSMsgRequestGroupBattleEnd : Wrapper
 
     public override void UnSerialize(Packet pack)
     {
-        m_ucWin = pack.GetByte();
-        m_ucGunID = pack.GetByte();
-        m_ucHeroNum = pack.GetByte();
-        m_arrHeros = pack.GetBytes(new byte[m_ucHeroNum]);
-        verifyinfo = pack.GetString();
     }
 }

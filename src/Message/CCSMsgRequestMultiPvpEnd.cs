@@ -15,9 +15,5 @@ public class CCSMsgRequestMultiPvpEnd : Wrapper
 
     public override void UnSerialize(Packet pack)
     {
-        m_ucWin = pack.GetByte();
-        m_ucHeroNum = pack.GetByte();
-        m_arrHeros = pack.GetBytes(new byte[m_ucHeroNum]);
-        verifyinfo = pack.GetString();
     }
 }

@@ -23,13 +23,5 @@ public class CCSMsgRequestVerifyToken : Wrapper
 
     public override void UnSerialize(Packet pack)
     {
-        m_uiClientVersion = pack.GetUInt();
-        m_strPlatformAccName = pack.GetString();
-        m_strToken = pack.GetString();
-        m_uiOS = pack.GetUInt();
-        m_strMachineDesc = pack.GetString();
-        m_uiPlatformID = pack.GetUInt();
-        m_strExtInfo = pack.GetString();
-        m_ullPlatformAccID = pack.GetULong();
     }
 }

@@ -9,8 +9,6 @@ public class CCSMsgResponseVerifyToken : Wrapper
 
     public override void Serialize(Packet pack)
     {
-        pack.PutUShort(m_usResultID);
-        pack.PutShort(m_shDialogID);
     }
 
     public override void UnSerialize(Packet pack)

@@ -35,40 +35,6 @@ public class CSMsgResponseHello : Wrapper
 
     public override void Serialize(Packet pack)
     {
-        pack.PutUInt(m_uiServerTime);
-        pack.PutUInt(m_uiAccountID);
-        pack.PutStringNoZeroEnd(m_strName);
-        pack.PutByte(m_ucLevel);
-        pack.PutByte(m_ucCommandLv);
-        pack.PutUInt(m_uiCommandExp);
-        pack.PutByte(m_ucVipLv);
-        pack.PutByte(m_ucVipExp);
-        pack.PutUInt(m_uiGold);
-        pack.PutUInt(m_uiDamond);
-        pack.PutByte(m_ucFatigue);
-        pack.PutByte(m_ucHeadID);
-        pack.PutByte(m_ucFrameID);
-        pack.PutByte(m_ucRookieStep);
-        pack.PutUInt(m_uiCreateTime);
-        pack.PutUInt(m_uiOpenServerTime);
-        pack.PutInt(m_iCreateDayNum);
-        m_activity.Serialize(pack);
-        pack.PutUShort((ushort)m_heroInfos.Count);
-        foreach (UnitySystemConf.SystemData.HeroInfo hero in m_heroInfos)
-        {
-            pack.PutInt(hero.m_heroID);
-            pack.PutByte((byte)hero.m_heroQuality);
-            pack.PutInt(hero.m_iAbility);
-        }
-        pack.PutBool(m_bHasUnion);
-        pack.PutUShort((ushort)m_ActShopIDs.Count);
-        pack.PutBytes(m_ActShopIDs.ToArray());
-        pack.PutByte(m_ucPVPRestNum);
-        pack.PutByte(m_ucPVPCount);
-        pack.PutByte(m_ucGetRewardRecord);
-        pack.PutByte(m_ucNowOrdinaryMapID);
-        pack.PutByte(m_ucNowOrdinaryEctypeIndex);
-        pack.PutByte(m_ucNowEliteMapID);
     }
 
     public override void UnSerialize(Packet pack)

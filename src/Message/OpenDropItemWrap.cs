@@ -5,12 +5,6 @@ public class OpenDropItemWrap : Wrapper
 
     public override void Serialize(Packet pack)
     {
-        pack.PutByte(m_ucRet);
-        pack.PutByte((byte)m_arrItems.Length);
-        foreach (AwardItemInfo item in m_arrItems)
-        {
-            item.Serialize(pack);
-        }
     }
 
     public override void UnSerialize(Packet pack)

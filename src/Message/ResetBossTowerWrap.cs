@@ -4,7 +4,6 @@ public class ResetBossTowerWrap : Wrapper
 
     public override void Serialize(Packet pack)
     {
-        pack.PutByte(m_ucRet);
     }
 
     public override void UnSerialize(Packet pack)

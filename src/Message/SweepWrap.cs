@@ -6,9 +6,6 @@ public class SweepWrap : Wrapper
 
     public override void Serialize(Packet pack)
     {
-        pack.PutByte(m_ucRet);
-        pack.PutByte(m_ucCount);
-        pack.PutInt(m_iPassID);
     }
 
     public override void UnSerialize(Packet pack)

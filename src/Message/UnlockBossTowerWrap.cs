@@ -4,7 +4,6 @@ public class UnlockBossTowerWrap : Wrapper
 
     public override void Serialize(Packet pack)
     {
-        pack.PutInt(m_iFloor);
     }
 
     public override void UnSerialize(Packet pack)

@@ -1,7 +1,7 @@
 // Stand-in for the game server: a plain TCP server on loopback that answers the client's requests
 // with the replies its handlers expect, built from the request where it carries data. It reuses
-// the client's Packet and message classes. Not the real server: one role per account name, kept in
-// memory.
+// the client's Packet and framing and writes and reads the message bodies with Packet itself. Not
+// the real server: one role per account name, kept in memory.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -48,13 +48,13 @@ public class GameServer
         m_Answers[(int)MsgID.C2SReqSaveRookieStep] = AnswerSaveRookieStep;
         m_Answers[(int)eMsgOperateType.eMsgOperateType_SC_GetOrderNo] = AnswerGetOrder;
         m_Answers[(int)eMsgOperateType.eMsgOperateType_Bus_Node] = AnswerActivity;
-        m_Answers[(int)RequestCommandCode.REQ_BATTLE_BEGIN] = AnswerBattleBegin;
+        m_Answers[(int)RequestCommandCode.REQ_BATTLE_BEGIN] = (conn, pack) => Answer(conn, RequestCommandCode.REQ_BATTLE_BEGIN, (byte)0);
         m_Answers[(int)RequestCommandCode.REQ_BATTLE_OVER] = AnswerBattleOver;
         m_Answers[(int)RequestCommandCode.REQ_STAR_AWARD] = (conn, pack) => Answer(conn, RequestCommandCode.REQ_STAR_AWARD, (byte)0, (uint)pack.GetByte());
         m_Answers[(int)RequestCommandCode.REQ_ACHIEVE_AWARD] = (conn, pack) => Answer(conn, RequestCommandCode.REQ_ACHIEVE_AWARD, (byte)0, pack.GetByte());
         m_Answers[(int)RequestCommandCode.REQ_OPENDROPITEM] = AnswerOpenDropItem;
         m_Answers[(int)RequestCommandCode.REQ_COMPLETE_TASK] = (conn, pack) => Answer(conn, RequestCommandCode.REQ_COMPLETE_TASK, (byte)0, pack.GetInt());
-        m_Answers[(int)RequestCommandCode.REQ_ACTIVITY] = (conn, pack) => Send(conn, (int)RequestCommandCode.REQ_ACTIVITY, new ActivityWrap());
+        m_Answers[(int)RequestCommandCode.REQ_ACTIVITY] = AnswerActivityState;
         m_Answers[(int)RequestCommandCode.REQ_BOSS_TOWER_AWARD] = (conn, pack) => Answer(conn, RequestCommandCode.REQ_BOSS_TOWER_AWARD, (byte)0, pack.GetInt());
         m_Answers[(int)RequestCommandCode.REQ_RESET_BOSS_TOWER] = (conn, pack) => Answer(conn, RequestCommandCode.REQ_RESET_BOSS_TOWER, (byte)0);
         m_Answers[(int)RequestCommandCode.REQ_SWEEP] = (conn, pack) => Answer(conn, RequestCommandCode.REQ_SWEEP, (byte)0, pack.GetByte(), pack.GetInt());
@@ -116,10 +116,8 @@ public class GameServer
         body.PutByte((byte)(idsAndCounts.Length / 2));
         for (int i = 0; i + 1 < idsAndCounts.Length; i += 2)
         {
-            AwardItemInfo item = new AwardItemInfo();
-            item.uiItemID = idsAndCounts[i];
-            item.uiItemNum = idsAndCounts[i + 1];
-            item.Serialize(body);
+            body.PutUInt(idsAndCounts[i]);
+            body.PutUInt(idsAndCounts[i + 1]);
         }
         SendToAll((int)MessageKind.CS_MSGID_NotifyChestItem, body);
     }
@@ -139,16 +137,13 @@ public class GameServer
     }
 
     /// <summary>
-    /// A task given to the player (AcceptTaskWrap).
+    /// A task given to the player (AcceptTaskWrap): the task id.
     /// </summary>
     public void SendAcceptTask(int taskID)
     {
-        AcceptTaskWrap msg = new AcceptTaskWrap();
-        msg.m_uiTaskID = taskID;
-        foreach (Connection conn in Connections())
-        {
-            Send(conn, (int)MsgID.S2CNotifyAcceptTask, msg);
-        }
+        Packet body = new Packet();
+        body.PutInt(taskID);
+        SendToAll((int)MsgID.S2CNotifyAcceptTask, body);
     }
 
     private List<Connection> Connections()
@@ -237,33 +232,28 @@ public class GameServer
         }
     }
 
-    private void Send(Connection conn, int msgID, Wrapper msg)
-    {
-        Packet body = new Packet();
-        msg.Serialize(body);
-        Send(conn, msgID, body);
-    }
-
-    // Any account name is accepted; a new name gets a new role. The sign follows the reply.
+    // Any account name is accepted; a new name gets a new role. CCSMsgRequestVerifyToken: the
+    // client version, then the account name. CCSMsgResponseVerifyToken: result 0 and a dialog id.
+    // The sign follows the reply.
     private void AnswerVerifyToken(Connection conn, Packet pack)
     {
-        CCSMsgRequestVerifyToken request = new CCSMsgRequestVerifyToken();
-        request.UnSerialize(pack);
+        pack.GetUInt();
+        string name = pack.GetString();
         lock (m_Roles)
         {
-            if (!m_Roles.TryGetValue(request.m_strPlatformAccName, out conn.m_Role))
+            if (!m_Roles.TryGetValue(name, out conn.m_Role))
             {
                 conn.m_Role = new Role();
                 conn.m_Role.m_uiID = (uint)(m_Roles.Count + 1);
-                conn.m_Role.m_strName = request.m_strPlatformAccName;
+                conn.m_Role.m_strName = name;
                 conn.m_Role.m_uiCreateTime = Now();
-                m_Roles.Add(request.m_strPlatformAccName, conn.m_Role);
+                m_Roles.Add(name, conn.m_Role);
             }
         }
-        CCSMsgResponseVerifyToken reply = new CCSMsgResponseVerifyToken();
-        reply.m_usResultID = 0;
-        reply.m_shDialogID = (short)Interlocked.Increment(ref m_shNextDialogID);
-        Send(conn, (int)MessageKind.CS_MSGID_ResponseVerifyToken, reply);
+        Packet body = new Packet();
+        body.PutUShort(0);
+        body.PutShort((short)Interlocked.Increment(ref m_shNextDialogID));
+        Send(conn, (int)MessageKind.CS_MSGID_ResponseVerifyToken, body);
         SendSign(conn);
     }
 
@@ -284,32 +274,60 @@ public class GameServer
         Send(conn, (int)MessageKind.CS_MSGID_NotifySign, body);
     }
 
+    // CSMsgResponseHello: a level 1 role with one hero, in the order the client reads it.
     private void AnswerHello(Connection conn, Packet pack)
     {
         Role role = conn.m_Role;
-        CSMsgResponseHello reply = new CSMsgResponseHello();
-        reply.m_uiServerTime = Now();
-        reply.m_uiAccountID = role.m_uiID;
-        reply.m_strName = role.m_strName;
-        reply.m_ucLevel = 1;
-        reply.m_ucCommandLv = 1;
-        reply.m_uiGold = 1000;
-        reply.m_uiDamond = 100;
-        reply.m_ucFatigue = 60;
-        reply.m_ucHeadID = 1;
-        reply.m_ucFrameID = 1;
-        reply.m_ucRookieStep = role.m_ucRookieStep;
-        reply.m_uiCreateTime = role.m_uiCreateTime;
-        reply.m_uiOpenServerTime = m_uiOpenServerTime;
-        reply.m_iCreateDayNum = (int)((reply.m_uiServerTime - role.m_uiCreateTime) / 86400) + 1;
-        reply.m_heroInfos.Add(new UnitySystemConf.SystemData.HeroInfo { m_heroID = 1, m_heroQuality = 1, m_iAbility = 120 });
-        reply.m_activity.m_activity.m_ucForever = (byte[])role.m_ucForever.Clone();
-        reply.m_ActShopIDs.AddRange(new byte[] { 3, 4, 5 });
-        reply.m_ucPVPRestNum = 5;
-        reply.m_ucNowOrdinaryMapID = 1;
-        reply.m_ucNowOrdinaryEctypeIndex = 1;
-        reply.m_ucNowEliteMapID = 1;
-        Send(conn, (int)MessageKind.CS_MSGID_ResponseHello, reply);
+        uint now = Now();
+        Packet body = new Packet();
+        body.PutUInt(now);
+        body.PutUInt(role.m_uiID);
+        body.PutStringNoZeroEnd(role.m_strName);
+        body.PutByte(1); // level
+        body.PutByte(1); // command level
+        body.PutUInt(0); // command exp
+        body.PutByte(0); // VIP level
+        body.PutByte(0); // VIP exp
+        body.PutUInt(1000); // gold
+        body.PutUInt(100); // diamonds
+        body.PutByte(60); // fatigue
+        body.PutByte(1); // head
+        body.PutByte(1); // frame
+        body.PutByte(role.m_ucRookieStep);
+        body.PutUInt(role.m_uiCreateTime);
+        body.PutUInt(m_uiOpenServerTime);
+        body.PutInt((int)((now - role.m_uiCreateTime) / 86400) + 1);
+        PutActivity(body, role);
+        body.PutUShort(1); // heroes: id, quality, ability
+        body.PutInt(1);
+        body.PutByte(1);
+        body.PutInt(120);
+        body.PutBool(false); // union
+        body.PutUShort(3); // activity shop ids
+        body.PutBytes(new byte[] { 3, 4, 5 });
+        body.PutByte(5); // PvP rest
+        body.PutByte(0); // PvP count
+        body.PutByte(0); // reward record
+        body.PutByte(1); // ordinary map
+        body.PutByte(1); // ordinary ectype index
+        body.PutByte(1); // elite map
+        Send(conn, (int)MessageKind.CS_MSGID_ResponseHello, body);
+    }
+
+    // ActivityWrap: the day's sign, bought fatigue, hand gold, given kudos and dragon lair counts
+    // (all none), then the role's forever flags.
+    private static void PutActivity(Packet body, Role role)
+    {
+        body.PutBytes(new byte[5]);
+        body.PutBytes(role.m_ucForever);
+    }
+
+    // The client replaces its whole activity state with this reply, so it carries the forever flags.
+    private void AnswerActivityState(Connection conn, Packet pack)
+    {
+        Packet body = new Packet();
+        PutActivity(body, conn.m_Role);
+        Send(conn, (int)RequestCommandCode.REQ_ACTIVITY, body);
     }
 
     // A sign issued by this server is accepted on any new connection (the reconnect), which takes
@@ -347,32 +365,18 @@ public class GameServer
         Send(conn, (int)code, body);
     }
 
-    // Every battle may begin (BeginRet_OK).
-    private void AnswerBattleBegin(Connection conn, Packet pack)
-    {
-        Send(conn, (int)RequestCommandCode.REQ_BATTLE_BEGIN, new BattleBeginWrap());
-    }
-
-    // The outcome the client reports is taken (BattleOverRet_OK), with a diamond multiple of 1.
+    // The outcome the client reports (C2SMsgBattleOver_Req: the pass id, then the win flag) is taken
+    // (BattleOverRet_OK), with a diamond multiple of 1.
     private void AnswerBattleOver(Connection conn, Packet pack)
     {
-        C2SMsgBattleOver_Req request = new C2SMsgBattleOver_Req();
-        request.UnSerialize(pack);
-        BattleOverWrap reply = new BattleOverWrap();
-        reply.m_ucIsWin = request.m_ucIsWIn;
-        reply.ucRewardDiamondMultiple = 1;
-        Send(conn, (int)RequestCommandCode.REQ_BATTLE_OVER, reply);
+        pack.GetInt();
+        Answer(conn, RequestCommandCode.REQ_BATTLE_OVER, (byte)0, pack.GetByte(), (byte)1);
     }
 
-    // The drop item opens into one of itself.
+    // The drop item opens into one of itself (OpenDropItemWrap: result, item count, id and number).
     private void AnswerOpenDropItem(Connection conn, Packet pack)
     {
-        OpenDropItemWrap reply = new OpenDropItemWrap();
-        AwardItemInfo item = new AwardItemInfo();
-        item.uiItemID = (uint)pack.GetInt();
-        item.uiItemNum = 1;
-        reply.m_arrItems = new AwardItemInfo[] { item };
-        Send(conn, (int)RequestCommandCode.REQ_OPENDROPITEM, reply);
+        Answer(conn, RequestCommandCode.REQ_OPENDROPITEM, (byte)0, (byte)1, (uint)pack.GetInt(), 1u);
     }
 
     private void AnswerSaveRookieStep(Connection conn, Packet pack)
@@ -390,26 +394,26 @@ public class GameServer
         Send(conn, (int)eMsgOperateType.eMsgOperateType_SC_GetOrderNo, body);
     }
 
-    // C2SMsgActivity: a VIP pack (AT_vippack) is bought once; bit (level + 1) of the role's
-    // forever flags marks it. S2CMsgActivity: type, position, result.
+    // C2SMsgActivity: type, position. A VIP pack (AT_vippack) is bought once; bit (level + 1) of the
+    // role's forever flags marks it. S2CMsgActivity: type, position, result.
     private void AnswerActivity(Connection conn, Packet pack)
     {
-        C2SMsgActivity request = new C2SMsgActivity();
-        request.UnSerialize(pack);
-        if (request.m_usType != (ushort)S2CMsgActivity.ActType.AT_vippack)
+        ushort type = pack.GetUShort();
+        ushort pos = pack.GetUShort();
+        if (type != (ushort)S2CMsgActivity.ActType.AT_vippack)
         {
             return;
         }
         S2CMsgActivity.ActRes result = S2CMsgActivity.ActRes.ACT_RES_NOCHANCE;
-        int bit = request.m_usPos + 1;
+        int bit = pos + 1;
         if ((conn.m_Role.m_ucForever[bit / 8] & (1 << (bit % 8))) == 0)
         {
             conn.m_Role.m_ucForever[bit / 8] |= (byte)(1 << (bit % 8));
             result = S2CMsgActivity.ActRes.AR_Sucess;
         }
         Packet body = new Packet();
-        body.PutUShort(request.m_usType);
-        body.PutUShort(request.m_usPos);
+        body.PutUShort(type);
+        body.PutUShort(pos);
         body.PutUShort((ushort)result);
         Send(conn, (int)eMsgOperateType.eMsgOperateType_Bus_Node, body);
     }
