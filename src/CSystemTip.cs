@@ -7,10 +7,7 @@ public class CSystemTip : UIBasePanel
 {
     public static CSystemTip Instance;
     private SystemTipData m_Data;
-    private UILabel m_Label_Text;
-    private UILabel m_Label_Confirm;
-    private UILabel m_Label_Cancel;
-    private GameObject m_Button_Cancel;
+    private UI_SystemTipUI m_script;
 
     public CSystemTip(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Prompt)
         : base(id, resName, impower)
@@ -22,14 +19,9 @@ public class CSystemTip : UIBasePanel
     protected override void InitView()
     {
         base.InitView();
-        Transform root = FrameObj.transform;
-        m_Label_Text = root.FindChild("Label_Text").GetComponent<UILabel>();
-        GameObject confirm = root.FindChild("Button_Confirm").gameObject;
-        m_Button_Cancel = root.FindChild("Button_Cancel").gameObject;
-        m_Label_Confirm = confirm.GetComponentInChildren<UILabel>();
-        m_Label_Cancel = m_Button_Cancel.GetComponentInChildren<UILabel>();
-        UIEventListener.Get(confirm).onClick = OnConfirm;
-        UIEventListener.Get(m_Button_Cancel).onClick = OnCancel;
+        m_script = FrameObj.GetComponent<UI_SystemTipUI>();
+        UIEventListener.Get(m_script.m_Button_Confirm).onClick = OnConfirm;
+        UIEventListener.Get(m_script.m_Button_Cancel).onClick = OnCancel;
     }
 
     public override void Active(object arg)
@@ -40,10 +32,10 @@ public class CSystemTip : UIBasePanel
 
     public override void RefreshView()
     {
-        m_Label_Text.text = m_Data.strText;
-        m_Label_Confirm.text = m_Data.strCmd;
-        m_Label_Cancel.text = m_Data.strCancel;
-        m_Button_Cancel.SetActive(m_Data.type == eSystemTipType.SimpleTxt_ConfirmAndCancel);
+        m_script.m_Label_Text.text = m_Data.strText;
+        m_script.m_Label_Confirm.text = m_Data.strCmd;
+        m_script.m_Label_Cancel.text = m_Data.strCancel;
+        m_script.m_Button_Cancel.SetActive(m_Data.type == eSystemTipType.SimpleTxt_ConfirmAndCancel);
     }
 
     /// <summary>
@@ -52,9 +44,9 @@ public class CSystemTip : UIBasePanel
     public void ResetView()
     {
         m_Data = null;
-        if (m_Label_Text != null)
+        if (m_script != null)
         {
-            m_Label_Text.text = string.Empty;
+            m_script.m_Label_Text.text = string.Empty;
         }
     }
 

@@ -7,7 +7,7 @@ public class ShowSell : UIBasePanel
 {
     private static ShowSell s_Instance;
     public int m_nSellNum = 1;
-    private UILabel m_Label_SellNum;
+    private UI_ShowSellUI m_script;
 
     public ShowSell(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         : base(id, resName, impower)
@@ -23,7 +23,9 @@ public class ShowSell : UIBasePanel
     protected override void InitView()
     {
         base.InitView();
-        m_Label_SellNum = FrameObj.transform.FindChild("Label_SellNum").GetComponent<UILabel>();
+        m_script = FrameObj.GetComponent<UI_ShowSellUI>();
+        UIEventListener.Get(m_script.m_Button_SellUp).onClick = SellNumUp;
+        UIEventListener.Get(m_script.m_Button_SellDown).onClick = SellNumDown;
     }
 
     public override void Active(object arg)
@@ -34,7 +36,7 @@ public class ShowSell : UIBasePanel
 
     public override void RefreshView()
     {
-        m_Label_SellNum.text = m_nSellNum.ToString();
+        m_script.m_Label_SellNum.text = m_nSellNum.ToString();
     }
 
     public void SellNumUp(GameObject go)

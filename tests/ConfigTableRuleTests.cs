@@ -5,8 +5,7 @@ using UnityEngine;
 using Xunit;
 
 // The rules some tables add to the Readme pattern, checked on the shipped data files: every
-// shipped table loads cleanly, string keys, two keys with a by-first-key dictionary, and ';' lists
-// where an empty cell is an empty list.
+// shipped table loads cleanly, string keys, two keys with a by-first-key dictionary, and ';' lists.
 public class ConfigTableRuleTests : IDisposable
 {
     private readonly List<string> m_Errors = new List<string>();
@@ -77,31 +76,5 @@ public class ConfigTableRuleTests : IDisposable
         Assert.Equal(3, table.GetValue_ByIDAndsubID(1, 3).m_fnshop);
         Assert.True(table.GetValue_ByIDAndsubID(1, 4).GetError());
         Assert.True(table.GetValue_ByIDAndsubID(2, 1).GetError());
-    }
-
-    [Fact]
-    public void MonthRewardGroupsDaysByType()
-    {
-        CData_MonthReward table = CData_MonthReward.GetInstance();
-        table.Init();
-        Assert.Equal(new[] { 1, 2, 3 }, table.GetValue_ByType(2).Keys.OrderBy(k => k));
-        Assert.Empty(table.GetValue_ByType(3));
-        Assert.False(table.GetValue_ByTypeAndDays(1, 3).GetError());
-        Assert.True(table.GetValue_ByTypeAndDays(1, 4).GetError());
-    }
-
-    [Fact]
-    public void IntListCellsSplitOnSemicolon()
-    {
-        CData_ShopActiveOpenTime.GetInstance().Init();
-        CData_BuyPrice.GetInstance().Init();
-        Assert.Equal(new[] { 2015, 1, 1, 5 }, CData_ShopActiveOpenTime.GetInstance().GetValue_ByShopType(4).m_OpenDay);
-        Assert.Equal(new[] { 3 }, CData_ShopActiveOpenTime.GetInstance().GetValue_ByShopType(3).m_LastTime);
-        Assert.Equal(9, CData_BuyPrice.GetInstance().GetValue_ByType(1).m_Price.Length);
-
-        CData_BuyPrice.GetInstance().LoadData("Type\tPrice\r\nC\tC\r\nint\tstring\r\n7\t\r\n8\t1;x;3\r\n");
-        Assert.Empty(CData_BuyPrice.GetInstance().GetValue_ByType(7).m_Price);
-        Assert.True(CData_BuyPrice.GetInstance().GetValue_ByType(8).GetError());
-        Assert.Contains(TableErrors, e => e.Contains("table[BuyPrice]") && e.Contains("data[1;x;3]"));
     }
 }

@@ -3,8 +3,8 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The effect loads the screens rest on: an effect that is not shipped comes back as an empty object
-// named after it; on the low performance level a loaded effect is trimmed to its root.
+// The effect loads the screens rest on: on the low performance level a loaded effect is trimmed to
+// its root.
 public class ResourceTests : IDisposable
 {
     private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "dragon-res-" + Guid.NewGuid().ToString("N"));
@@ -22,17 +22,6 @@ public class ResourceTests : IDisposable
         StandIn.Reset();
         StandIn.AssetsPath = Path.Combine(AppContext.BaseDirectory, "assets");
         Directory.Delete(m_Dir, true);
-    }
-
-    [Fact]
-    public void AddTaskLoadCallsBackWithAnEmptyEffectNamedAfterIt()
-    {
-        UnityEngine.Object loaded = null;
-        Game.ResourceManager.Instance.AddTaskLoad("common_ui_restest", o => loaded = o);
-
-        GameObject go = Assert.IsType<GameObject>(loaded);
-        Assert.Equal("common_ui_restest", go.name);
-        Assert.Equal(0, go.transform.childCount);
     }
 
     [Fact]

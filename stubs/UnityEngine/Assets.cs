@@ -17,15 +17,6 @@ namespace UnityEngine
         }
 
         public byte[] bytes { get { return m_Bytes; } }
-
-        public string text { get { return Utf8(m_Bytes); } }
-
-        // UTF-8 without a byte order mark.
-        internal static string Utf8(byte[] bytes)
-        {
-            int bom = bytes.Length >= 3 && bytes[0] == 0xEF && bytes[1] == 0xBB && bytes[2] == 0xBF ? 3 : 0;
-            return Encoding.UTF8.GetString(bytes, bom, bytes.Length - bom);
-        }
     }
 
     public class Texture2D : Object
@@ -94,8 +85,8 @@ namespace UnityEngine
         public void Dispose() { m_Bytes = null; }
     }
 
-    // Reads Resources/PATH.prefab (a prefab, one asset per path), else PATH.txt or PATH.bytes (a
-    // TextAsset), under the assets folder; null when there is none.
+    // Reads Resources/PATH.prefab (a prefab, one asset per path) under the assets folder; null when
+    // there is none.
     public static class Resources
     {
         private static readonly Dictionary<string, GameObject> s_Prefabs = new Dictionary<string, GameObject>();
@@ -115,11 +106,6 @@ namespace UnityEngine
                     s_Prefabs[file] = prefab;
                     return prefab;
                 }
-            }
-            if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
-            foreach (string ext in new[] { ".txt", ".bytes" })
-            {
-                if (File.Exists(file + ext)) return new TextAsset(Path.GetFileName(path), File.ReadAllBytes(file + ext));
             }
             return null;
         }

@@ -3,8 +3,6 @@ namespace UnityEngine
 {
     public struct Vector2
     {
-        public float x;
-        public float y;
     }
 
     public struct Vector3
@@ -27,8 +25,6 @@ namespace UnityEngine
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-
-        public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
     }
 
     // Rotations are not modelled.
