@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Utility;
-using UnitySystemConf;
 class CPlayerInfo : UIBasePanel
 {
 	public static CPlayerInfo playerInfo;

@@ -136,7 +136,7 @@ internal class LoginServer : UIBasePanel
 		this.m_nAreaInfoNum = 0;
 		int num = 0;
 		// The server is chosen once. The saved ID wins, then the recommended one. If neither
-		// exists it stays 0.
+		// names a listed server, ShowCurServer falls back to the last one in the list.
 		if (this.m_nCurServerID == 0)
 		{
 			if (PlayerPrefs.HasKey(JsonHashIDs.ServerID))

@@ -77,6 +77,7 @@ public class RechargeTests : IDisposable
         GameRun.Click("UIRoot/UI_RechargeVip/TopTitle/Button_seevip");
         Assert.Equal("VIP 0 Pack", VipUI.m_Label_VipLevel.text);
         Assert.Equal("VIP 0\nBuy stamina once a day.", VipUI.m_Label_VipText.text);
+        Assert.Equal(new[] { "Was 100", "Now 50" }, new[] { VipUI.m_Label_rebatenew.text, VipUI.m_Label_rebateold.text });
         Assert.False(VipUI.m_Button_downpage.activeSelf);
         // Up to three levels above the player's own.
         for (int i = 0; i < 3; i++)
@@ -94,6 +95,11 @@ public class RechargeTests : IDisposable
         Assert.True(GameRun.Until(() => VipUI.m_complete_buy.activeSelf));
         Assert.False(VipUI.m_Button_sellvip.activeSelf);
         Assert.Equal(50u, SystemData.m_uiDamond);
+        // The activity reply keeps the bought pack marked.
+        SystemGlobal.Activity before = SystemGlobal.m_activity;
+        Mgr.RPC.Remote.activity();
+        Assert.True(GameRun.Until(() => SystemGlobal.m_activity != before));
+        Assert.True(CTools.Instance().GetFlagStateForByteArray(SystemGlobal.m_activity.m_ucForever, 1));
         Assert.Equal("50", Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).m_UIinfo.m_Label_Diamond.text);
         GameRun.Click("UIRoot/UI_RechargeVip/TopTitle/Button_AtOncePay");
         Assert.False(VipUI.m_Sprite_seevipMark.gameObject.activeSelf);
@@ -236,6 +242,12 @@ public class RechargeTests : IDisposable
         GameRun.Click("UIRoot/UI_OpenGift/Button_OpenGift");
         Assert.True(Mgr.UI.Actived(FrameID.FRAME_PACKAGEVIEW));
         SystemData.m_BagData.Remove(3102);
+        SystemData.m_BagData[2001] = 1;
+        Mgr.UI.Active(FrameID.FRAME_OPENGIFT);
+        Assert.Equal("VIP 1 Pack", opener.m_Label_GiftName.text);
+        GameRun.Click("UIRoot/UI_OpenGift/Button_OpenGift");
+        Assert.Equal(2001u, BitConverter.ToUInt32(GameRun.Sent(EGameMsg.eMsgUseItem, 2)[1], 3));
+        SystemData.m_BagData.Remove(2001);
         Mgr.UI.Active(FrameID.FRAME_OPENGIFT);
         Assert.False(opener.actived);
     }

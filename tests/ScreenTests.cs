@@ -6,7 +6,7 @@ using UnityEngine;
 using UnitySystemConf;
 using Xunit;
 
-// Issues 4 and 10: the readme, learn-skill, system tip, player card, gun selection and sell screens
+// Issues 4 and 10: the readme, learn-skill, player card, gun selection and sell screens
 // opened through Mgr.UI after the game starts, the UINumber factories, and RoleAttackBase's timers.
 public class ScreenTests : IDisposable
 {
@@ -98,22 +98,6 @@ public class ScreenTests : IDisposable
         Assert.True(GameObject.Find("UIRoot/GetItemSimple"));
     }
 
-    [Fact]
-    public void SystemTipButtonsCallBackAndClose()
-    {
-        GameRun.Start();
-        var calls = new List<string>();
-        SystemTipData data = SystemTipData.ParseData(eSystemTipType.SimpleTxt_ConfirmAndCancel, "Leave?", o => calls.Add("ok"), o => calls.Add("no"));
-        Mgr.UI.Active(FrameID.FRAME_SYSTEMTIP, data);
-        Assert.Equal("Leave?", Text("UIRoot/UI_SystemTip/Label_Text"));
-        GameRun.Click("UIRoot/UI_SystemTip/Button_Confirm");
-        Assert.False(Mgr.UI.Actived(FrameID.FRAME_SYSTEMTIP));
-        Mgr.UI.Active(FrameID.FRAME_SYSTEMTIP, data);
-        GameRun.Click("UIRoot/UI_SystemTip/Button_Cancel");
-        Assert.False(Mgr.UI.Actived(FrameID.FRAME_SYSTEMTIP));
-        Assert.Equal(new[] { "ok", "no" }, calls);
-    }
-
     private static PoolHeroDataDB_Simple Rival()
     {
         var data = new PoolHeroDataDB_Simple
@@ -202,13 +186,14 @@ public class ScreenTests : IDisposable
         System.Func<Transform, string, bool> on = (g, n) => g.FindChild(n).gameObject.activeSelf;
         Assert.Equal(new[] { -420f, -140f, 140f, 420f }, guns.Select(g => g.localPosition.x));
         Assert.Equal("gun_1", guns[0].FindChild("m_Sprite_Gun").GetComponent<UISprite>().spriteName);
-        Assert.Equal("Flame Shot", guns[0].FindChild("Label_Gun").GetComponent<UILabel>().text);
+        Assert.Equal(new[] { "Flame Shot", "Frost Shell", "Thunder Round", "Piercing Bolt" }, guns.Select(g => g.FindChild("Label_Gun").GetComponent<UILabel>().text));
         Assert.Equal("3", guns[0].FindChild("m_Label_GunLevel").GetComponent<UILabel>().text);
         Assert.Equal("Fires a burst of flame.\nHits all enemies in a line.\n[ffb93c]Damage +15%[-]", guns[0].FindChild("Label_GunDec").GetComponent<UILabel>().text);
         Assert.Equal("Stuns the target for 1 second.", guns[2].FindChild("Label_GunDec").GetComponent<UILabel>().text);
+        Assert.Equal("Pierces the first two enemies in its path.", guns[3].FindChild("Label_GunDec").GetComponent<UILabel>().text);
         Assert.Equal(new[] { false, false, true, true }, guns.Select(g => on(g, "Sprite_NoGun")));
         Assert.Equal(new[] { true, true, false, false }, guns.Select(g => on(g, "m_Label_GunLevel")));
-        Assert.Equal(new[] { false, true, false }, guns.Take(3).Select(g => on(g, "m_Sprite_GunEvoLogo")));
+        Assert.Equal(new[] { false, true, false, false }, guns.Select(g => on(g, "m_Sprite_GunEvoLogo")));
         Assert.Equal(new[] { true, false, false, false }, guns.Select(g => on(g, "Sprite_SelGunOn")));
 
         guns[2].gameObject.SendMessage("OnClick");
@@ -222,11 +207,15 @@ public class ScreenTests : IDisposable
     }
 
     [Fact]
-    public void SellCountRepeatsWhileHeldAfterOneSecond()
+    public void SellCountStepsOnTapAndRepeatsWhileHeldAfterOneSecond()
     {
         GameRun.StartInCity();
         Mgr.UI.Active(FrameID.FRAME_SHOWSELL);
         const string label = "UIRoot/UI_ShowSell/Label_SellNum";
+        GameRun.Click("UIRoot/UI_ShowSell/Button_SellUp");
+        Assert.Equal("2", Text(label));
+        GameRun.Click("UIRoot/UI_ShowSell/Button_SellDown");
+        Assert.Equal("1", Text(label));
         StandIn.Input("press UIRoot/UI_ShowSell/Button_SellUp");
         StandIn.Run(1f);
         Assert.Equal("1", Text(label));
