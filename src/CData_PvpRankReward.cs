@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using ItemObject = System.Collections.Generic.KeyValuePair<int, CData_PvpRankReward_Element>;
 using ListObject = System.Collections.Generic.KeyValuePair<int, System.Collections.Generic.Dictionary<int, CData_PvpRankReward_Element>>;
@@ -73,7 +74,7 @@ public class CData_PvpRankReward : CData_VirBase
 
                 // If skipping moved past the header width the line is abandoned, and the partly
                 // filled element is not added.
-                if (row > TableText[1].Length)
+                if (row >= TableText[1].Length)
                 {
                     continue;
                 }
@@ -96,7 +97,7 @@ public class CData_PvpRankReward : CData_VirBase
                     row++;
                 }
 
-                if (row > TableText[1].Length)
+                if (row >= TableText[1].Length)
                 {
                     continue;
                 }
@@ -112,7 +113,7 @@ public class CData_PvpRankReward : CData_VirBase
                     row++;
                 }
 
-                if (row > TableText[1].Length)
+                if (row >= TableText[1].Length)
                 {
                     continue;
                 }
@@ -128,7 +129,7 @@ public class CData_PvpRankReward : CData_VirBase
                     row++;
                 }
 
-                if (row > TableText[1].Length)
+                if (row >= TableText[1].Length)
                 {
                     continue;
                 }
@@ -144,7 +145,7 @@ public class CData_PvpRankReward : CData_VirBase
                     row++;
                 }
 
-                if (row > TableText[1].Length)
+                if (row >= TableText[1].Length)
                 {
                     continue;
                 }
@@ -160,14 +161,14 @@ public class CData_PvpRankReward : CData_VirBase
                     row++;
                 }
 
-                if (row > TableText[1].Length)
+                if (row >= TableText[1].Length)
                 {
                     continue;
                 }
 				data = TableText[line][row];
 				// Counts and rewards are parsed as float, so a value such as 1.5 is accepted while
 				// id columns reject it with a FormatException.
-				element.m_ItemNums1 = float.Parse(data);
+				element.m_ItemNums1 = float.Parse(data, CultureInfo.InvariantCulture);
 				row++;
 
 
@@ -178,7 +179,7 @@ public class CData_PvpRankReward : CData_VirBase
                     row++;
                 }
 
-                if (row > TableText[1].Length)
+                if (row >= TableText[1].Length)
                 {
                     continue;
                 }
@@ -194,12 +195,12 @@ public class CData_PvpRankReward : CData_VirBase
                     row++;
                 }
 
-                if (row > TableText[1].Length)
+                if (row >= TableText[1].Length)
                 {
                     continue;
                 }
 				data = TableText[line][row];
-				element.m_ItemNums2 = float.Parse(data);
+				element.m_ItemNums2 = float.Parse(data, CultureInfo.InvariantCulture);
 				row++;
 
 
@@ -210,7 +211,7 @@ public class CData_PvpRankReward : CData_VirBase
                     row++;
                 }
 
-                if (row > TableText[1].Length)
+                if (row >= TableText[1].Length)
                 {
                     continue;
                 }
@@ -226,12 +227,12 @@ public class CData_PvpRankReward : CData_VirBase
                     row++;
                 }
 
-                if (row > TableText[1].Length)
+                if (row >= TableText[1].Length)
                 {
                     continue;
                 }
 				data = TableText[line][row];
-				element.m_ItemNums3 = float.Parse(data);
+				element.m_ItemNums3 = float.Parse(data, CultureInfo.InvariantCulture);
 				row++;
 
 
@@ -242,12 +243,12 @@ public class CData_PvpRankReward : CData_VirBase
                     row++;
                 }
 
-                if (row > TableText[1].Length)
+                if (row >= TableText[1].Length)
                 {
                     continue;
                 }
 				data = TableText[line][row];
-				element.m_DiamondReward = float.Parse(data);
+				element.m_DiamondReward = float.Parse(data, CultureInfo.InvariantCulture);
 				row++;
 
 
@@ -258,12 +259,12 @@ public class CData_PvpRankReward : CData_VirBase
                     row++;
                 }
 
-                if (row > TableText[1].Length)
+                if (row >= TableText[1].Length)
                 {
                     continue;
                 }
 				data = TableText[line][row];
-				element.m_CoinReward = float.Parse(data);
+				element.m_CoinReward = float.Parse(data, CultureInfo.InvariantCulture);
 				row++;
 
 
@@ -274,12 +275,12 @@ public class CData_PvpRankReward : CData_VirBase
                     row++;
                 }
 
-                if (row > TableText[1].Length)
+                if (row >= TableText[1].Length)
                 {
                     continue;
                 }
 				data = TableText[line][row];
-				element.m_BattleReward = float.Parse(data);
+				element.m_BattleReward = float.Parse(data, CultureInfo.InvariantCulture);
 				row++;
 
 
@@ -290,7 +291,7 @@ public class CData_PvpRankReward : CData_VirBase
                     row++;
                 }
 
-                if (row > TableText[1].Length)
+                if (row >= TableText[1].Length)
                 {
                     continue;
                 }
@@ -306,7 +307,7 @@ public class CData_PvpRankReward : CData_VirBase
                     row++;
                 }
 
-                if (row > TableText[1].Length)
+                if (row >= TableText[1].Length)
                 {
                     continue;
                 }
@@ -322,7 +323,7 @@ public class CData_PvpRankReward : CData_VirBase
                     row++;
                 }
 
-                if (row > TableText[1].Length)
+                if (row >= TableText[1].Length)
                 {
                     continue;
                 }

@@ -133,9 +133,7 @@ class CPlayerInfo : UIBasePanel
             if(!UnionNameEle.GetError())
             {
                 m_GetPVPPlayerInfo.m_Label_Union.text = SystemTextManager.ModifyString(UnionNameEle.m_Name, "%d", CTools.Instance().GetStrTextTrim(GroupName));
-                // The label stays hidden unless the raw group name has at least 4 characters, even
-                // when the text was filled.
-                m_GetPVPPlayerInfo.m_Label_Union.gameObject.SetActive(GroupName.Length >= 4);
+                m_GetPVPPlayerInfo.m_Label_Union.gameObject.SetActive(GroupName.Length > 0);
             }
         }
 

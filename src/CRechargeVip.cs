@@ -400,24 +400,22 @@ class CRechargeVip : UIBasePanel
             }
             else
             {
-                System.DateTime tmptime_beg = new System.DateTime(1970, 1, 1);
-                tmptime_beg = tmptime_beg.AddSeconds(tmptime);
-                tmptime_beg = tmptime_beg.ToLocalTime();
+                System.DateTime tmptime_beg = CTools.Instance().TransTimeToE8((int)tmptime);
 
                 System.DateTime tmp_now = CTools.Instance().TransTimeToE8((int)CTools.Instance().GetSeverTime());
                 TimeSpan tmp = tmp_now.Subtract(tmptime_beg);
 
                 CData_AttributeName_Element tmpValue = DataHelper.GetValue_ByIndex_AttributeName("UIRechargeVip4");
 
-                // The end time is taken as UTC seconds and converted to device local time, while
-                // now is server time in E8. Whole days left are shown while they are above zero.
-                // Under one day left, the first branch fails and the second shows "1".
-                if (System.DateTime.Now.CompareTo(tmptime_beg) < 0 && (-tmp).Days > 0)
+                // The end time and now are both server time in E8. Whole days left are shown while
+                // they are above zero. Under one day left, the first branch fails and the second
+                // shows "1".
+                if (tmp_now.CompareTo(tmptime_beg) < 0 && (-tmp).Days > 0)
                 {
                     m_uiRechargeInfo.m_Label_monthdays.gameObject.SetActive(true);
                     m_uiRechargeInfo.m_Label_monthdays.text = SystemTextManager.ModifyString(tmpValue.m_Name, "%d", new object[] { -tmp.Days });
                 }
-                else if (System.DateTime.Now.CompareTo(tmptime_beg) <= 0 && (-tmp).TotalSeconds > 0)
+                else if (tmp_now.CompareTo(tmptime_beg) <= 0 && (-tmp).TotalSeconds > 0)
                 {
                     m_uiRechargeInfo.m_Label_monthdays.gameObject.SetActive(true);
                     m_uiRechargeInfo.m_Label_monthdays.text = SystemTextManager.ModifyString(tmpValue.m_Name, "%d", new object[] { 1 });
@@ -743,9 +741,9 @@ class CRechargeVip : UIBasePanel
     public void ShowBuyVipPackRedPoint()
     {
         bool bShowLast = RefBuyVipPackRedPoint_Last(m_nCurVipPrivilegeNO);
-        // The current page shows a badge only for an unbought pack on a level strictly below the
-        // player's VIP level.
-        bool bShowCur = (!CTools.Instance().GetFlagStateForByteArray(SystemGlobal.m_activity.m_ucForever, (ulong)(m_nCurVipPrivilegeNO + 1)) && UnitySystemConf.SystemData.m_ucVipLv > m_nCurVipPrivilegeNO);
+        // The current page shows a badge only for an unbought pack on a level up to the player's
+        // VIP level.
+        bool bShowCur = (!CTools.Instance().GetFlagStateForByteArray(SystemGlobal.m_activity.m_ucForever, (ulong)(m_nCurVipPrivilegeNO + 1)) && UnitySystemConf.SystemData.m_ucVipLv >= m_nCurVipPrivilegeNO);
         bool bShowNext = RefBuyVipPackRedPoint_Next(m_nCurVipPrivilegeNO);
 
         m_GetRechargeVipInfo.m_Sprite_downpageMark.gameObject.SetActive(bShowLast);

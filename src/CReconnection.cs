@@ -112,8 +112,9 @@ internal class CReconnection : UIBasePanel
 
     private void Retry(GameObject go)
     {
-        // SendReconnection raises the count to 1 here, but it is zeroed at the end, so the next
-        // Update sends another attempt and restarts the timer.
+        // Zeroing gives the player a fresh three-attempt cycle, and this send is its first attempt.
+        nReconnectionNum = 0;
+        fTimeTemp = Time.realtimeSinceStartup;
         SendReconnection();
         m_UIinfo.m_Retry.SetActive(false);
         m_UIinfo.m_Sprite_juhua.gameObject.SetActive(true);
@@ -124,9 +125,6 @@ internal class CReconnection : UIBasePanel
         {
             musicobj = MusicPlayer.StartPlayMusic(musicname, false, 1.0f, true);
         }
-                
-        // Zeroing gives the player a fresh three-attempt cycle.
-        nReconnectionNum = 0;
     }
     private void Exit(GameObject go)
     {

@@ -808,7 +808,7 @@ public class CTools
 			return TomokTime;
 		}
 
-        TomokTime = TomokTime.AddSeconds((double)GetSeverTime()).ToLocalTime();
+        TomokTime = TransTimeToE8((int)GetSeverTime());
 
 		// Open type 1 is weekly. The end day is the opening weekday plus the number of days it
 		// stays open, with Sunday counted as 7.
@@ -841,12 +841,12 @@ public class CTools
             if (TomokTime.Hour < nResetHour)
             {
                 int nLast = (nResetHour - 1 - TomokTime.Hour) * 3600 + (59 - TomokTime.Minute) * 60 + 60 - TomokTime.Second;
-                time = time.AddSeconds((double)(GetSeverTime() + iCur * 24 * 3600 + nLast)).ToLocalTime();
+                time = TransTimeToE8((int)(GetSeverTime() + iCur * 24 * 3600 + nLast));
             }
             else
             {
                 int nLast = (23 + nResetHour - TomokTime.Hour) * 3600 + (59 - TomokTime.Minute) * 60 + 60 - TomokTime.Second;
-                time = time.AddSeconds((double)(GetSeverTime() + (iCur - 1) * 24 * 3600 + nLast)).ToLocalTime();
+                time = TransTimeToE8((int)(GetSeverTime() + (iCur - 1) * 24 * 3600 + nLast));
             }
 		}else if(vShop.m_LastTime.Length >= 4)  // 固定时间
 		{

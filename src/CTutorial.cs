@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using System;
 using UnityEngine;
 using System.Collections;
+using System.Globalization;
 
 public class CTutorial
 {
@@ -445,9 +446,9 @@ public class CTutorial
     // 下一步
     private static bool NextStep()
     {
-        // bWasInTutorial is read from the same s_cfg as the branch below, so when m_pause is 0 it
-        // is false and the else branch never ends the lock.
-        bool bWasInTutorial = s_cfg != null && s_cfg.m_pause > 0;
+        // bWasInTutorial is whether an earlier paused step still holds the lock, which the else
+        // branch ends when this step has no pause.
+        bool bWasInTutorial = s_bm != null && s_bm.m_bTutorilLockScr;
         if (s_cfg.m_pause > 0)
         {
             if (s_bm != null)
@@ -544,7 +545,7 @@ public class CTutorial
             }
             // Waits shorter than half a second are raised to 0.5 s, so FrameUpdate always counts
             // down at least that long.
-            s_fWaitSec = float.Parse(s_cfg.m_args[0]);
+            s_fWaitSec = float.Parse(s_cfg.m_args[0], CultureInfo.InvariantCulture);
             if (s_fWaitSec < 0.5f)
             {
                 s_fWaitSec = 0.5f;
@@ -569,7 +570,10 @@ public class CTutorial
 			// frame opens, then the next step is checked.
 			if (!IsCanGuideSign() || CTutorialFocus.TutorOpenFrame(s_cfg.m_args[0]))
 			{
-				CTutorialFocus.GetInstance().ShowSkipBtn(s_cfg.m_skip[0]);
+				if (s_cfg.m_skip.Length > 0)
+				{
+					CTutorialFocus.GetInstance().ShowSkipBtn(s_cfg.m_skip[0]);
+				}
 				DoneCurStep();
 				if (CheckGuide())
 				{
@@ -586,7 +590,7 @@ public class CTutorial
         }
         else if (s_cfg.m_fnshop == 5)//箭头指示
         {
-            if (s_cfg.m_args.Length < 1)
+            if (s_cfg.m_args.Length < 2)
             {
                 return false;
             }
@@ -672,6 +676,7 @@ public class CTutorial
 				if (!CheckGuide())
 				{
 					Quit(false);
+					return;
 				}
 			}
 		}
@@ -683,6 +688,7 @@ public class CTutorial
             if (!CheckGuide())
             {
                 Quit(false);
+                return;
             }
         }
 
@@ -697,7 +703,7 @@ public class CTutorial
     {
         // The delay comes from condition1[1]; NextStep starts this only when condition1 has over
         // one entry.
-        yield return new WaitForSeconds(float.Parse(s_cfg.m_condition1[1]));
+        yield return new WaitForSeconds(float.Parse(s_cfg.m_condition1[1], CultureInfo.InvariantCulture));
         if (s_cfg.m_args.Length > 1)
         {
             string framename = s_cfg.m_args[0];
@@ -747,7 +753,10 @@ public class CTutorial
                 {
                     return false;
                 }
-                CTutorialFocus.GetInstance().ShowSkipBtn(s_cfg.m_skip[0]);
+                if (s_cfg.m_skip.Length > 0)
+                {
+                    CTutorialFocus.GetInstance().ShowSkipBtn(s_cfg.m_skip[0]);
+                }
                 CTutorialFocus.GetInstance().ShowTalkArrow((s_cfg.m_Showarrow > 0), s_cfg.m_Showtext, s_cfg.m_Showgirl, s_cfg.m_Showvoice);
             }
         }

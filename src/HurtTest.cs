@@ -89,7 +89,7 @@ class CData_HurtTest
                 {
                     index++;
                 }
-                if (index > xmlMap[1].Length)
+                if (index >= xmlMap[1].Length)
                 {   // end of attribute, Read New Line!!!
                     continue;
                 }
@@ -108,7 +108,7 @@ class CData_HurtTest
                 {
                     index++;
                 }
-                if (index > xmlMap[1].Length)
+                if (index >= xmlMap[1].Length)
                 {   // end of attribute, Read New Line!!!
                     continue;
                 }
@@ -125,7 +125,7 @@ class CData_HurtTest
                 {
                     index++;
                 }
-                if (index > xmlMap[1].Length)
+                if (index >= xmlMap[1].Length)
                 {   // end of attribute, Read New Line!!!
                     continue;
                 }
@@ -154,16 +154,15 @@ class CData_HurtTest
                 szError = fe.Message;
                 break;
             }
+        }
 
-            // This runs after every row, so if the first data row stores nothing, loading returns
-            // at that point.
-            if (m_Data.Count == 0)
-            {
-                string szError = null;
-                szError = "error:table[HurtTest size =0 error!";        
-                Debug.LogError(szError);
-                return;
-            }
+        // An empty table after loading is only logged.
+        if (m_Data.Count == 0)
+        {
+            string szError = null;
+            szError = "error:table[HurtTest size =0 error!";        
+            Debug.LogError(szError);
+            return;
         }
     }
     

@@ -140,6 +140,7 @@ public class UINumber : MonoBehaviour
     public static void CreatFailureText(Transform pos, string showString)
     {
         GameObject go = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeromainShowTextFailure, pos.gameObject);
+        go.SetActive(true);
         go.AddComponent<UINumber>();
         SetShowString(go, showString);
     }

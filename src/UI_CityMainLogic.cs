@@ -1074,10 +1074,11 @@ class UI_CityMainLogic : UIBasePanel
     {
         base.Update();
 
-        if(mAnimationWaitTime > 0f)
+        if(mAnimationWaitTime > 0f && Time.timeScale > 0f)
         {
             // Dividing by timeScale turns the scaled frame time back into real seconds, so a
-            // slow-motion or sped-up game does not change the 0.5 second delay.
+            // slow-motion or sped-up game does not change the 0.5 second delay; a paused game
+            // holds it.
             mAnimationWaitTime -= Time.deltaTime / Time.timeScale;
             if(mAnimationWaitTime <= 0f)
             {
@@ -1807,6 +1808,17 @@ class UI_CityMainLogic : UIBasePanel
             int nLeftHour = nResetHour > _NowTime.Hour ? nResetHour - 1 - _NowTime.Hour : 23 + nResetHour - _NowTime.Hour;
             int nLeftMinute = 59 - _NowTime.Minute;
             int nLeftSecond = 60 - _NowTime.Second;
+            // At second 0 the full minute carries over, into the hour as well at minute 0.
+            if(nLeftSecond == 60)
+            {
+                nLeftSecond = 0;
+                nLeftMinute++;
+            }
+            if(nLeftMinute == 60)
+            {
+                nLeftMinute = 0;
+                nLeftHour++;
+            }
 
             strTime = (nLeftHour < 10 ? "0" : "") + nLeftHour + ":";
             strTime += (nLeftMinute < 10 ? "0" : "") + nLeftMinute + ":";

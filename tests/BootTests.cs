@@ -31,4 +31,21 @@ public class BootTests
             Assert.Contains("UI_LoginServer", output);
         }
     }
+
+    [Fact]
+    public void AFailedBundleDownloadIsReportedWithItsError()
+    {
+        try
+        {
+            GameRun.Start(() => File.WriteAllText(Path.Combine(UnityEngine.StandIn.AssetsPath, "settings.json"), "{\"RemoteAssetUrl\": \"file:///missing/\"}"));
+            new UnityEngine.GameObject("GameEntry").AddComponent<GameEntry>();
+            UnityEngine.StandIn.Run(1f);
+            Assert.Contains("LoadGameAll error: cannot read file:///missing/Any/android/DragonClient.unity3d", GameRun.Log);
+            Assert.DoesNotContain("NullReferenceException", GameRun.Log);
+        }
+        finally
+        {
+            GameRun.Stop();
+        }
+    }
 }

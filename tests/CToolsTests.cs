@@ -181,16 +181,30 @@ public class CToolsTests : IDisposable
         Assert.True(tools.IsActShopOpen(4));
         Assert.False(tools.IsActShopOpen(5));
 
-        // Shop 3 opens on Mondays for 3 days: it ends on Thursday at the reset hour.
+        // Shop 3 opens on Mondays for 3 days: it ends on Thursday at the reset hour, in zone 8.
         DateTime thursdayEnd = new DateTime(2024, 1, 4, 5, 0, 0);
-        SetServerTime(Unix(new DateTime(2024, 1, 3, 10, 0, 0, DateTimeKind.Local)));
+        SetServerTime(UnixE8(2024, 1, 3, 10));
         Assert.Equal(thursdayEnd, tools.GetTimeForActShop_End(3));
         Assert.True(tools.IsActShopOpen(3));
-        SetServerTime(Unix(new DateTime(2024, 1, 4, 3, 0, 0, DateTimeKind.Local)));
+        SetServerTime(UnixE8(2024, 1, 4, 3));
         Assert.Equal(thursdayEnd, tools.GetTimeForActShop_End(3));
-        SetServerTime(Unix(new DateTime(2024, 1, 5, 10, 0, 0, DateTimeKind.Local)));
+        SetServerTime(UnixE8(2024, 1, 5, 10));
         Assert.Equal(thursdayEnd, tools.GetTimeForActShop_End(3));
         Assert.False(tools.IsActShopOpen(3));
+
+        // Monday 06:00 in zone 8 is still Sunday on a device at UTC-5: the shop is open all the same.
+        string tz = Environment.GetEnvironmentVariable("TZ");
+        try
+        {
+            SetDeviceZone("America/Bogota");
+            SetServerTime(UnixE8(2024, 1, 8, 6));
+            Assert.Equal(new DateTime(2024, 1, 11, 5, 0, 0), tools.GetTimeForActShop_End(3));
+            Assert.True(tools.IsActShopOpen(3));
+        }
+        finally
+        {
+            SetDeviceZone(tz);
+        }
     }
 
     [Fact]

@@ -77,6 +77,52 @@ public class RequestAndTutorialTests : IDisposable
         Assert.NotNull(GameObject.Find("ShowTalk"));
     }
 
+    private static void Step(int id, int sub, int fnshop, string[] condition, string[] args, int pause, int[] skip)
+    {
+        CData_Tutorial_Element step = new CData_Tutorial_Element { m_ID = id, m_subID = sub, m_fnshop = fnshop, m_condition = condition,
+            m_condition1 = new string[0], m_args = args, m_pause = pause, m_skip = skip, m_guidestepok = "" };
+        step.SetError(false);
+        Dictionary<int, Dictionary<int, CData_Tutorial_Element>> all = CData_Tutorial.GetInstance().GetAll();
+        if (!all.ContainsKey(id)) all[id] = new Dictionary<int, CData_Tutorial_Element>();
+        all[id][sub] = step;
+    }
+
+    [Fact]
+    public void GuideStepsWithoutSkipReleaseTheLockAndEndWhenDoneOnArrival()
+    {
+        InCity();
+        Dictionary<int, Dictionary<int, CData_Tutorial_Element>> all = CData_Tutorial.GetInstance().GetAll();
+        try
+        {
+            // A button focus step with no skip entry.
+            Step(61, 1, 1, new string[0], new[] { "UI_CityMain", "UI_CityMain", "MissionEnter" }, 0, new int[0]);
+            Assert.True(CTutorial.Begin(61, null));
+            Assert.Equal("MissionEnter", CTutorialFocus.m_target.name);
+
+            // A paused wait step, then a focus step with no pause: the lock ends.
+            Step(62, 1, 3, new string[0], new[] { "0.5" }, 1, new[] { -1 });
+            Step(62, 2, 1, new string[0], new[] { "UI_CityMain", "MissionEnter" }, 0, new[] { -1 });
+            BetterMain bm = new GameObject("Battle").AddComponent<BetterMain>();
+            CTutorial.StartGuide(62, 1, bm);
+            Assert.True(bm.m_bTutorilLockScr);
+            StandIn.Run(1f);
+            Assert.Equal(2, CTutorial.GetStepId());
+            Assert.False(bm.m_bTutorilLockScr);
+
+            // An enter-battle step done on arrival with no step after it ends the guide.
+            Step(70, 1, 1, new[] { "9", Mgr.Prop.WorldMap.m_passID.ToString(), "1" }, new[] { "UI_CityMain", "MissionEnter" }, 0, new[] { 0 });
+            CTutorial.Begin(70, null);
+            Assert.False(Mgr.UI.Actived(FrameID.FRAME_FOCUSUI));
+            Assert.False(CTutorial.s_IsActive);
+        }
+        finally
+        {
+            all.Remove(70);
+            all.Remove(61);
+            all.Remove(62);
+        }
+    }
+
     [Fact]
     public void BattleRequestsGoOutWithTheBytesTheirCodeBuilds()
     {

@@ -147,7 +147,7 @@ public class ScreenTests : IDisposable
     }
 
     [Fact]
-    public void PlayerCardHidesShortGuildAndPetlessSlotAndIgnoresChatWithoutAccount()
+    public void PlayerCardShowsShortGuildHidesPetlessSlotAndIgnoresChatWithoutAccount()
     {
         GameRun.StartInCity();
         Mgr.UI.Active(FrameID.FRAME_PLAYERINFO);
@@ -159,7 +159,7 @@ public class ScreenTests : IDisposable
         data.m_ucVIPLv = 0;
         data.m_strGroupName = "Ace";
         card.InitData(1, data);
-        Assert.False(GameObject.Find("UIRoot/UI_PVPPlayerInt/Label_Union"));
+        Assert.True(GameObject.Find("UIRoot/UI_PVPPlayerInt/Label_Union"));
         Assert.False(GameObject.Find("UIRoot/UI_PVPPlayerInt/TeamSummon1"));
         Assert.False(GameObject.Find("UIRoot/UI_PVPPlayerInt/PlayerIcon/UI_PlayerIcon/Sprite_Vip"));
         StandIn.Frame();

@@ -66,6 +66,8 @@ public class SdkAndReconnectTests : IDisposable
         Assert.True(GameRun.Until(() => Active("UIRoot/UI_ReLoading/Retry/Button_Retry")), StandIn.Show());
         GameRun.Server.Start();
         GameRun.Click("UIRoot/UI_ReLoading/Retry/Button_Retry");
+        // The retry's own attempt is the first of a new cycle, and the next frame sends no other.
+        Assert.Equal(1, panel.nReconnectionNum);
         Assert.True(GameRun.Until(() => !panel.actived), StandIn.Show());
         Assert.True(GameAllEx.Instance.IsConnetServer());
         Assert.True(Mgr.UI.Actived(FrameID.FRAME_CITYMAIN));

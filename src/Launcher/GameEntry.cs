@@ -25,6 +25,11 @@ public class GameEntry : MonoBehaviour
         Debug.LogWarning("LoadGameAll URL: " + strUrl);
         WWW www = new WWW(strUrl);
         yield return www;
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            Debug.LogError("LoadGameAll error: " + www.error);
+            yield break;
+        }
         TextAsset txtAsset = www.assetBundle.Load("DragonClient", typeof(TextAsset)) as TextAsset;
         Assembly assembly = Assembly.Load(txtAsset.bytes);
         System.Type gameMain = assembly.GetType("GameMain");

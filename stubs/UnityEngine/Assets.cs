@@ -57,7 +57,8 @@ namespace UnityEngine
         }
     }
 
-    // A file:// URL is read at once (done when the constructor returns); other URLs give no bundle.
+    // A file:// URL is read at once (done when the constructor returns); other URLs, and files that
+    // are not there, give no bundle and an error.
     public class WWW
     {
         private byte[] m_Bytes;
@@ -71,7 +72,10 @@ namespace UnityEngine
                 if (path.Length > 2 && path[0] == '/' && path[2] == ':') path = path.Substring(1);
                 if (File.Exists(path)) m_Bytes = File.ReadAllBytes(path);
             }
+            if (m_Bytes == null) error = "cannot read " + url;
         }
+
+        public string error { get; private set; }
 
         public AssetBundle assetBundle
         {
