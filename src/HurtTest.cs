@@ -162,7 +162,6 @@ class CData_HurtTest
             string szError = null;
             szError = "error:table[HurtTest size =0 error!";        
             Debug.LogError(szError);
-            return;
         }
     }
     
