@@ -134,20 +134,20 @@ internal class LoginServer : UIBasePanel
 	{
 		this.InitRecommendID();
 		this.m_nAreaInfoNum = 0;
-		int num = 0;
+		int serverId = 0;
 		// The server is chosen once. The saved ID wins, then the recommended one. If neither
 		// names a listed server, ShowCurServer falls back to the last one in the list.
 		if (this.m_nCurServerID == 0)
 		{
 			if (PlayerPrefs.HasKey(JsonHashIDs.ServerID))
 			{
-				num = PlayerPrefs.GetInt(JsonHashIDs.ServerID);
+				serverId = PlayerPrefs.GetInt(JsonHashIDs.ServerID);
 			}
 			else
 			{
-				num = this.nRecommendID;
+				serverId = this.nRecommendID;
 			}
-			this.m_nCurServerID = num;
+			this.m_nCurServerID = serverId;
 		}
 		this.ShowCurServer(this.m_nCurServerID);
 		if (!bInit)
@@ -178,20 +178,18 @@ internal class LoginServer : UIBasePanel
 	private void ShowVer()
 	{
 		string localVersion = InitServerConfig.LocalVersion;
-		string text = string.Empty;
-		string str = string.Empty;
-		string text2 = string.Empty;
-		string text3 = string.Empty;
+		string firstPart = string.Empty;
+		string middlePart = string.Empty;
+		string lastPart = string.Empty;
 		// Example: "10203" becomes "1.02.03". The middle part takes everything between the first
 		// and the last two characters. Versions of three characters or fewer show "..".
 		if (localVersion.Length > 3)
 		{
-			str = localVersion.Substring(0, 1);
-			text2 = localVersion.Substring(1, localVersion.Length - 3);
-			text3 = localVersion.Substring(localVersion.Length - 2, 2);
+			firstPart = localVersion.Substring(0, 1);
+			middlePart = localVersion.Substring(1, localVersion.Length - 3);
+			lastPart = localVersion.Substring(localVersion.Length - 2, 2);
 		}
-		text = str + "." + text2 + "." + text3;
-		this.m_UIInfo.m_Label_Version.text = text;
+		this.m_UIInfo.m_Label_Version.text = firstPart + "." + middlePart + "." + lastPart;
 	}
 
 	private void SaveMyServerList()
@@ -213,41 +211,39 @@ internal class LoginServer : UIBasePanel
 			this.MyServerList.Remove(this.MyServerList[0]);
 		}
 		this.MyServerList.Add(this.m_nCurServerID);
-		Dictionary<int, int> dictionary = new Dictionary<int, int>();
+		Dictionary<int, int> uniqueIds = new Dictionary<int, int>();
 		for (int j = 0; j < this.MyServerList.Count; j++)
 		{
-			if (!dictionary.ContainsKey(this.MyServerList[j]))
+			if (!uniqueIds.ContainsKey(this.MyServerList[j]))
 			{
-				dictionary.Add(this.MyServerList[j], this.MyServerList[j]);
+				uniqueIds.Add(this.MyServerList[j], this.MyServerList[j]);
 			}
 		}
 		// Stored as IDs each followed by "/", e.g. "3/7/12/".
-		string text = string.Empty;
-		foreach (int current in dictionary.Keys)
+		string savedList = string.Empty;
+		foreach (int serverId in uniqueIds.Keys)
 		{
-			text += current;
-			text += "/";
+			savedList += serverId;
+			savedList += "/";
 		}
-		string key = JsonHashIDs.MyServerID;
-		PlayerPrefs.SetString(key, text);
+		PlayerPrefs.SetString(JsonHashIDs.MyServerID, savedList);
 	}
 
 	private void GetMyServerList()
 	{
 		this.MyServerList.Clear();
-		string key = JsonHashIDs.MyServerID;
-		string @string = PlayerPrefs.GetString(key);
-		string[] array = @string.Split(new char[]
+		string savedList = PlayerPrefs.GetString(JsonHashIDs.MyServerID);
+		string[] pieces = savedList.Split(new char[]
 		{
 			'/'
 		});
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < pieces.Length; i++)
 		{
 			// The trailing "/" leaves an empty last piece, which is skipped. int.Parse throws on
 			// any non-numeric piece.
-			if (!string.IsNullOrEmpty(array[i]))
+			if (!string.IsNullOrEmpty(pieces[i]))
 			{
-				this.MyServerList.Add(int.Parse(array[i]));
+				this.MyServerList.Add(int.Parse(pieces[i]));
 			}
 		}
 	}
@@ -261,14 +257,14 @@ internal class LoginServer : UIBasePanel
 
 	private void ShowArea()
 	{
-		UIButton component = this.m_UIInfo.m_Button_MyServer.GetComponent<UIButton>();
-		if (component != null)
+		UIButton myServerButton = this.m_UIInfo.m_Button_MyServer.GetComponent<UIButton>();
+		if (myServerButton != null)
 		{
-			component.isEnabled = true;
+			myServerButton.isEnabled = true;
 		}
-		foreach (GameObject current in this.m_GetAreaBtnInfos.Keys)
+		foreach (GameObject areaBtn in this.m_GetAreaBtnInfos.Keys)
 		{
-			UnityEngine.Object.Destroy(current);
+			UnityEngine.Object.Destroy(areaBtn);
 		}
 		this.m_GetAreaBtnInfos.Clear();
 		int count = Mgr.Instance.initServer.serverConfig.GetGameServerList().Count;
@@ -285,30 +281,30 @@ internal class LoginServer : UIBasePanel
 		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.m_UIInfo.m_Button_ServerBig);
 		gameObject.transform.parent = this.m_UIInfo.m_Panel2.transform;
 		gameObject.transform.localScale = Vector3.one;
-		float num = 115f;
+		float topY = 115f;
 		// Areas are laid out in reverse. The last area sits at y=115, and each earlier one is 75
 		// lower.
-		int num2 = this.nMaxAreaNum - this.m_nAreaInfoNum - 1;
-		gameObject.transform.localPosition = new Vector3(0f, num - (float)num2 * 75f, 0f);
+		int rowsFromLast = this.nMaxAreaNum - this.m_nAreaInfoNum - 1;
+		gameObject.transform.localPosition = new Vector3(0f, topY - rowsFromLast * 75f, 0f);
 		gameObject.SetActive(true);
 		this.m_nAreaInfoNum++;
-		UIButton component = gameObject.GetComponent<UIButton>();
-		if (component != null)
+		UIButton button = gameObject.GetComponent<UIButton>();
+		if (button != null)
 		{
 			// The button for the current area is disabled to mark it as selected.
-			component.isEnabled = (this.m_nAreaInfoNum != this.m_nCurAreaNo);
+			button.isEnabled = (this.m_nAreaInfoNum != this.m_nCurAreaNo);
 		}
 		this.m_GetAreaBtnInfos.Add(gameObject, this.m_nAreaInfoNum);
-		UILabel component2 = gameObject.transform.FindChild("Label_ServerBig").GetComponent<UILabel>();
+		UILabel rangeLabel = gameObject.transform.FindChild("Label_ServerBig").GetComponent<UILabel>();
 		// The label range is hardcoded to 10 per area: area 2 reads "11 - 20".
-		int num3 = this.m_nAreaInfoNum * 10 - 9;
-		string str = num3.ToString() + " - " + this.m_nAreaInfoNum * 10;
-		CData_AttributeName_Element value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("loginnum");
-		if (component2 != null)
+		int firstServerNo = this.m_nAreaInfoNum * 10 - 9;
+		string range = firstServerNo.ToString() + " - " + this.m_nAreaInfoNum * 10;
+		CData_AttributeName_Element loginNumText = DataHelper.GetValue_ByIndex_AttributeName("loginnum");
+		if (rangeLabel != null)
 		{
-			component2.text = SystemTextManager.ModifyString(value_ByIndex_AttributeName.m_Name, "%d", new object[]
+			rangeLabel.text = SystemTextManager.ModifyString(loginNumText.m_Name, "%d", new object[]
 			{
-				str
+				range
 			});
 		}
 		UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.OnAreaBtnCloose);
@@ -317,25 +313,25 @@ internal class LoginServer : UIBasePanel
 	public void OnAreaBtnCloose(GameObject go)
 	{
 		// An unknown button falls back to area 1.
-		int value = 1;
+		int areaNo = 1;
 		if (this.m_GetAreaBtnInfos.ContainsKey(go))
 		{
-			value = this.m_GetAreaBtnInfos[go];
+			areaNo = this.m_GetAreaBtnInfos[go];
 		}
-		this.m_nCurAreaNo = value;
-		foreach (GameObject current in this.m_GetAreaBtnInfos.Keys)
+		this.m_nCurAreaNo = areaNo;
+		foreach (GameObject areaBtn in this.m_GetAreaBtnInfos.Keys)
 		{
-			UIButton component = current.GetComponent<UIButton>();
-			if (component != null)
+			UIButton button = areaBtn.GetComponent<UIButton>();
+			if (button != null)
 			{
-				component.isEnabled = (current != go);
+				button.isEnabled = (areaBtn != go);
 			}
 		}
 		this.ShowUI();
-		UIButton component2 = this.m_UIInfo.m_Button_MyServer.GetComponent<UIButton>();
-		if (component2 != null)
+		UIButton myServerButton = this.m_UIInfo.m_Button_MyServer.GetComponent<UIButton>();
+		if (myServerButton != null)
 		{
-			component2.isEnabled = true;
+			myServerButton.isEnabled = true;
 		}
 	}
 
@@ -343,7 +339,7 @@ internal class LoginServer : UIBasePanel
 	{
 		List<GameServerObj> gameServerList = Mgr.Instance.initServer.serverConfig.GetGameServerList();
 		int count = gameServerList.Count;
-		int num = 0;
+		int listIndex = 0;
 		Dictionary<int, GameServerObj> gameServerDic = Mgr.Instance.initServer.serverConfig.GetGameServerDic();
 		if (gameServerDic.ContainsKey(nServerID))
 		{
@@ -351,18 +347,17 @@ internal class LoginServer : UIBasePanel
 			{
 				if (gameServerList[i].ser_id == nServerID)
 				{
-					num = i;
+					listIndex = i;
 					break;
 				}
 			}
 			// Area comes from the server's list index. Index 23 gives area 3. An ID in the
 			// dictionary but not in the list gives index 0, which is area 1.
-			this.m_nCurAreaNo = num / this.m_nOneAreaServerNum + 1;
+			this.m_nCurAreaNo = listIndex / this.m_nOneAreaServerNum + 1;
 			this.m_UIInfo.m_Label_ServerName.text = gameServerDic[nServerID].ser_name;
-			int num2 = int.Parse(gameServerDic[nServerID].ser_recommend);
+			int recommendFlags = int.Parse(gameServerDic[nServerID].ser_recommend);
 			// Bit 2 of ser_recommend flags maintenance. Bit 1 marks a recommended server.
-			bool flag = (num2 & 2) > 0;
-			this.m_bIsMaintenance = flag;
+			this.m_bIsMaintenance = (recommendFlags & 2) > 0;
 			GameAllEx.Instance.InitSocket(nServerID);
 		}
 		else if (gameServerList.Count > 0)
@@ -373,9 +368,8 @@ internal class LoginServer : UIBasePanel
 			this.m_nCurServerID = ser_id;
 			if (gameServerDic.ContainsKey(ser_id))
 			{
-				int num3 = int.Parse(gameServerDic[ser_id].ser_recommend);
-				bool flag2 = (num3 & 2) > 0;
-				this.m_bIsMaintenance = flag2;
+				int recommendFlags = int.Parse(gameServerDic[ser_id].ser_recommend);
+				this.m_bIsMaintenance = (recommendFlags & 2) > 0;
 			}
 			GameAllEx.Instance.InitSocket(gameServerList[index].ser_id);
 		}
@@ -383,25 +377,25 @@ internal class LoginServer : UIBasePanel
 
 	private void ShowUI()
 	{
-		foreach (GameObject current in this.m_GetServerBtnInfos.Keys)
+		foreach (GameObject serverBtn in this.m_GetServerBtnInfos.Keys)
 		{
-			UnityEngine.Object.Destroy(current);
+			UnityEngine.Object.Destroy(serverBtn);
 		}
 		this.m_GetServerBtnInfos.Clear();
 		this.m_nServerInfoNum = 0;
-		int num = 1;
-		using (List<GameServerObj>.Enumerator enumerator2 = Mgr.Instance.initServer.serverConfig.GetGameServerList().GetEnumerator())
+		int position = 1;
+		using (List<GameServerObj>.Enumerator enumerator = Mgr.Instance.initServer.serverConfig.GetGameServerList().GetEnumerator())
 		{
-			while (enumerator2.MoveNext())
+			while (enumerator.MoveNext())
 			{
-				GameServerObj current2 = enumerator2.Current;
+				GameServerObj server = enumerator.Current;
 				// Keeps 1-based positions ((area-1)*10, area*10], so area 2 holds servers 11 to
 				// 20.
-				if (num <= this.m_nCurAreaNo * this.m_nOneAreaServerNum && num > (this.m_nCurAreaNo - 1) * this.m_nOneAreaServerNum)
+				if (position <= this.m_nCurAreaNo * this.m_nOneAreaServerNum && position > (this.m_nCurAreaNo - 1) * this.m_nOneAreaServerNum)
 				{
-					this.AddServerBtn(current2);
+					this.AddServerBtn(server);
 				}
-				num++;
+				position++;
 			}
 		}
 		this.nCurMaxServerNum = this.m_GetServerBtnInfos.Count;
@@ -415,14 +409,13 @@ internal class LoginServer : UIBasePanel
 		{
 			while (enumerator.MoveNext())
 			{
-				GameServerObj current = enumerator.Current;
-				int num = int.Parse(current.ser_recommend);
-				bool flag = (num & 1) > 0;
-				if (flag)
+				GameServerObj server = enumerator.Current;
+				int recommendFlags = int.Parse(server.ser_recommend);
+				if ((recommendFlags & 1) > 0)
 				{
 					// Takes the first server with the recommend bit set. With none, nRecommendID
 					// keeps its previous value.
-					this.nRecommendID = current.ser_id;
+					this.nRecommendID = server.ser_id;
 					break;
 				}
 			}
@@ -431,69 +424,69 @@ internal class LoginServer : UIBasePanel
 
 	private void SortServerBtn()
 	{
-		int num = 1;
-		foreach (GameObject current in this.m_GetServerBtnInfos.Keys)
+		int order = 1;
+		foreach (GameObject serverBtn in this.m_GetServerBtnInfos.Keys)
 		{
 			// Two columns filled in reverse. The last key gets slot 0 at (-180, 200), and each row
 			// is 75 lower. For example, 3 buttons give slots 2, 1 and 0.
-			int num2 = this.nCurMaxServerNum - num;
-			current.transform.localPosition = new Vector3((float)(-180 + num2 % 2 * 350), (float)(200 - num2 / 2 * 75), 0f);
-			num++;
+			int slot = this.nCurMaxServerNum - order;
+			serverBtn.transform.localPosition = new Vector3((float)(-180 + slot % 2 * 350), (float)(200 - slot / 2 * 75), 0f);
+			order++;
 		}
 	}
 
 	private void AddServerBtn(GameServerObj item)
 	{
 		// ser_recommend must be a numeric string, because int.Parse throws otherwise.
-		int num = int.Parse(item.ser_recommend);
+		int recommendFlags = int.Parse(item.ser_recommend);
 		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.m_UIInfo.m_Button_Server);
 		gameObject.transform.parent = this.m_UIInfo.m_Panel1.transform;
 		gameObject.transform.localScale = Vector3.one;
 		gameObject.transform.localPosition = Vector3.zero;
 		gameObject.SetActive(true);
-		UILabel component = gameObject.transform.FindChild("Label_ServerNameC").GetComponent<UILabel>();
-		if (component != null)
+		UILabel nameLabel = gameObject.transform.FindChild("Label_ServerNameC").GetComponent<UILabel>();
+		if (nameLabel != null)
 		{
-			component.text = item.ser_name;
+			nameLabel.text = item.ser_name;
 		}
-		UISprite component2 = gameObject.transform.FindChild("Sprite_checkon").GetComponent<UISprite>();
-		if (component2 != null)
+		UISprite checkSprite = gameObject.transform.FindChild("Sprite_checkon").GetComponent<UISprite>();
+		if (checkSprite != null)
 		{
-			component2.gameObject.SetActive(item.ser_id == this.m_nCurServerID);
+			checkSprite.gameObject.SetActive(item.ser_id == this.m_nCurServerID);
 		}
-		bool flag = (num & 1) > 0;
-		UISprite component3 = gameObject.transform.FindChild("Sprite_HotServer").GetComponent<UISprite>();
-		if (component3 != null)
+		bool isRecommended = (recommendFlags & 1) > 0;
+		UISprite hotSprite = gameObject.transform.FindChild("Sprite_HotServer").GetComponent<UISprite>();
+		if (hotSprite != null)
 		{
 			// Recommended servers show the new and recommend badges. All others show the hot
 			// badge.
-			component3.gameObject.SetActive(!flag);
+			hotSprite.gameObject.SetActive(!isRecommended);
 		}
-		UISprite component4 = gameObject.transform.FindChild("Sprite_newServer").GetComponent<UISprite>();
-		if (component4 != null)
+		UISprite newSprite = gameObject.transform.FindChild("Sprite_newServer").GetComponent<UISprite>();
+		if (newSprite != null)
 		{
-			component4.gameObject.SetActive(flag);
+			newSprite.gameObject.SetActive(isRecommended);
 		}
-		UISprite component5 = gameObject.transform.FindChild("Sprite_Recommend").GetComponent<UISprite>();
-		if (component5 != null)
+		UISprite recommendSprite = gameObject.transform.FindChild("Sprite_Recommend").GetComponent<UISprite>();
+		if (recommendSprite != null)
 		{
-			component5.gameObject.SetActive(flag);
+			recommendSprite.gameObject.SetActive(isRecommended);
 		}
-		bool flag2 = (num & 2) > 0;
-		UISprite component6 = gameObject.transform.FindChild("Sprite_maintenance").GetComponent<UISprite>();
-		if (component6 != null)
+		bool isMaintenance = (recommendFlags & 2) > 0;
+		UISprite maintenanceSprite = gameObject.transform.FindChild("Sprite_maintenance").GetComponent<UISprite>();
+		if (maintenanceSprite != null)
 		{
-			component6.gameObject.SetActive(flag2);
+			maintenanceSprite.gameObject.SetActive(isMaintenance);
 		}
-		UISprite component7 = gameObject.transform.FindChild("Sprite_haveplayer").GetComponent<UISprite>();
-		if (component7 != null)
+		UISprite havePlayerSprite = gameObject.transform.FindChild("Sprite_haveplayer").GetComponent<UISprite>();
+		if (havePlayerSprite != null)
 		{
-			component7.gameObject.SetActive(false);
+			havePlayerSprite.gameObject.SetActive(false);
 		}
-		UISprite component8 = gameObject.transform.FindChild("Sprite_Recently").GetComponent<UISprite>();
-		if (component8 != null)
+		UISprite recentSprite = gameObject.transform.FindChild("Sprite_Recently").GetComponent<UISprite>();
+		if (recentSprite != null)
 		{
-			component8.gameObject.SetActive(item.ser_id == this.m_nCurServerID);
+			recentSprite.gameObject.SetActive(item.ser_id == this.m_nCurServerID);
 		}
 		this.m_GetServerBtnInfos.Add(gameObject, item.ser_id);
 		this.m_nServerInfoNum++;
@@ -503,12 +496,12 @@ internal class LoginServer : UIBasePanel
 	public void OnServerBtnCloose(GameObject go)
 	{
 		// An unknown button selects server ID 0.
-		int value = 0;
+		int serverId = 0;
 		if (this.m_GetServerBtnInfos.ContainsKey(go))
 		{
-			value = this.m_GetServerBtnInfos[go];
+			serverId = this.m_GetServerBtnInfos[go];
 		}
-		this.m_nCurServerID = value;
+		this.m_nCurServerID = serverId;
 		this.ShowCurServer(this.m_nCurServerID);
 		// These flags are cleared so OnBtnLoginIn will start a fresh login on the new server.
 		UnitySystemConf.SystemData.isLogin = false;
@@ -577,22 +570,22 @@ internal class LoginServer : UIBasePanel
 	{
 		// All area buttons are re-enabled and this one is disabled, marking the recent-servers
 		// view as the selected one.
-		foreach (GameObject current in this.m_GetAreaBtnInfos.Keys)
+		foreach (GameObject areaBtn in this.m_GetAreaBtnInfos.Keys)
 		{
-			UIButton component = current.GetComponent<UIButton>();
-			if (component != null)
+			UIButton button = areaBtn.GetComponent<UIButton>();
+			if (button != null)
 			{
-				component.isEnabled = true;
+				button.isEnabled = true;
 			}
 		}
-		UIButton component2 = go.GetComponent<UIButton>();
-		if (component2 != null)
+		UIButton myServerButton = go.GetComponent<UIButton>();
+		if (myServerButton != null)
 		{
-			component2.isEnabled = false;
+			myServerButton.isEnabled = false;
 		}
-		foreach (GameObject current2 in this.m_GetServerBtnInfos.Keys)
+		foreach (GameObject serverBtn in this.m_GetServerBtnInfos.Keys)
 		{
-			UnityEngine.Object.Destroy(current2);
+			UnityEngine.Object.Destroy(serverBtn);
 		}
 		this.m_GetServerBtnInfos.Clear();
 		this.m_nServerInfoNum = 0;
@@ -639,14 +632,14 @@ internal class LoginServer : UIBasePanel
 		}
 		else
 		{
-			string text = string.Empty;
+			string accountId = string.Empty;
 			if (PlayerPrefs.HasKey(JsonHashIDs.AccoundID))
 			{
-				text = PlayerPrefs.GetString(JsonHashIDs.AccoundID);
-				if (text != string.Empty)
+				accountId = PlayerPrefs.GetString(JsonHashIDs.AccoundID);
+				if (accountId != string.Empty)
 				{
-					this.m_UIInfo.m_Label1.text = text;
-					result = text;
+					this.m_UIInfo.m_Label1.text = accountId;
+					result = accountId;
 				}
 			}
 		}
@@ -656,13 +649,13 @@ internal class LoginServer : UIBasePanel
 	public void ShowUserName()
 	{
 		this.m_UIInfo.m_Label1.text = string.Empty;
-		string text = string.Empty;
+		string accountId = string.Empty;
 		if (PlayerPrefs.HasKey(JsonHashIDs.AccoundID))
 		{
-			text = PlayerPrefs.GetString(JsonHashIDs.AccoundID);
-			if (text != string.Empty)
+			accountId = PlayerPrefs.GetString(JsonHashIDs.AccoundID);
+			if (accountId != string.Empty)
 			{
-				this.m_UIInfo.m_Label1.text = text;
+				this.m_UIInfo.m_Label1.text = accountId;
 			}
 		}
 	}
