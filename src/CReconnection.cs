@@ -134,13 +134,13 @@ internal class CReconnection : UIBasePanel
 
     private void ShowUI()
     {
-        UIButton BufferExit = m_UIinfo.m_Button_Retry.GetComponent<UIButton>();
-        if (BufferExit != null)
+        UIButton retryButton = m_UIinfo.m_Button_Retry.GetComponent<UIButton>();
+        if (retryButton != null)
         {
             // During battle, newbie battle or before any scene the retry button is disabled,
             // leaving exit as the only way out.
             bool bIsGrey = (UISceneLoading.Instance.m_SceneType == SceneType.battle || UISceneLoading.Instance.m_SceneType == SceneType.none || UISceneLoading.Instance.m_SceneType == SceneType.newbieBattle);
-            BufferExit.isEnabled = !bIsGrey;
+            retryButton.isEnabled = !bIsGrey;
         }
         m_UIinfo.m_Retry.SetActive(false);
         if (UISceneLoading.Instance.m_SceneType == SceneType.battle 

@@ -195,22 +195,22 @@ class UI_CityMainLogic : UIBasePanel
         _TempInfo = CData_ParameterConfig.GetInstance().GetValue_ByIndex("UnionDayMatchStartDate");
         if(!_TempInfo.GetError())
         {
-            List<int> _TempList = new List<int>();
+            List<int> _WeekDays = new List<int>();
             // The value is a ';' separated list of integers, for example "1;3;5" gives the list
             // [1, 3, 5]. An empty piece makes int.Parse throw.
-            string[] _tempStr = _TempInfo.m_Value.Split(';');
-            for(int i = 0; i < _tempStr.Length; i++)
+            string[] _WeekDayStrs = _TempInfo.m_Value.Split(';');
+            for(int i = 0; i < _WeekDayStrs.Length; i++)
             {
-                _TempList.Add(int.Parse(_tempStr[i]));
+                _WeekDays.Add(int.Parse(_WeekDayStrs[i]));
             }
-            Mgr.UI.GetPanel<CUnionPVP>(FrameID.FRAME_UNITIONPVP).SetActWeekTime(_TempList);
+            Mgr.UI.GetPanel<CUnionPVP>(FrameID.FRAME_UNITIONPVP).SetActWeekTime(_WeekDays);
         }
 
         // 天时间按键精灵
-        CData_AttributeName_Element _tempstr = DataHelper.GetValue_ByIndex_AttributeName("Day");
-        if(!_tempstr.GetError())
+        CData_AttributeName_Element _DayName = DataHelper.GetValue_ByIndex_AttributeName("Day");
+        if(!_DayName.GetError())
         {
-            strDay = _tempstr.m_Name;
+            strDay = _DayName.m_Name;
         }
     }
     /// <summary>
@@ -268,15 +268,15 @@ class UI_CityMainLogic : UIBasePanel
         // object. The two only match while this is the shared instance.
         if(Instance().m_UIinfo != null)
         {
-            int q = 0;
+            int nQuality = 0;
 
             // If the main hero is missing, quality 0 is used for the name colour.
             if(UnitySystemConf.SystemData.m_heroInfos != null && UnitySystemConf.SystemData.m_heroInfos.ContainsKey(Data_HeroProperty.MainHeroID))
             {
-                q = UnitySystemConf.SystemData.m_heroInfos[Data_HeroProperty.MainHeroID].m_heroQuality;
+                nQuality = UnitySystemConf.SystemData.m_heroInfos[Data_HeroProperty.MainHeroID].m_heroQuality;
             }
 
-            string _color = StaticMethod.QualityColor(q);
+            string _color = StaticMethod.QualityColor(nQuality);
 
             // The colour code opens an NGUI colour run and "[-]" closes it, so the colour stays on
             // the name alone.
@@ -567,11 +567,11 @@ class UI_CityMainLogic : UIBasePanel
         // The shoot count is per player. The key is the HasShootNum prefix plus the player ID, and
         // it reads 0 when the key is missing.
         nCurShootTime = 0;
-        string str = @JsonHashIDs.HasShootNum;
-        str += UnitySystemConf.SystemData.uID;
-        if(PlayerPrefs.HasKey(str))
+        string strShootKey = JsonHashIDs.HasShootNum;
+        strShootKey += UnitySystemConf.SystemData.uID;
+        if(PlayerPrefs.HasKey(strShootKey))
         {
-            nCurShootTime = PlayerPrefs.GetInt(str);
+            nCurShootTime = PlayerPrefs.GetInt(strShootKey);
         }
         // This is the turntable end time. It must be set before CalTime1s runs, or the countdown
         // would use the previous end time.
@@ -590,8 +590,8 @@ class UI_CityMainLogic : UIBasePanel
     public void RestPopOutFlag(int nIndex, int nFlag)
     {
         string key = "PopIndex" + nIndex;
-        DateTime _tempTime = CTools.Instance().GetServerTm();
-        string value = _tempTime.Day + ";" + nFlag;
+        DateTime _ServerTime = CTools.Instance().GetServerTm();
+        string value = _ServerTime.Day + ";" + nFlag;
         PlayerPrefs.SetString(key, value);
     }
 
@@ -614,7 +614,7 @@ class UI_CityMainLogic : UIBasePanel
             if(arrTmp.Length > 1)
             {
                 nDay = int.Parse(arrTmp[0]);
-                if((int)(CTools.Instance().GetServerTm()).Day != nDay)
+                if(CTools.Instance().GetServerTm().Day != nDay)
                 {
                     bPop = true;
                     RestPopOutFlag(nIndex, 1);
@@ -806,13 +806,13 @@ class UI_CityMainLogic : UIBasePanel
 
     public void RefreshRedSummon()
     {
-        bool boo = StaticMethod.BeRedSummon();
+        bool bRedSummon = StaticMethod.BeRedSummon();
 
         // The sprite is written only when its state changes, so an unchanged value causes no NGUI
         // refresh.
-        if(m_UIinfo.m_Sprite_Summon.enabled != boo)
+        if(m_UIinfo.m_Sprite_Summon.enabled != bRedSummon)
         {
-            this.m_UIinfo.m_Sprite_Summon.enabled = boo;
+            this.m_UIinfo.m_Sprite_Summon.enabled = bRedSummon;
         }
     }
 
@@ -836,7 +836,7 @@ class UI_CityMainLogic : UIBasePanel
     {
         if(m_TaskEffect)
         {
-            GameObject.Destroy((UnityEngine.Object)m_TaskEffect);
+            GameObject.Destroy(m_TaskEffect);
             m_TaskEffect = null;
         }
     }
@@ -992,9 +992,9 @@ class UI_CityMainLogic : UIBasePanel
         {
             // The task dot stays off while the player is on map 1 below stage 10. This matches the
             // lock in OpenTask.
-            bool _Flag = !(UnitySystemConf.SystemData.m_ucNowOrdinaryMapID == 1 && UnitySystemConf.SystemData.m_ucNowOrdinaryEctypeIndex < 10);
+            bool _TaskUnlocked = !(UnitySystemConf.SystemData.m_ucNowOrdinaryMapID == 1 && UnitySystemConf.SystemData.m_ucNowOrdinaryEctypeIndex < 10);
             // 任务小红点，任务达成
-            this.m_UIinfo.m_Sprite_TaskPoint.gameObject.SetActive(_Flag && (Achievement || Task));
+            this.m_UIinfo.m_Sprite_TaskPoint.gameObject.SetActive(_TaskUnlocked && (Achievement || Task));
 
             // 新服小红点
             this.m_UIinfo.m_Sprite_SeverPoint.gameObject.SetActive(Mgr.UI.GetPanel<CSevenDayAct>(FrameID.FRAME_SEVENDAYACT).RefRedPoint(UnitySystemConf.SystemData.m_iCreateDayNum));
@@ -1359,9 +1359,9 @@ class UI_CityMainLogic : UIBasePanel
         Mgr.Prop.WorldMap.BeEnterMap = MapSource.mainCity;
 
         //     2015年4月2日_如果玩法等级比主角等级高，只显示能开的章节，以免开小号小卡
-        Dictionary<int, CData_WorldCamera_Element> value = CData_WorldCamera.GetInstance().GetAll();
+        Dictionary<int, CData_WorldCamera_Element> _CameraTable = CData_WorldCamera.GetInstance().GetAll();
         int OpenNum = 0;
-        foreach(CData_WorldCamera_Element _Element in value.Values)
+        foreach(CData_WorldCamera_Element _Element in _CameraTable.Values)
         {
             if(UnitySystemConf.SystemData.m_ucLevel < _Element.m_EnterLimit)
             {
@@ -1391,7 +1391,7 @@ class UI_CityMainLogic : UIBasePanel
         Mgr.Prop.WorldMap.SetPassID(_TempInfo.m_EctypeID);
         Mgr.Prop.WorldMap.SetGridID(_EctypeCfgElement.m_EctypeGID);
         Mgr.Prop.WorldMap.SetMapID(_EctypeCfgElement.m_ChapterID);
-        Mgr.RPC.Remote.worldMap((int)ID);
+        Mgr.RPC.Remote.worldMap(ID);
 
         GameAllEx.Instance.SetFromMapOrMaincity(false, true);
 
@@ -1473,27 +1473,27 @@ class UI_CityMainLogic : UIBasePanel
 
     public void ShowUserInfo()
     {
-        int q = 0;
+        int nQuality = 0;
         if(UnitySystemConf.SystemData.m_heroInfos != null && UnitySystemConf.SystemData.m_heroInfos.ContainsKey(Data_HeroProperty.MainHeroID))
         {
-            q = UnitySystemConf.SystemData.m_heroInfos[Data_HeroProperty.MainHeroID].m_heroQuality;
+            nQuality = UnitySystemConf.SystemData.m_heroInfos[Data_HeroProperty.MainHeroID].m_heroQuality;
         }
 
-        string _color = StaticMethod.QualityColor(q);
+        string _color = StaticMethod.QualityColor(nQuality);
 
         m_UIinfo.m_Label_AvatarName.text = _color + UnitySystemConf.SystemData.m_strName + "[-]";
         StaticMethod.SetPlayHeadPic(m_UIinfo.m_Head_Avatar, UnitySystemConf.SystemData.m_ucHeadID);
         m_UIinfo.m_Label_VipLevel.text = UnitySystemConf.SystemData.m_ucVipLv.ToString();
 
-        CData_Lords_Element _temp = CData_Lords.GetInstance().GetValue_ByLordLv(UnitySystemConf.SystemData.m_ucCommandLv);
-        m_UIinfo.m_Label_AvatarTitle.text = _temp.m_LordName;
-        m_UIinfo.m_Sprite_Duke.spriteName = _temp.m_LordNamePic;
+        CData_Lords_Element _LordInfo = CData_Lords.GetInstance().GetValue_ByLordLv(UnitySystemConf.SystemData.m_ucCommandLv);
+        m_UIinfo.m_Label_AvatarTitle.text = _LordInfo.m_LordName;
+        m_UIinfo.m_Sprite_Duke.spriteName = _LordInfo.m_LordNamePic;
 
         //兼容老协议
         string headQuality = string.Empty;
         if(UnitySystemConf.SystemData.m_ucFrameID == 1)
         {
-            headQuality = StaticMethod.QualityRimName(q);
+            headQuality = StaticMethod.QualityRimName(nQuality);
         }
         else
         {
@@ -1546,10 +1546,10 @@ class UI_CityMainLogic : UIBasePanel
 
     public void RefreshLordInfo()
     {
-        CData_Lords_Element _temp = CData_Lords.GetInstance().GetValue_ByLordLv(UnitySystemConf.SystemData.m_ucCommandLv);
+        CData_Lords_Element _LordInfo = CData_Lords.GetInstance().GetValue_ByLordLv(UnitySystemConf.SystemData.m_ucCommandLv);
 
-        m_UIinfo.m_Label_AvatarTitle.text = _temp.m_LordName;
-        m_UIinfo.m_Sprite_AvatarTitle.spriteName = _temp.m_LordNamePic;
+        m_UIinfo.m_Label_AvatarTitle.text = _LordInfo.m_LordName;
+        m_UIinfo.m_Sprite_AvatarTitle.spriteName = _LordInfo.m_LordNamePic;
     }
 
     /// <summary>
@@ -2031,7 +2031,7 @@ class UI_CityMainLogic : UIBasePanel
     {
         CSMsgReqGetGroupTip _msg = new CSMsgReqGetGroupTip();
         object[] param = new object[]{ _msg };
-        AppInvoker.CallServer(1256, param);
+        AppInvoker.CallServer((int)MessageKind.CS_MSGID_ReqGetGroupTip, param);
     }
 
     private void ShowBarTalk()
