@@ -47,9 +47,9 @@ internal class CSelGun : UIBasePanel
 		// Buttons are destroyed and the counter is reset so the next open rebuilds all four from
 		// position zero.
 		base.DeActive();
-		foreach (GameObject current in this.m_GetGunBtnInfos.Keys)
+		foreach (GameObject gunBtn in this.m_GetGunBtnInfos.Keys)
 		{
-			UnityEngine.Object.Destroy(current);
+			UnityEngine.Object.Destroy(gunBtn);
 		}
 		this.m_nGunInfoNum = 0;
 		this.m_GetGunBtnInfos.Clear();
@@ -123,117 +123,117 @@ internal class CSelGun : UIBasePanel
 
 	private void AddGunBtn(int nGunID)
 	{
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(CSelGun.m_UIinfo.m_Button_Gun);
-		gameObject.transform.parent = CSelGun.m_UIinfo.m_GameObject_GunListPanel.transform;
-		gameObject.transform.localScale = Vector3.one;
+		GameObject gunBtn = (GameObject)UnityEngine.Object.Instantiate(CSelGun.m_UIinfo.m_Button_Gun);
+		gunBtn.transform.parent = CSelGun.m_UIinfo.m_GameObject_GunListPanel.transform;
+		gunBtn.transform.localScale = Vector3.one;
 		// x = -420 + n*280, giving -420, -140, 140 and 420 for the four buttons.
-		gameObject.transform.localPosition = new Vector3((float)(-(float)(420 - this.m_nGunInfoNum * 280)), 0f, 0f);
-		gameObject.SetActive(true);
+		gunBtn.transform.localPosition = new Vector3(-(420 - this.m_nGunInfoNum * 280), 0f, 0f);
+		gunBtn.SetActive(true);
 		// The count is raised before the dictionary add at the end. Buttons are built in ID order
 		// from a zero count, so the stored value equals nGunID.
 		this.m_nGunInfoNum++;
-		string text = string.Empty;
-		CData_Gunskill_Element value_ByGunID = CData_Gunskill.GetInstance().GetValue_ByGunID(nGunID);
-		if (!value_ByGunID.GetError())
+		string gunPic = string.Empty;
+		CData_Gunskill_Element gunData = CData_Gunskill.GetInstance().GetValue_ByGunID(nGunID);
+		if (!gunData.GetError())
 		{
-			text = value_ByGunID.m_GunPic;
+			gunPic = gunData.m_GunPic;
 		}
-		UISprite component = gameObject.transform.FindChild("m_Sprite_Gun").GetComponent<UISprite>();
-		if (component != null)
+		UISprite gunSprite = gunBtn.transform.FindChild("m_Sprite_Gun").GetComponent<UISprite>();
+		if (gunSprite != null)
 		{
-			component.spriteName = text;
+			gunSprite.spriteName = gunPic;
 		}
-		UISprite component2 = gameObject.transform.FindChild("Sprite_NoGun").GetComponent<UISprite>();
-		if (component2 != null)
+		UISprite noGunSprite = gunBtn.transform.FindChild("Sprite_NoGun").GetComponent<UISprite>();
+		if (noGunSprite != null)
 		{
 			// Level 0 or below marks an unowned gun and shows the "no gun" overlay.
-			component2.gameObject.SetActive(GunSkillData.GetInstance().GetGunLvByID(nGunID) <= 0);
+			noGunSprite.gameObject.SetActive(GunSkillData.GetInstance().GetGunLvByID(nGunID) <= 0);
 		}
-		UILabel component3 = gameObject.transform.FindChild("Label_Gun").GetComponent<UILabel>();
-		if (component3 != null)
+		UILabel nameLabel = gunBtn.transform.FindChild("Label_Gun").GetComponent<UILabel>();
+		if (nameLabel != null)
 		{
-			component3.text = GunSkillData.GetInstance().GetGunNameByID(nGunID);
+			nameLabel.text = GunSkillData.GetInstance().GetGunNameByID(nGunID);
 		}
-		UILabel component4 = gameObject.transform.FindChild("m_Label_GunLevel").GetComponent<UILabel>();
-		if (component4 != null)
+		UILabel levelLabel = gunBtn.transform.FindChild("m_Label_GunLevel").GetComponent<UILabel>();
+		if (levelLabel != null)
 		{
-			component4.text = GunSkillData.GetInstance().GetGunLvByID(nGunID).ToString();
+			levelLabel.text = GunSkillData.GetInstance().GetGunLvByID(nGunID).ToString();
 		}
-		UILabel component5 = gameObject.transform.FindChild("Label_GunDec").GetComponent<UILabel>();
-		CData_Skill_Element value_BySkillID = CData_Skill.GetInstance().GetValue_BySkillID(value_ByGunID.m_GunskillID);
-		if (component5 != null && !value_BySkillID.GetError())
+		UILabel descLabel = gunBtn.transform.FindChild("Label_GunDec").GetComponent<UILabel>();
+		CData_Skill_Element skillData = CData_Skill.GetInstance().GetValue_BySkillID(gunData.m_GunskillID);
+		if (descLabel != null && !skillData.GetError())
 		{
-			string text2 = value_BySkillID.m_SkillTipText;
+			string tipText = skillData.m_SkillTipText;
 			// Tip text stores line breaks as the literal "/n".
-			text2 = text2.Replace("/n", "\n");
-			int gunLvByID = GunSkillData.GetInstance().GetGunLvByID(nGunID);
-			if (gunLvByID > 0)
+			tipText = tipText.Replace("/n", "\n");
+			int gunLv = GunSkillData.GetInstance().GetGunLvByID(nGunID);
+			if (gunLv > 0)
 			{
 				// The damage line is wrapped in NGUI colour tags and added only for owned guns.
-				text2 = text2 + "\n" + "[ffb93c]" + GunSkillData.GetInstance().GetGunHurtDespByIDAndGunLv(nGunID, gunLvByID) + "[-]";
+				tipText = tipText + "\n" + "[ffb93c]" + GunSkillData.GetInstance().GetGunHurtDespByIDAndGunLv(nGunID, gunLv) + "[-]";
 			}
-			component5.text = text2;
+			descLabel.text = tipText;
 		}
-		UILabel component6 = gameObject.transform.FindChild("m_Label_GunLevel").GetComponent<UILabel>();
-		if (component6 != null)
+		UILabel levelLabelAgain = gunBtn.transform.FindChild("m_Label_GunLevel").GetComponent<UILabel>();
+		if (levelLabelAgain != null)
 		{
-			component6.gameObject.SetActive(GunSkillData.GetInstance().GetGunLvByID(nGunID) > 0);
+			levelLabelAgain.gameObject.SetActive(GunSkillData.GetInstance().GetGunLvByID(nGunID) > 0);
 		}
-		UILabel component7 = gameObject.transform.FindChild("Label_GunLevelN").GetComponent<UILabel>();
-		if (component7 != null)
+		UILabel levelCaptionLabel = gunBtn.transform.FindChild("Label_GunLevelN").GetComponent<UILabel>();
+		if (levelCaptionLabel != null)
 		{
-			component7.gameObject.SetActive(GunSkillData.GetInstance().GetGunLvByID(nGunID) > 0);
+			levelCaptionLabel.gameObject.SetActive(GunSkillData.GetInstance().GetGunLvByID(nGunID) > 0);
 		}
-		UISprite component8 = gameObject.transform.FindChild("m_Sprite_GunEvoLogo").GetComponent<UISprite>();
-		CData_Gunskill_Element value_ByGunID2 = CData_Gunskill.GetInstance().GetValue_ByGunID(nGunID);
-		if (component8 != null && !value_ByGunID2.GetError())
+		UISprite evoLogoSprite = gunBtn.transform.FindChild("m_Sprite_GunEvoLogo").GetComponent<UISprite>();
+		CData_Gunskill_Element evoGunData = CData_Gunskill.GetInstance().GetValue_ByGunID(nGunID);
+		if (evoLogoSprite != null && !evoGunData.GetError())
 		{
 			// The evolution logo appears once the level reaches the table's m_EvolutionLv.
-			component8.gameObject.SetActive(GunSkillData.GetInstance().GetGunLvByID(nGunID) >= value_ByGunID2.m_EvolutionLv);
+			evoLogoSprite.gameObject.SetActive(GunSkillData.GetInstance().GetGunLvByID(nGunID) >= evoGunData.m_EvolutionLv);
 		}
-		UISprite component9 = gameObject.transform.FindChild("Sprite_SelGunOn").GetComponent<UISprite>();
-		if (component9 != null)
+		UISprite selectedSprite = gunBtn.transform.FindChild("Sprite_SelGunOn").GetComponent<UISprite>();
+		if (selectedSprite != null)
 		{
-			component9.gameObject.SetActive(this.m_nCurGunID == nGunID);
+			selectedSprite.gameObject.SetActive(this.m_nCurGunID == nGunID);
 		}
-		UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.OnSelGun);
-		this.m_GetGunBtnInfos.Add(gameObject, this.m_nGunInfoNum);
+		UIEventListener.Get(gunBtn).onClick = new UIEventListener.VoidDelegate(this.OnSelGun);
+		this.m_GetGunBtnInfos.Add(gunBtn, this.m_nGunInfoNum);
 	}
 
 	private void OnSelGun(GameObject go)
 	{
 		// The dictionary value is the gun ID (see AddGunBtn). Unowned guns cannot be picked.
-		int num = this.m_GetGunBtnInfos[go];
-		if (GunSkillData.GetInstance().GetGunLvByID(num) <= 0)
+		int gunID = this.m_GetGunBtnInfos[go];
+		if (GunSkillData.GetInstance().GetGunLvByID(gunID) <= 0)
 		{
 			return;
 		}
-		foreach (GameObject current in this.m_GetGunBtnInfos.Keys)
+		foreach (GameObject gunBtn in this.m_GetGunBtnInfos.Keys)
 		{
-			UISprite component = current.transform.FindChild("Sprite_SelGunOn").GetComponent<UISprite>();
-			if (component != null)
+			UISprite selectedSprite = gunBtn.transform.FindChild("Sprite_SelGunOn").GetComponent<UISprite>();
+			if (selectedSprite != null)
 			{
-				component.gameObject.SetActive(current == go);
+				selectedSprite.gameObject.SetActive(gunBtn == go);
 			}
 		}
-		this.m_nCurGunID = num;
+		this.m_nCurGunID = gunID;
 		// OnConfirm saves the choice and closes this panel. The open team panels are refreshed
 		// afterwards.
 		this.OnConfirm(null);
-		SelHeroFrame panel = Mgr.UI.GetPanel<SelHeroFrame>(FrameID.SELHERO_FRAME);
-		if (panel != null && panel.actived)
+		SelHeroFrame selHeroFrame = Mgr.UI.GetPanel<SelHeroFrame>(FrameID.SELHERO_FRAME);
+		if (selHeroFrame != null && selHeroFrame.actived)
 		{
-			panel.SetGun(true);
+			selHeroFrame.SetGun(true);
 		}
-		CSelHeroMorePvP panel2 = Mgr.UI.GetPanel<CSelHeroMorePvP>(FrameID.FRAME_SELHEROMOREPVP);
-		if (panel2 != null && panel2.actived)
+		CSelHeroMorePvP morePvpPanel = Mgr.UI.GetPanel<CSelHeroMorePvP>(FrameID.FRAME_SELHEROMOREPVP);
+		if (morePvpPanel != null && morePvpPanel.actived)
 		{
-			panel2.SetGun(true);
+			morePvpPanel.SetGun(true);
 		}
-		CUnionPvpFinalEditTeam panel3 = Mgr.UI.GetPanel<CUnionPvpFinalEditTeam>(FrameID.FRAME_UNIONPVPFINALEDITTEAM);
-		if (panel3 != null && panel3.Actived)
+		CUnionPvpFinalEditTeam finalEditTeamPanel = Mgr.UI.GetPanel<CUnionPvpFinalEditTeam>(FrameID.FRAME_UNIONPVPFINALEDITTEAM);
+		if (finalEditTeamPanel != null && finalEditTeamPanel.Actived)
 		{
-			panel3.SetGun(num);
+			finalEditTeamPanel.SetGun(gunID);
 		}
 	}
 }
