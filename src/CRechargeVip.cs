@@ -102,10 +102,10 @@ class CRechargeVip : UIBasePanel
             bInitScreenAdapt = true;
             m_TopTitleVec3 = m_GetRechargeVipInfo.m_TopTitle.transform.localPosition;
         }
-        float fScaleX = m_TopTitleVec3.x;
-        float fScaleY = m_TopTitleVec3.y + screenAdapt.m_fAdaptDeltaY;
-        float fScaleZ = m_TopTitleVec3.z;
-        m_GetRechargeVipInfo.m_TopTitle.transform.localPosition = new Vector3(fScaleX, fScaleY, fScaleZ);
+        float fPosX = m_TopTitleVec3.x;
+        float fPosY = m_TopTitleVec3.y + screenAdapt.m_fAdaptDeltaY;
+        float fPosZ = m_TopTitleVec3.z;
+        m_GetRechargeVipInfo.m_TopTitle.transform.localPosition = new Vector3(fPosX, fPosY, fPosZ);
     }
 
     public void ShowVIPExpUI()
@@ -114,7 +114,7 @@ class CRechargeVip : UIBasePanel
     
         m_GetRechargeVipInfo.m_Label_VipLevel1.text = nVIPLV.ToString();
         
-        int nVIPCurExp = (int)UnitySystemConf.SystemData.m_ucVipExp;
+        int nVIPCurExp = UnitySystemConf.SystemData.m_ucVipExp;
         bool bIsMaxVipLv = nVIPLV >= nVIPMax;
 
         if (bIsMaxVipLv)
@@ -132,7 +132,7 @@ class CRechargeVip : UIBasePanel
             //进度条
             m_GetRechargeVipInfo.m_Label_vipschedulebar.text = szText;
 
-            float fPro = (float)nVIPCurExp / (float)nVIPExp;
+            float fPro = (float)nVIPCurExp / nVIPExp;
             m_GetRechargeVipInfo.m_vipschedulebar.value = fPro;
             
             CData_AttributeName_Element tmpValue = DataHelper.GetValue_ByIndex_AttributeName("UIRechargeVip1");
@@ -179,7 +179,7 @@ class CRechargeVip : UIBasePanel
         CPackageView.PackageShowInfo arg = new CPackageView.PackageShowInfo();
         arg.itemId = data.m_ItemId;
 
-        Mgr.UI.Active(FrameID.FRAME_PACKAGEVIEW, (CPackageView.PackageShowInfo)arg, true, eUIPrioType.Prio_Default);
+        Mgr.UI.Active(FrameID.FRAME_PACKAGEVIEW, arg, true, eUIPrioType.Prio_Default);
     }
 
     public void OnBtnUpPage(GameObject go)

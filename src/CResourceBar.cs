@@ -345,16 +345,16 @@ internal class CResourceBar : UIBasePanel
             ucMaxFatigue = element.m_MaxFatigue;
         }
         // 80 more than the level's MaxFatigue; if the level row is missing, the cap is only 80.
-        int ucFatigue=ucMaxFatigue+80;
+        int ucFatigueCap=ucMaxFatigue+80;
         // Only stamina above the cap is wrapped in the colour tag; stamina equal to the cap shows
         // uncoloured.
-        if (UnitySystemConf.SystemData.m_ucFatigue > ucFatigue)
+        if (UnitySystemConf.SystemData.m_ucFatigue > ucFatigueCap)
         {
-            m_UIinfo.m_Label_Spirt.text = ParsedString.TwoValue("CityMainSpirt", new string[] { "%d" }, "[6496FF]" + UnitySystemConf.SystemData.m_ucFatigue.ToString() + "[-]", ucFatigue.ToString());
+            m_UIinfo.m_Label_Spirt.text = ParsedString.TwoValue("CityMainSpirt", new string[] { "%d" }, "[6496FF]" + UnitySystemConf.SystemData.m_ucFatigue.ToString() + "[-]", ucFatigueCap.ToString());
         }
         else
         {
-            m_UIinfo.m_Label_Spirt.text = ParsedString.TwoValue("CityMainSpirt", new string[] { "%d" }, UnitySystemConf.SystemData.m_ucFatigue.ToString(), ucFatigue.ToString());
+            m_UIinfo.m_Label_Spirt.text = ParsedString.TwoValue("CityMainSpirt", new string[] { "%d" }, UnitySystemConf.SystemData.m_ucFatigue.ToString(), ucFatigueCap.ToString());
         }
     }
 
