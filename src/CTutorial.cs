@@ -93,14 +93,14 @@ public class CTutorial
     }
     public static int BattleCanGuide()
     {
-        CData_Tutorial Instance = CData_Tutorial.GetInstance() as CData_Tutorial;
+        CData_Tutorial Instance = CData_Tutorial.GetInstance();
         foreach (KeyValuePair<int, Dictionary<int, CData_Tutorial_Element>> item in Instance.GetAll())
         {
             foreach (KeyValuePair<int, CData_Tutorial_Element> stage in item.Value)
             {
                 if (stage.Value.m_condition.Length > 2 && int.Parse(stage.Value.m_condition[0]) == (int)(CTutorial.OnTutorCondition.TC_GamePart))
                 {
-                    if (int.Parse(stage.Value.m_condition[1]) == (int)(Mgr.Prop.WorldMap.m_passID) &&
+                    if (int.Parse(stage.Value.m_condition[1]) == Mgr.Prop.WorldMap.m_passID &&
                     int.Parse(stage.Value.m_condition[2]) == 1)
                     {
                         return stage.Value.m_ID;
@@ -159,12 +159,12 @@ public class CTutorial
     }
     public static  bool CheckNeedToCity()
     {//主动去引导数据表里具备地图游戏的流畅数据 
-        CData_Tutorial Instance = CData_Tutorial.GetInstance() as CData_Tutorial;
+        CData_Tutorial Instance = CData_Tutorial.GetInstance();
         foreach (KeyValuePair<int, Dictionary<int, CData_Tutorial_Element>> item in Instance.GetAll())
         {
             foreach (KeyValuePair<int, CData_Tutorial_Element> stage in item.Value)
             {
-                if (stage.Value.m_condition.Length > 1 && int.Parse(stage.Value.m_condition[0]) == (int)(CTutorial.OnTutorCondition.TC_LevelUP) && int.Parse(stage.Value.m_condition[1]) == (int)(UnitySystemConf.SystemData.m_ucLevel) && stage.Value.m_showcity == 2)
+                if (stage.Value.m_condition.Length > 1 && int.Parse(stage.Value.m_condition[0]) == (int)(CTutorial.OnTutorCondition.TC_LevelUP) && int.Parse(stage.Value.m_condition[1]) == UnitySystemConf.SystemData.m_ucLevel && stage.Value.m_showcity == 2)
                 {
                     return true;
                 }
@@ -333,12 +333,12 @@ public class CTutorial
     }
     public static bool LvlupToCityGuide(int lvl)
     {
-        CData_Tutorial Instance = CData_Tutorial.GetInstance() as CData_Tutorial;
+        CData_Tutorial Instance = CData_Tutorial.GetInstance();
         foreach (KeyValuePair<int, Dictionary<int, CData_Tutorial_Element>> item in Instance.GetAll())
         {
             foreach (KeyValuePair<int, CData_Tutorial_Element> stage in item.Value)
             {
-                if (stage.Value.m_condition.Length > 1 && int.Parse(stage.Value.m_condition[0]) == (int)(CTutorial.OnTutorCondition.TC_LevelUP) && int.Parse(stage.Value.m_condition[1]) == (int)lvl && stage.Value.m_showcity == 1)
+                if (stage.Value.m_condition.Length > 1 && int.Parse(stage.Value.m_condition[0]) == (int)(CTutorial.OnTutorCondition.TC_LevelUP) && int.Parse(stage.Value.m_condition[1]) == lvl && stage.Value.m_showcity == 1)
                 {
                     return true;
                 }
@@ -361,12 +361,12 @@ public class CTutorial
     }
     public static int GetIdByCondition(OnTutorCondition condition, int conValue = 0)
     {
-        CData_Tutorial Instance = CData_Tutorial.GetInstance() as CData_Tutorial;
+        CData_Tutorial Instance = CData_Tutorial.GetInstance();
         foreach (KeyValuePair<int, Dictionary<int, CData_Tutorial_Element>> item in Instance.GetAll())
         {
             foreach (KeyValuePair<int, CData_Tutorial_Element> stage in item.Value)
             {
-                if (stage.Value.m_condition.Length > 1 && int.Parse(stage.Value.m_condition[0]) == (int)(condition) && int.Parse(stage.Value.m_condition[1]) == (int)conValue)
+                if (stage.Value.m_condition.Length > 1 && int.Parse(stage.Value.m_condition[0]) == (int)(condition) && int.Parse(stage.Value.m_condition[1]) == conValue)
                 {
                     return item.Key;
                 }
@@ -604,14 +604,14 @@ public class CTutorial
     }
     public static int CheckBattleGuide(TutorialFightOp op, int heroId, int skillid = -1)
     {
-        CData_Tutorial Instance = CData_Tutorial.GetInstance() as CData_Tutorial;
+        CData_Tutorial Instance = CData_Tutorial.GetInstance();
         foreach (KeyValuePair<int, Dictionary<int, CData_Tutorial_Element>> item in Instance.GetAll())
         {
             foreach (KeyValuePair<int, CData_Tutorial_Element> stage in item.Value)
             {
                 if (stage.Value.m_condition.Length > 2 && int.Parse(stage.Value.m_condition[0]) == (int)(CTutorial.OnTutorCondition.TC_EnterBattle) && (int)(op) == int.Parse(stage.Value.m_condition[2]))
                 {
-                    if (int.Parse(stage.Value.m_condition[1]) == (int)(Mgr.Prop.WorldMap.m_passID))//关卡
+                    if (int.Parse(stage.Value.m_condition[1]) == Mgr.Prop.WorldMap.m_passID)//关卡
                     {
                         if (op == TutorialFightOp.FOP_SkillBtn)//技能引导
                         {
@@ -681,7 +681,7 @@ public class CTutorial
 			}
 		}
         // An enter-battle step with op 1 for the level just passed counts as done on arrival.
-        if (s_cfg.m_condition.Length > 2 && int.Parse(s_cfg.m_condition[0]) == (int)(CTutorial.OnTutorCondition.TC_EnterBattle) && int.Parse(s_cfg.m_condition[1]) == (int)(Mgr.Prop.WorldMap.m_passID)
+        if (s_cfg.m_condition.Length > 2 && int.Parse(s_cfg.m_condition[0]) == (int)(CTutorial.OnTutorCondition.TC_EnterBattle) && int.Parse(s_cfg.m_condition[1]) == Mgr.Prop.WorldMap.m_passID
             && int.Parse(s_cfg.m_condition[2]) == 1)
         {
             DoneCurStep();
@@ -795,7 +795,7 @@ public class CTutorial
                 C2SReqSaveRookieStep c2s = new C2SReqSaveRookieStep();
                 c2s.m_ucRookieStep = UnitySystemConf.SystemData.m_ucRookieStep;
                 object[] Objs = new object[] { c2s };
-                AppInvoker.CallServer(1186, Objs);
+                AppInvoker.CallServer((int)MsgID.C2SReqSaveRookieStep, Objs);
             }
         }
     }
@@ -824,13 +824,13 @@ public class CTutorial
         C2SReqSaveRookieStep c2s = new C2SReqSaveRookieStep();
         c2s.m_ucRookieStep = UnitySystemConf.SystemData.m_ucRookieStep;
         object[] objs = new object[] { c2s };
-        AppInvoker.CallServer(1186, objs);
+        AppInvoker.CallServer((int)MsgID.C2SReqSaveRookieStep, objs);
     }
     // 完成步骤
     private static void DoneCurStep()
     {
         bool bSend = false;
-        byte stepId = (byte)0;
+        byte stepId = 0;
         if (SystemGlobal.s_TutorIDS.ContainsKey(s_TurtorID))
         {
             SystemGlobal.s_TutorIDS[s_TurtorID] = s_TurtorSubID;
@@ -873,7 +873,7 @@ public class CTutorial
                 if (cfg.GetError())
                 {
                     // The byte cast keeps the saved step in 0..255; larger guide ids wrap.
-                    stepId = (byte)(UnitySystemConf.SystemData.m_ucRookieStep = (byte)s_TurtorID);
+                    stepId = UnitySystemConf.SystemData.m_ucRookieStep = (byte)s_TurtorID;
                     bSend = true;
                     s_TurtorSubID = 1;
                 }
@@ -885,7 +885,7 @@ public class CTutorial
             C2SReqSaveRookieStep c2s = new C2SReqSaveRookieStep();
             c2s.m_ucRookieStep = stepId;
             object[] objs = new object[] { c2s };
-            AppInvoker.CallServer(1186, objs);
+            AppInvoker.CallServer((int)MsgID.C2SReqSaveRookieStep, objs);
         }
     }
     // 完成步骤
@@ -911,7 +911,7 @@ public class CTutorial
         C2SReqSaveRookieStep c2s = new C2SReqSaveRookieStep();
         c2s.m_ucRookieStep = UnitySystemConf.SystemData.m_ucRookieStep;
         object[] objs = new object[] { c2s };
-        AppInvoker.CallServer(1186, objs);
+        AppInvoker.CallServer((int)MsgID.C2SReqSaveRookieStep, objs);
     }
     /// <summary>
     /// 完成当前步骤
