@@ -1224,10 +1224,10 @@ public class CTools
                     return;
                 }
                 // 脚本的类名
-                string strSpeak = vFrame.FrameObj.name + "UI";
+                string strScriptName = vFrame.FrameObj.name + "UI";
 
                 // 获得脚本
-                Component component = vFrame.FrameObj.GetComponent(strSpeak);
+                Component component = vFrame.FrameObj.GetComponent(strScriptName);
                 UIScriptInfo vScriptInfo = null;
                 if (component != null)
                 {
@@ -1236,7 +1236,7 @@ public class CTools
                 else
                 {
                     // 获得类指针
-                    System.Type vType = System.Type.GetType(strSpeak);
+                    System.Type vType = System.Type.GetType(strScriptName);
                     // 寄到界面上去
                     vScriptInfo = vFrame.FrameObj.AddComponent(vType) as UIScriptInfo;
                 }
@@ -1250,27 +1250,27 @@ public class CTools
                 }
 
                 // 得到界面object
-                GameObject vFrameObject = vObj as GameObject;
+                GameObject vCloseObject = vObj as GameObject;
                 // 如果不是
-                if (vFrameObject == null)
+                if (vCloseObject == null)
                 {
                     // 强制转换为UIwidget
                     if (vObj as UIWidget)
                     {
-                        vFrameObject = (vObj as UIWidget).gameObject;
+                        vCloseObject = (vObj as UIWidget).gameObject;
                     }
                     if (vObj as UISlider)
                     {
-                        vFrameObject = (vObj as UISlider).gameObject;
+                        vCloseObject = (vObj as UISlider).gameObject;
                     }
                 }
 
                 // 脚本里找到的click
-                UIEventListener.VoidDelegate vVoidDelegate = UIEventListener.Get(vFrameObject).onClick;
+                UIEventListener.VoidDelegate vVoidDelegate = UIEventListener.Get(vCloseObject).onClick;
                 // 等价于按了一次Click
                 if (vVoidDelegate != null)
                 {
-                    vVoidDelegate(vFrameObject);
+                    vVoidDelegate(vCloseObject);
                 }
             }
         }

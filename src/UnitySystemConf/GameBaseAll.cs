@@ -832,8 +832,7 @@ namespace UnitySystemConf
         {
             // Here the speed factor is applied before the division, so the result can differ from
             // Init's attack_cd_temp by rounding.
-            int a = (int)(attack_cd * att_cd_xi * sulv / 1000);
-            return a;
+            return (int)(attack_cd * att_cd_xi * sulv / 1000);
         }
 
         public int GetSingTimeXi(float sulv)
