@@ -56,7 +56,7 @@ class AppImpl : AppInterface
             byte[] heroID = new byte[ProtoDef.BATTLE_UNIT_NUM];
             for (int i = 0; i < battleHero.Count; ++i)
             {
-                if (i >= (int)ProtoDef.BATTLE_UNIT_NUM) break;
+                if (i >= ProtoDef.BATTLE_UNIT_NUM) break;
                 heroID[i] = (byte)battleHero[i].nHeroId;
             }
 
@@ -304,7 +304,7 @@ class AppImpl : AppInterface
     public void bossTowerReduceHP(int bossHP,BossTowerHeroInfo[] heroHP)
     {
         object[] Args={bossHP,heroHP};
-        AppInvoker.CallServer((int)RequestCommandCode.REQ_BOSS_TOWER_REDUCE_HP, Args);
+        AppInvoker.CallServer(RequestCommandCode.REQ_BOSS_TOWER_REDUCE_HP, Args);
     }
 
     /// <summary>

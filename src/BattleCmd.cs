@@ -92,7 +92,7 @@ class BattleCmd
                     {
                         for (int i = 0; i < UnitySystemConf.SystemData.m_vecDarkHunt.Count; ++i)
                         {
-                            if ((long)UnitySystemConf.SystemData.m_vecDarkHunt[i].uiEctypeID == 
+                            if (UnitySystemConf.SystemData.m_vecDarkHunt[i].uiEctypeID == 
                                 ectypeData.m_EctypeID)
                             {
                                 // The matching entry is replaced by a new one with the flag set

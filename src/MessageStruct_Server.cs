@@ -966,8 +966,8 @@ class CCSMsgNotifyChestItem : Wrapper
     {
         // The item count is a single byte, so a chest carries at most 255 items. Items are
         // appended, so reusing one instance keeps adding to earlier results.
-        byte num = pack.GetByte();
-        for (int i = 0; i < num; i++)
+        byte itemCount = pack.GetByte();
+        for (int i = 0; i < itemCount; i++)
         {
             AwardItemInfo info = new AwardItemInfo();
             info.UnSerialize( pack );
