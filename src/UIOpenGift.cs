@@ -206,7 +206,7 @@ class UIOpenGift : UIBasePanel
                 msg.m_ucHeroID = (byte)Data_HeroProperty.MainHeroID;
                 msg.m_usUseCount = 1;
                 msg.m_uiItemID = (uint)m_curGiftID;
-                AppInvoker.CallServer((int)EGameMsg.eMsgUseItem, (object)msg);
+                AppInvoker.CallServer((int)EGameMsg.eMsgUseItem, msg);
             }
         }
     }
