@@ -6,7 +6,7 @@ using UnityEngine;
 using UnitySystemConf;
 using Xunit;
 
-// Issues 4 and 10: the readme, learn-skill, player card, gun selection and sell screens
+// The readme, learn-skill, player card, gun selection and sell screens
 // opened through Mgr.UI after the game starts, the UINumber factories, and RoleAttackBase's timers.
 public class ScreenTests : IDisposable
 {

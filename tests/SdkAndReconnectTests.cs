@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Issue 6: SDK login and logout, reconnection, server notifications, the error prompt (the back
+// SDK login and logout, reconnection, server notifications, the error prompt (the back
 // key's exit prompt is tested in CToolsTests).
 public class SdkAndReconnectTests : IDisposable
 {
